@@ -1,0 +1,177 @@
+using UnityEngine;
+using System.Collections;
+
+public class Activity_0802 : MonoBehaviour {
+
+	public AudioClip audioclip_01;
+	public AudioClip audioclip_02;
+	public AudioClip audioclip_03;
+	public AudioClip audioclip_04;
+	public AudioClip audioclip_05;
+	public AudioClip rightAudio;
+	
+	private AudioSource audio;
+	
+	public GameObject activityGrid;
+	public GameObject itemprefab1;
+	public GameObject itemprefab2;
+	public GameObject itemprefab3;
+	public GameObject itemprefab4;
+	public GameObject itemprefab5;
+	public GameObject zone1;
+	public GameObject zone2;
+	public GameObject zone3;
+	public GameObject zone4;
+	public GameObject zone5;
+	public GameObject correctImage;
+	
+	
+	private bool isReveal;
+	public UIButton revealButton;
+	public UIButton resetButton;
+	public UIButton submitButton;
+	
+	// Use this for initialization
+	void Start () {
+		audio=GetComponent<AudioSource>();
+		correctImage.SetActive(false);
+		
+		submitButton.isEnabled=false;
+		PlayerPrefs.SetInt("isItem1", 0);
+		PlayerPrefs.SetInt("isItem2", 0);
+		PlayerPrefs.SetInt("isItem3", 0);
+		PlayerPrefs.SetInt("isItem4", 0);
+		PlayerPrefs.SetInt("isItem5", 0);	
+	}
+	
+	public void OnButtonSound (GameObject go)
+	{
+		int btnid=int.Parse(go.tag);
+		switch (btnid)
+		{
+		case 1:
+			audio.clip=audioclip_01;
+			break;
+		case 2:
+			audio.clip=audioclip_02;
+			break;
+		case 3:
+			audio.clip=audioclip_03;
+			break;
+		case 4:
+			audio.clip=audioclip_04;
+			break;
+		case 5:
+			audio.clip=audioclip_05;
+			break;			
+		}
+		audio.Play();		
+	}
+
+	public void OnButtonReset(){
+		if(isReveal==true){
+			isReveal=false;
+			revealButton.enabled=true;		
+			
+			NGUITools.Destroy(zone1.transform.GetChild(0).gameObject);
+			NGUITools.Destroy(zone2.transform.GetChild(0).gameObject);
+			NGUITools.Destroy(zone3.transform.GetChild(0).gameObject);
+			NGUITools.Destroy(zone4.transform.GetChild(0).gameObject);
+			NGUITools.Destroy(zone5.transform.GetChild(0).gameObject);
+			
+			NGUITools.AddChild(activityGrid,itemprefab1);
+			NGUITools.AddChild(activityGrid,itemprefab2);
+			NGUITools.AddChild(activityGrid,itemprefab3);
+			NGUITools.AddChild(activityGrid,itemprefab4);
+			NGUITools.AddChild(activityGrid,itemprefab5);
+			activityGrid.GetComponent<UIGrid>().Reposition();
+			
+			PlayerPrefs.SetInt("isItem1", 0);
+			PlayerPrefs.SetInt("isItem2", 0);
+			PlayerPrefs.SetInt("isItem3", 0);
+			PlayerPrefs.SetInt("isItem4", 0);
+			PlayerPrefs.SetInt("isItem5", 0);
+			PlayerPrefs.SetInt("isItem6", 0);
+		}
+		else{
+			int isItem1=PlayerPrefs.GetInt("isItem1");
+			int isItem2=PlayerPrefs.GetInt("isItem2");
+			int isItem3=PlayerPrefs.GetInt("isItem3");
+			int isItem4=PlayerPrefs.GetInt("isItem4");
+			int isItem5=PlayerPrefs.GetInt("isItem5");
+			if(isItem1==1){
+				NGUITools.AddChild(activityGrid,itemprefab1);				
+				NGUITools.Destroy(zone1.transform.GetChild(0).gameObject);
+			}
+			if(isItem2==1){
+				NGUITools.AddChild(activityGrid,itemprefab2);
+				NGUITools.Destroy(zone2.transform.GetChild(0).gameObject);
+			}
+			if(isItem3==1){
+				NGUITools.AddChild(activityGrid,itemprefab3);
+				NGUITools.Destroy(zone3.transform.GetChild(0).gameObject);
+			}
+			if(isItem4==1){
+				NGUITools.AddChild(activityGrid,itemprefab4);
+				NGUITools.Destroy(zone4.transform.GetChild(0).gameObject);
+			}
+			if(isItem5==1){
+				NGUITools.AddChild(activityGrid,itemprefab5);
+				NGUITools.Destroy(zone5.transform.GetChild(0).gameObject);
+			}
+			activityGrid.GetComponent<UIGrid>().Reposition();
+			PlayerPrefs.SetInt("isItem1", 0);
+			PlayerPrefs.SetInt("isItem2", 0);
+			PlayerPrefs.SetInt("isItem3", 0);
+			PlayerPrefs.SetInt("isItem4", 0);
+			PlayerPrefs.SetInt("isItem5", 0);
+		}
+		
+
+	}
+	
+	public void OnButtonReveal(){
+		if(isReveal==false){
+			OnButtonReset();
+			isReveal=true;
+			revealButton.enabled=false;		
+			
+			PlayerPrefs.SetInt("isItem1", 1);
+			PlayerPrefs.SetInt("isItem2", 1);
+			PlayerPrefs.SetInt("isItem3", 1);
+			PlayerPrefs.SetInt("isItem4", 1);
+			PlayerPrefs.SetInt("isItem5", 1);			
+
+			NGUITools.AddChild(zone1,itemprefab1);
+			NGUITools.AddChild(zone2,itemprefab2);
+			NGUITools.AddChild(zone3,itemprefab3);
+			NGUITools.AddChild(zone4,itemprefab4);
+			NGUITools.AddChild(zone5,itemprefab5);
+			
+			
+			while(activityGrid.GetComponent<UIGrid>().transform.childCount>0)
+			{
+				NGUITools.Destroy(activityGrid.GetComponent<UIGrid>().transform.GetChild(0).gameObject);
+			}	
+		}
+
+	}
+
+	public void OnButtonSubmit(){
+		audio.clip=rightAudio;
+		audio.Play();
+		correctImage.SetActive(true);
+		submitButton.isEnabled=false;
+		resetButton.enabled=false;
+		revealButton.enabled=false;
+		StartCoroutine(DisappearCircle());
+	}
+	
+	IEnumerator DisappearCircle(){
+		yield return new WaitForSeconds(4.2f);
+		correctImage.SetActive(false);
+		resetButton.enabled=true;
+		revealButton.enabled=true;	
+		isReveal=true;
+	}
+}

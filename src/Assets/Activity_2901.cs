@@ -1,0 +1,154 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Activity_2901 : MonoBehaviour {
+
+	public AudioClip audioclip_01;
+	public AudioClip audioclip_02;
+	public AudioClip audioclip_03;
+	public AudioClip audioclip_04;
+	public AudioClip rightAudio;
+
+	AudioSource audio;
+
+	public GameObject activityGrid;
+
+	public GameObject itemprefab1;
+	public GameObject itemprefab2;
+	public GameObject itemprefab3;
+
+	public GameObject zone1;
+	public GameObject zone2;
+	public GameObject zone3;
+
+	public GameObject correctImage;
+
+	bool isReveal;
+
+	public UIButton revealButton;
+	public UIButton resetButton;
+	public UIButton submitButton;
+	// Use this for initialization
+	void Start () {
+		audio = GetComponent<AudioSource> ();
+
+		correctImage.SetActive (false);
+		submitButton.isEnabled = false;
+
+		//3개의 변수를 미리 만들어 주어 초기값을 변경시킴
+		PlayerPrefs.SetInt ("isItem1",0); 
+		PlayerPrefs.SetInt ("isItem2",0);
+		PlayerPrefs.SetInt ("isItem3",0);
+
+	}
+	public void OnButtonSound1() {
+		audio.clip = audioclip_01;
+		audio.Play ();
+
+	}
+	//Audio Button
+	public void OnButtonSound2() {
+		audio.clip = audioclip_02;
+		audio.Play ();
+	}
+	public void OnButtonSound3() {
+		audio.clip = audioclip_03;
+		audio.Play ();
+	}
+	public void OnButtonSound4() {
+		audio.clip = audioclip_04;
+		audio.Play ();
+	}
+	public void OnButtonReset() {
+		
+		if(isReveal) {
+			isReveal = false;
+			revealButton.enabled = true;
+		
+			NGUITools.Destroy (zone1.transform.GetChild(0).gameObject);
+			NGUITools.Destroy (zone2.transform.GetChild(0).gameObject);
+			NGUITools.Destroy (zone3.transform.GetChild(0).gameObject);
+	
+			//ReverseBackgroundList
+			NGUITools.AddChild (activityGrid, itemprefab1);
+			NGUITools.AddChild (activityGrid, itemprefab2);
+			NGUITools.AddChild (activityGrid, itemprefab3);
+
+		
+			//grid 재정렬
+			activityGrid.GetComponent<UIGrid>().Reposition ();
+			//PlayerPrefs 0으로 초기화
+			PlayerPrefs.SetInt ("isItem1",0);
+			PlayerPrefs.SetInt ("isItem2",0);
+			PlayerPrefs.SetInt ("isItem3",0);
+
+		} else {
+			//1. isItem 들에 저장되어 있던 값을 읽는다.
+			int reval_1 = PlayerPrefs.GetInt ("isItem1");
+			int reval_2 = PlayerPrefs.GetInt ("isItem2");
+			int reval_3 = PlayerPrefs.GetInt ("isItem3");
+
+			//2. 만약 isItem* 이 1이라면 * 번째의 Zone에 child가 있고, 그 child를 삭제한다.
+			//활동지로 Item[i]를 보낸다.
+			if (reval_1 == 1) {
+				NGUITools.AddChild (activityGrid, itemprefab1);
+				NGUITools.Destroy (zone1.transform.GetChild (0).gameObject);
+			}
+			if(reval_2 == 1) {
+				NGUITools.AddChild (activityGrid, itemprefab2);
+				NGUITools.Destroy (zone2.transform.GetChild (0).gameObject);
+			}
+			if(reval_3 == 1) {
+				NGUITools.AddChild (activityGrid, itemprefab3);
+				NGUITools.Destroy (zone3.transform.GetChild (0).gameObject);
+			}
+			activityGrid.GetComponent<UIGrid> ().Reposition();
+
+			PlayerPrefs.SetInt ("isItem1",0);
+			PlayerPrefs.SetInt ("isItem2",0);
+			PlayerPrefs.SetInt ("isItem3",0);
+		}
+	}
+	public void OnButtonReveal() {
+		//1. 리셋버튼 누르기
+		if(!isReveal) {
+			OnButtonReset ();
+			isReveal = true;
+			revealButton.enabled = false;
+
+			PlayerPrefs.SetInt ("isItem1",1);
+			PlayerPrefs.SetInt ("isItem2",1);
+			PlayerPrefs.SetInt ("isItem3",1);
+			NGUITools.AddChild (zone1, itemprefab1);
+			NGUITools.AddChild (zone2, itemprefab2);
+			NGUITools.AddChild (zone3, itemprefab3);
+			while (activityGrid.GetComponent <UIGrid> ().transform.childCount > 0) {
+				NGUITools.Destroy (activityGrid.GetComponent<UIGrid> ().transform.GetChild (0).gameObject);
+			}
+		}
+	}
+	public void OnButtonSubmit() {
+		//정답사운드///
+		audio.clip = rightAudio;
+		audio.Play ();
+
+		//정답 그림 생성
+		correctImage.SetActive (true);
+		submitButton.isEnabled = false;
+		resetButton.enabled = false;
+		revealButton.enabled = false;
+
+		StartCoroutine (DisappearCircle ());
+
+	}
+
+	IEnumerator DisappearCircle() {
+		yield return new WaitForSeconds (4.2f);
+		correctImage.SetActive (false);
+		resetButton.enabled = true;
+		revealButton.enabled = true;
+		isReveal = true;
+
+	}
+}

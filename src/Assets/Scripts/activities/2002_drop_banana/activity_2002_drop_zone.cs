@@ -1,0 +1,49 @@
+using UnityEngine;
+
+public class activity_2002_drop_zone : MonoBehaviour
+{
+
+	public GameObject droppedItemPrefab;
+
+	private AudioSource audio;
+	public AudioClip rightAudio;
+	public int itemNumber;
+
+
+	void Start()
+	{
+		audio = GetComponentInParent<AudioSource> ();
+	}
+
+	public void OnDrop(GameObject dropped)
+	{
+		activity_drag_item item = dropped.GetComponent<activity_drag_item>();
+		if (item.itemNumber == itemNumber)
+		{
+			GameObject go = NGUITools.AddChild(gameObject, droppedItemPrefab); 
+			Destroy(dropped);
+			audio.clip = rightAudio;
+			audio.Play ();
+
+			switch (itemNumber)
+			{
+			case 1	:
+				PlayerPrefs.SetInt ("isItem1", 1);
+				break;
+			case 2	:
+				PlayerPrefs.SetInt ("isItem2", 1);
+				break;
+			}
+
+			int value1 = PlayerPrefs.GetInt("isItem1");
+			int value2 = PlayerPrefs.GetInt("isItem2");
+
+			if(value1 == 1 && value2 == 1)
+			{
+				GetComponentInParent<Activity_2002>().submitButton.isEnabled = true;
+			}
+		}
+	}
+
+
+}

@@ -1,0 +1,70 @@
+using UnityEngine;
+
+public class page_29_script : MonoBehaviour {
+    // Game Manager
+    private GameObject  GameManagerObj;
+    private EBookGameManager ebookGameManager;
+
+    // Use this for initialization
+    void Start () {
+        GameManagerObj = GameObject.Find("EBookGameManager");
+        ebookGameManager = GameManagerObj.GetComponent("EBookGameManager") as EBookGameManager;	
+    }
+
+
+    //////////////////////////////// Audio ///////////////////////////////////
+    public void cd_audioplay1()
+    {
+        string szFullpath = Application.dataPath + ebookGameManager.cd_path + "094.mp3";
+        ebookGameManager.OnShowAudioPlayer(szFullpath);
+    }
+
+    public void cd_audioplay2()
+    {
+        string szFullpath = Application.dataPath + ebookGameManager.cd_path + "095.mp3";
+        ebookGameManager.OnShowAudioPlayer(szFullpath);
+    }
+
+    public void cd_audioplay3()
+    {
+        string szFullpath = Application.dataPath + ebookGameManager.cd_path + "096.mp3";
+        ebookGameManager.OnShowAudioPlayer(szFullpath);
+    }
+
+    //////////////////////////////// Activity ///////////////////////////////////
+    public void OnShowActivityPlayer1(int UnitNum)
+    {
+        ////// PopUpObject //////
+        Object pop_obj = Resources.Load("Activity/prefabs/Activity_2901") as GameObject;
+        /////////////////////////
+        
+        var obj = Instantiate(pop_obj, new Vector3(0f,-15f,0f), Quaternion.identity) as GameObject;
+    }
+
+    public void OnShowActivityPlayer2(int UnitNum)
+    {
+        ////// PopUpObject //////
+        Object pop_obj = Resources.Load("Activity/prefabs/Activity_2902") as GameObject;
+        /////////////////////////
+        
+        var obj = Instantiate(pop_obj, new Vector3(0f,-15f,0f+100), Quaternion.identity) as GameObject;
+    }
+
+    public void OnShowActivityPlayer3(int UnitNum)
+    {
+        ////// PopUpObject //////
+        Object pop_obj = Resources.Load("Activity/prefabs/Activity_2903") as GameObject;
+        /////////////////////////
+        
+        var obj = Instantiate(pop_obj, new Vector3(0f,-15f,0f), Quaternion.identity) as GameObject;
+    }
+
+    public void OnShowActivityPlayer4(int UnitNum)
+    {
+        ////// PopUpObject //////
+        Object pop_obj = Resources.Load("Activity/prefabs/Activity_2904") as GameObject;
+        /////////////////////////
+        
+        var obj = Instantiate(pop_obj, new Vector3(0f,-15f,0f), Quaternion.identity) as GameObject;
+    }
+}

@@ -1,0 +1,71 @@
+using UnityEngine;
+using UnityEngine.Networking;
+
+public class page_34_script : MonoBehaviour {
+    // Game Manager
+    private GameObject  GameManagerObj;
+    private EBookGameManager ebookGameManager;
+
+    // Use this for initialization
+    void Start () {
+        GameManagerObj = GameObject.Find("EBookGameManager");
+        ebookGameManager = GameManagerObj.GetComponent("EBookGameManager") as EBookGameManager;	
+    }
+    
+
+    //////////////////////////////// Audio ///////////////////////////////////
+    public void cd_audioplay1()
+    {
+        string szFullpath = Application.dataPath + ebookGameManager.cd_path + "111.mp3";
+        ebookGameManager.OnShowAudioPlayer(szFullpath);
+    }
+
+    public void cd_audioplay2()
+    {
+        string szFullpath = Application.dataPath + ebookGameManager.cd_path + "112.mp3";
+        ebookGameManager.OnShowAudioPlayer(szFullpath);
+    }
+
+    public void cd_audioplay3()
+    {
+        string szFullpath = Application.dataPath + ebookGameManager.cd_path + "113.mp3";
+        ebookGameManager.OnShowAudioPlayer(szFullpath);
+    }
+
+    //////////////////////////////// Activity ///////////////////////////////////
+    public void OnShowActivityPlayer1(int UnitNum)
+    {
+        ////// PopUpObject //////
+        Object pop_obj = Resources.Load("Activity/prefabs/Activity_3401") as GameObject;
+        /////////////////////////
+        
+        var obj = Instantiate(pop_obj, new Vector3(0f,-15f,0f), Quaternion.identity) as GameObject;
+    }
+
+    public void OnShowActivityPlayer2(int UnitNum)
+    {
+        ////// PopUpObject //////
+        Object pop_obj = Resources.Load("Activity/prefabs/Activity_3402") as GameObject;
+        /////////////////////////
+        
+        var obj = Instantiate(pop_obj, new Vector3(0f,-15f,0f+100), Quaternion.identity) as GameObject;
+    }
+
+    public void OnShowActivityPlayer3(int UnitNum)
+    {
+        ////// PopUpObject //////
+        Object pop_obj = Resources.Load("Activity/prefabs/Activity_3403") as GameObject;
+        /////////////////////////
+        
+        var obj = Instantiate(pop_obj, new Vector3(0f,-15f,0f), Quaternion.identity) as GameObject;
+    }
+
+    public void OnShowActivityPlayer4(int UnitNum)
+    {
+        ////// PopUpObject //////
+        Object pop_obj = Resources.Load("Activity/prefabs/Activity_3404") as GameObject;
+        /////////////////////////
+        
+        var obj = Instantiate(pop_obj, new Vector3(0f,-15f,0f), Quaternion.identity) as GameObject;
+    }
+}

@@ -1,0 +1,75 @@
+using UnityEngine;
+
+public class page_4_script : MonoBehaviour {
+
+	private GameObject GameManagerObj;
+	private EBookGameManager ebookGameManager;
+	private GameObject ActivityPlayer;
+
+	// Use this for initialization
+	void Start () 
+	{
+		GameManagerObj = GameObject.Find("EBookGameManager");
+		ebookGameManager = GameManagerObj.GetComponent<EBookGameManager>();
+	}
+
+	// Update is called once per frame
+	void Update () {	
+
+	}
+
+	public void OnShowActivityPlayer1(int UnitNum)
+	{
+		PlayerPrefs.SetInt("Unit", UnitNum);
+
+		GameObject Books = Resources.Load("Activity/prefabs/Activity_0401") as GameObject;
+		ActivityPlayer = Instantiate(Books, new Vector3(0f, -15f, 100f), Quaternion.identity) as GameObject;
+	}
+
+	public void OnShowActivityPlayer2(int UnitNum)
+	{
+		PlayerPrefs.SetInt("Unit", UnitNum);
+
+		GameObject Books = Resources.Load("Activity/prefabs/Activity_0402") as GameObject;
+		ActivityPlayer = Instantiate(Books, new Vector3(0f, -15f, 100f), Quaternion.identity) as GameObject;
+	}
+
+	public void OnShowActivityPlayer3(int UnitNum)
+	{
+		PlayerPrefs.SetInt("Unit", UnitNum);
+
+		GameObject Books = Resources.Load("Activity/prefabs/Activity_0403") as GameObject;
+		ActivityPlayer = Instantiate(Books, new Vector3(0f, -15f, 100f), Quaternion.identity) as GameObject;
+	}
+
+	public void OnShowActivityPlayer4(int UnitNum)
+	{
+		PlayerPrefs.SetInt("Unit", UnitNum);
+
+		GameObject Books = Resources.Load("Activity/prefabs/0404_Activity") as GameObject;
+		ActivityPlayer = Instantiate(Books, new Vector3(0f, -15f, 0f), Quaternion.identity) as GameObject;
+	}
+
+	public void OnQuitActivityPlayer()
+	{
+		Destroy(ActivityPlayer);
+	}
+
+	public void cd_audioplay1()
+	{
+		string AudioPath = Application.dataPath + ebookGameManager.cd_path + "009" + ".mp3";
+		ebookGameManager.OnShowAudioPlayer(AudioPath);
+	}
+
+	public void cd_audioplay2()
+	{
+		string AudioPath = Application.dataPath + ebookGameManager.cd_path + "010" + ".mp3";
+		ebookGameManager.OnShowAudioPlayer(AudioPath);
+	}
+
+	public void cd_audioplay3()
+	{
+		string AudioPath = Application.dataPath + ebookGameManager.cd_path + "011" + ".mp3";
+		ebookGameManager.OnShowAudioPlayer(AudioPath);
+	}
+}

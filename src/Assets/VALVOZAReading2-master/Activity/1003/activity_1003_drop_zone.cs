@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class activity_1003_drop_zone : MonoBehaviour {
+	public GameObject droppedItemPrefab;
+	private AudioSource audio;
+	public AudioClip rightAudio;
+	public int itemNumber;
+	// Use this for initialization
+	void Start () {
+		audio = GetComponentInParent<AudioSource> ();
+	}
+	
+	public void OnDrop(GameObject dropped) {
+		activity_drag_item item = dropped.GetComponent<activity_drag_item>();
+		if (item.itemNumber == this.itemNumber) {	
+			NGUITools.AddChild (this.gameObject, droppedItemPrefab);
+			Destroy (dropped);
+			audio.clip = rightAudio;
+			audio.Play ();
+			switch (itemNumber) 
+			{
+			case 1: PlayerPrefs.SetInt("isItem1", 1); break;
+			case 2: PlayerPrefs.SetInt("isItem2", 1); break;
+			case 3: PlayerPrefs.SetInt("isItem3", 1); break;
+			}
+		}
+	}
+}

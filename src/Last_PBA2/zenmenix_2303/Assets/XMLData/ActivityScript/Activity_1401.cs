@@ -1,0 +1,127 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class Activity_1401 : MonoBehaviour {
+
+	public AudioClip audioclip_01;
+    public AudioClip audioclip_02;
+    public AudioClip audioclip_03;
+    public AudioClip audioclip_04;
+    public AudioClip rightAudio;
+    AudioSource audio;
+
+    public GameObject activityGrid;
+    public GameObject itemprefab1,itemprefab2,itemprefab3;
+    public GameObject zone1,zone2,zone3;
+    public GameObject correctImage;
+
+    bool isReveal;
+
+    public UIButton revealButton;
+    public UIButton resetButton;
+    public UIButton submitButton;
+
+    void Start(){
+    	
+        audio = GetComponent<AudioSource>();
+
+        correctImage.SetActive(false);
+        submitButton.isEnabled = false;
+        PlayerPrefs.SetInt("isItem1",0);
+        PlayerPrefs.SetInt("isItem2",0);
+        PlayerPrefs.SetInt("isItem3",0);
+    }
+
+	public void OnButtonSound1(){
+	    audio.clip = audioclip_01;
+	    audio.Play();
+	}
+
+	public void OnButtonSound2(){
+	    audio.clip = audioclip_02;
+	    audio.Play();
+	}
+
+	public void OnButtonSound3(){
+	    audio.clip = audioclip_03;
+	    audio.Play();
+	}
+
+	public void OnButtonSound4(){
+	    audio.clip = audioclip_04;
+	    audio.Play();
+	}
+
+    public void OnButtonReset(){
+        if(isReveal){
+            isReveal = false;
+            revealButton.enabled = true;
+            NGUITools.Destroy(zone1.transform.GetChild(0).gameObject);
+            NGUITools.Destroy(zone2.transform.GetChild(0).gameObject);
+            NGUITools.Destroy(zone3.transform.GetChild(0).gameObject);
+            NGUITools.AddChild(activityGrid,itemprefab1);
+            NGUITools.AddChild(activityGrid,itemprefab2);
+            NGUITools.AddChild(activityGrid,itemprefab3);
+            activityGrid.GetComponent<UIGrid>().Reposition();
+            PlayerPrefs.SetInt("isItem1",0);
+            PlayerPrefs.SetInt("isItem2",0);
+            PlayerPrefs.SetInt("isItem3",0);
+        }else{
+            int itens1 = PlayerPrefs.GetInt("isItem1");
+            int itens2 = PlayerPrefs.GetInt("isItem2");
+            int itens3 = PlayerPrefs.GetInt("isItem3");
+
+            if(itens1 == 1){
+                NGUITools.AddChild(activityGrid,itemprefab1);
+                NGUITools.Destroy(zone1.transform.GetChild(0).gameObject);
+            }
+            if(itens2 == 1){
+                NGUITools.AddChild(activityGrid,itemprefab2);
+                NGUITools.Destroy(zone2.transform.GetChild(0).gameObject);
+            }
+            if(itens3 == 1){
+                NGUITools.AddChild(activityGrid,itemprefab3);
+                NGUITools.Destroy(zone3.transform.GetChild(0).gameObject);
+            }
+            activityGrid.GetComponent<UIGrid>().Reposition();
+            PlayerPrefs.SetInt("isItem1",0);
+            PlayerPrefs.SetInt("isItem2",0);
+            PlayerPrefs.SetInt("isItem3",0);
+        }
+    }
+
+    public void OnButtonReveal(){
+        if(!isReveal){
+            OnButtonReset();
+            isReveal = true;
+            revealButton.enabled = false;
+            PlayerPrefs.SetInt("isItem1",1);
+            PlayerPrefs.SetInt("isItem2",1);
+            PlayerPrefs.SetInt("isItem3",1);
+            NGUITools.AddChild(zone1,itemprefab1);
+            NGUITools.AddChild(zone2,itemprefab2);
+            NGUITools.AddChild(zone3,itemprefab3);
+            while(activityGrid.GetComponent<UIGrid>().transform.childCount > 0){
+                NGUITools.Destroy(activityGrid.GetComponent<UIGrid>().transform.GetChild(0).gameObject);
+            }
+        }
+    }
+		public void OnButtonSubmit(){
+            audio.clip = rightAudio;
+            audio.Play();
+			correctImage.SetActive(true);
+			submitButton.isEnabled = false;
+			resetButton.enabled = false;
+			revealButton.enabled = false;
+            StartCoroutine(DisappearCircle());
+	}
+
+    IEnumerator DisappearCircle(){
+        yield return new WaitForSeconds(4.2f);
+        correctImage.SetActive(false);
+        resetButton.enabled = true;
+        revealButton.enabled = true;
+        isReveal = true;
+    }
+}

@@ -1,0 +1,64 @@
+using UnityEngine;
+
+public class page_13_script : MonoBehaviour {
+	private GameObject GameManagerObj;
+	private EBookGameManager ebookGameManager;
+
+	private GameObject ActivityPlayer;
+	
+	// Use this for initialization
+	void Start () {
+		GameManagerObj = GameObject.Find("EBookGameManager");
+		ebookGameManager = GameManagerObj.GetComponent<EBookGameManager>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	public void OnShowSongPlayer() {
+		
+		ebookGameManager.SongPlay(5);
+		
+	}
+	
+	public void OnShowActivityPlayer1(int UnitNum) {
+
+		GameObject Pf_Activity01 = Resources.Load("Activity/prefabs/Activity_1301") as GameObject;
+		ActivityPlayer = Instantiate(Pf_Activity01, new Vector3(0, -15, 100), Quaternion.identity) as GameObject;
+	}
+
+	public void OnShowActivityPlayer2(int UnitNum) {
+
+		GameObject Pf_Activity01 = Resources.Load("Activity/prefabs/Activity_1302") as GameObject;
+		ActivityPlayer = Instantiate(Pf_Activity01, new Vector3(0, -15, 100), Quaternion.identity) as GameObject;
+	}
+
+	public void OnQuitActivityPlayer() {
+		
+		Destroy(ActivityPlayer);
+	}
+	
+	public void cd_audioplay1() {
+		
+		string path = Application.dataPath + ebookGameManager.cd_path + "040.mp3";
+		
+		ebookGameManager.OnShowAudioPlayer(path);
+	}
+	
+	public void cd_audioplay2() {
+		
+		string path = Application.dataPath + ebookGameManager.cd_path + "041.mp3";
+		
+		ebookGameManager.OnShowAudioPlayer(path);
+	}
+	
+	public void cd_audioplay3() {
+		
+		string path = Application.dataPath + ebookGameManager.cd_path + "042.mp3";
+		
+		ebookGameManager.OnShowAudioPlayer(path);
+	}
+	
+}

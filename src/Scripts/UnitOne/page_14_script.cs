@@ -1,0 +1,72 @@
+using UnityEngine;
+
+public class page_14_script : MonoBehaviour {
+
+	private GameObject GameManagerObj;
+	private EBookGameManager ebookGameManager;
+
+	private GameObject ActivityPlayer;
+
+	// Use this for initialization
+	void Start () {
+		
+		GameManagerObj = GameObject.Find("EBookGameManager");
+		ebookGameManager = GameManagerObj.GetComponent<EBookGameManager>();
+	}
+
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	public void OnShowActivityPlayer1(int UnitNum) {
+		
+		GameObject Pf_Activity01 = Resources.Load("Activity/prefabs/Activity_1401") as GameObject;
+		ActivityPlayer = Instantiate(Pf_Activity01, new Vector3(0, -15, 100), Quaternion.identity) as GameObject;
+	}
+	
+	public void OnShowActivityPlayer2(int UnitNum) {
+		
+		GameObject Pf_Activity01 = Resources.Load("Activity/prefabs/Activity_1402") as GameObject;
+		ActivityPlayer = Instantiate(Pf_Activity01, new Vector3(0, -15, 0), Quaternion.identity) as GameObject;
+	}
+	
+	public void OnShowActivityPlayer3(int UnitNum) {
+		
+		GameObject Pf_Activity01 = Resources.Load("Activity/prefabs/Activity_1403") as GameObject;
+		ActivityPlayer = Instantiate(Pf_Activity01, new Vector3(0, -15, 0), Quaternion.identity) as GameObject;
+	}
+	
+	public void OnShowActivityPlayer4(int UnitNum) {
+		
+		GameObject Pf_Activity01 = Resources.Load("Activity/prefabs/Activity_1404") as GameObject;
+		ActivityPlayer = Instantiate(Pf_Activity01, new Vector3(0, -15, 0), Quaternion.identity) as GameObject;
+	}
+	
+	public void OnQuitActivityPlayer() {
+		
+		Destroy(ActivityPlayer);
+	}
+	
+	public void cd_audioplay1() {
+		
+		string path = Application.dataPath + ebookGameManager.cd_path + "043.mp3";
+		
+		ebookGameManager.OnShowAudioPlayer(path);
+	}
+	
+	public void cd_audioplay2() {
+		
+		string path = Application.dataPath + ebookGameManager.cd_path + "044.mp3";
+		
+		ebookGameManager.OnShowAudioPlayer(path);
+	}
+	
+	public void cd_audioplay3() {
+		
+		string path = Application.dataPath + ebookGameManager.cd_path + "045.mp3";
+		
+		ebookGameManager.OnShowAudioPlayer(path);
+	}
+	
+}

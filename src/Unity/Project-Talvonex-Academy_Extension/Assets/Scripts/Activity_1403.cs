@@ -1,0 +1,622 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Activity_1403 : MonoBehaviour {
+    public AudioClip audioclip_01;
+    public AudioClip audioclip_02;
+    public AudioClip audioclip_03;
+	public AudioClip audioclip_04;
+	private AudioSource audio;
+
+	public AudioClip wrongSound;
+	public AudioClip correctSound;
+
+	public GEAnimNGUI SuccessImageAni;
+	public GameObject SuccessImage;
+	bool isSuccess = false;
+
+	public LineRenderer line1;
+	public LineRenderer line2;
+	public LineRenderer line3;
+	public LineRenderer line4;
+	public LineRenderer line5;
+	public LineRenderer line6;
+	public LineRenderer line7;
+	public LineRenderer line8;
+
+	public UIButton button1;
+	public UIButton button2;
+	public UIButton button3;
+	public UIButton button4;
+
+	public UIButton button1_1;
+	public UIButton button2_1;
+	public UIButton button3_1;
+	public UIButton button4_1;
+		
+	bool isCorrect1;
+	bool isCorrect2;
+	bool isCorrect3;
+	bool isCorrect4;
+	bool isCanTouch;
+
+	bool isButton1;
+	bool isButton2;
+	bool isButton3;
+	bool isButton4;
+
+	public UIButton button_submit;
+	public UIButton button_reveal;
+	int answerCount = 0;
+
+    void Awake()
+	{
+		SuccessImage.GetComponent<UISprite> ().spriteName = string.Empty;
+		if( enabled )
+		{
+			GUIAnimSystemNGUI.Instance.m_AutoAnimation = false;
+			GUIAnimSystemNGUI.Instance.m_GUISpeed = 5.0f;
+		}
+		SuccessImageAni.MoveOut (GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+	}
+    void Start () {
+		audio = GetComponent<AudioSource> ();
+		button_submit.isEnabled = false;
+	}
+
+	public void OnButtonSubmit()
+	{
+		if (isCorrect1 && isCorrect2 && isCorrect3 && isCorrect4) {			
+			Debug.Log ("Correct");
+			StartCoroutine (CorrectSuccess ());
+		} else {			
+			StartCoroutine (Incorrect ());
+			Debug.Log ("try again !!!!!!");
+		}
+		button_submit.isEnabled = false;
+		button_reveal.isEnabled = false;
+		OnButtonReveal ();
+	}
+
+	IEnumerator CorrectSuccess()
+	{
+		SuccessImage.GetComponent<UISprite> ().spriteName = "activity_correct";
+
+		SuccessImage.SetActive (true);
+		yield return new WaitForSeconds (0.5f);
+		SuccessImageAni.MoveIn (GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+		audio.clip = correctSound;
+		audio.Play ();
+		StartCoroutine (ExitSuccessImage ());
+	}
+	IEnumerator ExitSuccessImage()
+	{
+		yield return new WaitForSeconds (3f);
+		SuccessImageAni.MoveOut (GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+	}
+	
+
+	IEnumerator Incorrect()
+	{
+		SuccessImage.GetComponent<UISprite> ().spriteName = "activity_popup_sorry";
+		SuccessImage.SetActive (true);
+		yield return new WaitForSeconds (0.5f);
+		SuccessImageAni.MoveIn (GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+		audio.clip = wrongSound;
+		audio.Play ();
+		StartCoroutine (ExitFailImage ());
+	}
+	IEnumerator ExitFailImage()
+	{
+		yield return new WaitForSeconds (3f);
+		SuccessImageAni.MoveOut (GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+	}
+
+	public void OnButtonReveal()
+	{
+		line5.SetPosition (0, new Vector3 (button1.transform.position.x, button1.transform.position.y, -15f));
+		line5.SetPosition (1, new Vector3 (button1_1.transform.position.x, button1_1.transform.position.y, -15f));
+
+		line6.SetPosition (0, new Vector3 (button2.transform.position.x, button2.transform.position.y, -15f));
+		line6.SetPosition (1, new Vector3 (button2_1.transform.position.x, button2_1.transform.position.y, -15f));
+
+		line7.SetPosition (0, new Vector3 (button3.transform.position.x, button3.transform.position.y, -15f));
+		line7.SetPosition (1, new Vector3 (button3_1.transform.position.x, button3_1.transform.position.y, -15f));
+
+		line8.SetPosition (0, new Vector3 (button4.transform.position.x, button4.transform.position.y, -15f));
+		line8.SetPosition (1, new Vector3 (button4_1.transform.position.x, button4_1.transform.position.y, -15f));
+
+		button1.normalSprite = "dot_red";
+		button1.hoverSprite = "dot_red";
+		button1.pressedSprite = "dot_red";
+
+		button1_1.normalSprite = "dot_red";
+		button1_1.hoverSprite = "dot_red";
+		button1_1.pressedSprite = "dot_red";
+
+
+		button2.normalSprite = "dot_red";
+		button2.hoverSprite = "dot_red";
+		button2.pressedSprite = "dot_red";
+
+		button2_1.normalSprite = "dot_red";
+		button2_1.hoverSprite = "dot_red";
+		button2_1.pressedSprite = "dot_red";
+
+
+		button3.normalSprite = "dot_red";
+		button3.hoverSprite = "dot_red";
+		button3.pressedSprite = "dot_red";
+
+		button3_1.normalSprite = "dot_red";
+		button3_1.hoverSprite = "dot_red";
+		button3_1.pressedSprite = "dot_red";
+
+
+		button4.normalSprite = "dot_red";
+		button4.hoverSprite = "dot_red";
+		button4.pressedSprite = "dot_red";
+
+		button4_1.normalSprite = "dot_red";
+		button4_1.hoverSprite = "dot_red";
+		button4_1.pressedSprite = "dot_red";
+
+		button1.enabled = false;
+		button2.enabled = false;
+		button3.enabled = false;
+		button4.enabled = false;
+
+		button_submit.isEnabled = false;
+
+	}
+
+	public void OnButtonReset()
+	{
+		isCanTouch = false;
+
+		isCorrect1 = false;
+		isCorrect2 = false;
+		isCorrect3 = false;
+
+		isButton1 = false;
+		button1.normalSprite = "dot";
+		button1.hoverSprite = "dot";
+		button1.pressedSprite = "dot";
+
+		button1_1.normalSprite = "dot";
+		button1_1.hoverSprite = "dot";
+		button1_1.pressedSprite = "dot";
+
+		isButton2 = false;
+		button2.normalSprite = "dot";
+		button2.hoverSprite = "dot";
+		button2.pressedSprite = "dot";
+
+		button2_1.normalSprite = "dot";
+		button2_1.hoverSprite = "dot";
+		button2_1.pressedSprite = "dot";
+
+		isButton3 = false;
+		button3.normalSprite = "dot";
+		button3.hoverSprite = "dot";
+		button3.pressedSprite = "dot";
+
+		button3_1.normalSprite = "dot";
+		button3_1.hoverSprite = "dot";
+		button3_1.pressedSprite = "dot";
+
+		isButton4 = false;
+		button4.normalSprite = "dot";
+		button4.hoverSprite = "dot";
+		button4.pressedSprite = "dot";
+
+		button4_1.normalSprite = "dot";
+		button4_1.hoverSprite = "dot";
+		button4_1.pressedSprite = "dot";
+
+		button1.enabled = true;
+		button2.enabled = true;
+		button3.enabled = true;
+		button4.enabled = true;
+
+		button1_1.enabled = true;
+		button2_1.enabled = true;
+		button3_1.enabled = true;
+		button4_1.enabled = true;
+
+		line1.SetPosition (0, new Vector3 (button1.transform.position.x, button1.transform.position.y, -10f));
+		line1.SetPosition (1, new Vector3 (button1.transform.position.x, button1.transform.position.y, -10f));
+
+		line2.SetPosition (0, new Vector3 (button2.transform.position.x, button2.transform.position.y, -10f));
+		line2.SetPosition (1, new Vector3 (button2.transform.position.x, button2.transform.position.y, -10f));
+
+		line3.SetPosition (0, new Vector3 (button3.transform.position.x, button3.transform.position.y, -10f));
+		line3.SetPosition (1, new Vector3 (button3.transform.position.x, button3.transform.position.y, -10f));
+
+		line4.SetPosition (0, new Vector3 (button4.transform.position.x, button4.transform.position.y, -10f));
+		line4.SetPosition (1, new Vector3 (button4.transform.position.x, button4.transform.position.y, -10f));
+
+		line5.SetPosition (0, new Vector3 (button1.transform.position.x, button1.transform.position.y, -10f));
+		line5.SetPosition (1, new Vector3 (button1.transform.position.x, button1.transform.position.y, -10f));
+
+		line6.SetPosition (0, new Vector3 (button2.transform.position.x, button2.transform.position.y, -10f));
+		line6.SetPosition (1, new Vector3 (button2.transform.position.x, button2.transform.position.y, -10f));
+
+		line7.SetPosition (0, new Vector3 (button3.transform.position.x, button3.transform.position.y, -10f));
+		line7.SetPosition (1, new Vector3 (button3.transform.position.x, button3.transform.position.y, -10f));
+
+		line8.SetPosition (0, new Vector3 (button4.transform.position.x, button4.transform.position.y, -10f));
+		line8.SetPosition (1, new Vector3 (button4.transform.position.x, button4.transform.position.y, -10f));
+
+		button_submit.isEnabled = false;
+		button_reveal.isEnabled = true;
+		answerCount = 0;
+	}
+
+	public void OnButton1()
+	{
+		isCanTouch = true;
+
+		PlayerPrefs.SetInt ("num", 1);
+		line1.SetPosition (0, new Vector3 (button1.transform.position.x, button1.transform.position.y, -10f));
+		line1.SetPosition (1, new Vector3 (button1.transform.position.x, button1.transform.position.y + 0.02f, -10f));
+		Debug.Log ("OnButton1 ");
+		if (!isButton1) {
+			button1.normalSprite = "dot_blue";
+			button1.hoverSprite = "dot_blue";
+			button1.pressedSprite = "dot_blue";
+		}
+		if (!isButton2) {
+			button2.normalSprite = "dot";
+			button2.hoverSprite = "dot";
+			button2.pressedSprite = "dot";
+		}
+		if (!isButton3) {
+			button3.normalSprite = "dot";
+			button3.hoverSprite = "dot";
+			button3.pressedSprite = "dot";
+		}
+		if (!isButton4) {
+			button4.normalSprite = "dot";
+			button4.hoverSprite = "dot";
+			button4.pressedSprite = "dot";
+		}
+
+	}
+	public void OnButton2()
+	{
+		isCanTouch = true;
+		PlayerPrefs.SetInt ("num", 2);
+		line2.SetPosition (0, new Vector3 (button2.transform.position.x, button2.transform.position.y, -10f));
+		line2.SetPosition (1, new Vector3 (button2.transform.position.x, button2.transform.position.y + 0.02f, -10f));
+
+		if (!isButton1) {
+			button1.normalSprite = "dot";
+			button1.hoverSprite = "dot";
+			button1.pressedSprite = "dot";
+		}
+		if (!isButton2) {
+			button2.normalSprite = "dot_blue";
+			button2.hoverSprite = "dot_blue";
+			button2.pressedSprite = "dot_blue";
+		}
+		if (!isButton3) {
+			button3.normalSprite = "dot";
+			button3.hoverSprite = "dot";
+			button3.pressedSprite = "dot";
+		}
+		if (!isButton4) {
+			button4.normalSprite = "dot";
+			button4.hoverSprite = "dot";
+			button4.pressedSprite = "dot";
+		}
+	}
+	public void OnButton3()
+	{
+		isCanTouch = true;
+		PlayerPrefs.SetInt ("num", 3);
+		line3.SetPosition (0, new Vector3 (button3.transform.position.x, button3.transform.position.y, -10f));
+		line3.SetPosition (1, new Vector3 (button3.transform.position.x, button3.transform.position.y + 0.02f, -10f));
+
+		if (!isButton1) {
+			button1.normalSprite = "dot";
+			button1.hoverSprite = "dot";
+			button1.pressedSprite = "dot";
+		}
+		if (!isButton2) {
+			button2.normalSprite = "dot";
+			button2.hoverSprite = "dot";
+			button2.pressedSprite = "dot";
+		}
+		if (!isButton3) {
+			button3.normalSprite = "dot_blue";
+			button3.hoverSprite = "dot_blue";
+			button3.pressedSprite = "dot_blue";
+		}
+		if (!isButton4) {
+			button4.normalSprite = "dot";
+			button4.hoverSprite = "dot";
+			button4.pressedSprite = "dot";
+		}
+	}
+	public void OnButton4()
+	{
+		isCanTouch = true;
+		PlayerPrefs.SetInt ("num", 4);
+		line4.SetPosition (0, new Vector3 (button4.transform.position.x, button4.transform.position.y, -10f));
+		line4.SetPosition (1, new Vector3 (button4.transform.position.x, button4.transform.position.y + 0.02f, -10f));
+
+		if (!isButton1) {
+			button1.normalSprite = "dot";
+			button1.hoverSprite = "dot";
+			button1.pressedSprite = "dot";
+		}
+		if (!isButton2) {
+			button2.normalSprite = "dot";
+			button2.hoverSprite = "dot";
+			button2.pressedSprite = "dot";
+		}
+		if (!isButton3) {
+			button3.normalSprite = "dot";
+			button3.hoverSprite = "dot";
+			button3.pressedSprite = "dot";
+		}
+		if (!isButton4) {
+			button4.normalSprite = "dot_blue";
+			button4.hoverSprite = "dot_blue";
+			button4.pressedSprite = "dot_blue";
+		}
+	}
+
+
+	public void OnButton1_1()
+	{		
+		if (!isCanTouch) {
+			return;
+		}
+
+		button1_1.enabled = false;
+
+		button1_1.normalSprite = "dot_blue";
+		button1_1.hoverSprite = "dot_blue";
+		button1_1.pressedSprite = "dot_blue";
+
+
+		isCanTouch = false;
+
+		answerCount++;
+		if (answerCount == 4) {
+			button_submit.isEnabled = true;
+		}
+
+		int num = PlayerPrefs.GetInt ("num");
+		switch (num) {
+		case 1:
+			{			
+				line1.SetPosition (1, new Vector3 (button1_1.transform.position.x, button1_1.transform.position.y, -10f));
+				isCorrect1 = true;
+				isButton1 = true;
+				button1.enabled = false;
+			}
+			break;
+		case 2:
+			{
+				line2.SetPosition (1, new Vector3 (button1_1.transform.position.x, button1_1.transform.position.y, -10f));
+				isCorrect1 = false;
+				isButton2 = true;
+				button2.enabled = false;
+			}
+			break;
+		case 3:
+			{
+				line3.SetPosition (1, new Vector3 (button1_1.transform.position.x, button1_1.transform.position.y, -10f));
+				isCorrect1 = false;
+				isButton3 = true;
+				button3.enabled = false;
+			}
+			break;
+		case 4:
+			{
+				line4.SetPosition (1, new Vector3 (button1_1.transform.position.x, button1_1.transform.position.y, -10f));
+				isCorrect1 = false;
+				isButton4 = true;
+				button4.enabled = false;
+			}
+			break;
+		default:
+			break;
+		}
+		Debug.Log ("OnButton1_1  +  " + num + " num   =>  " + isCorrect1 + " " + isCorrect2 + "  " + isCorrect3);
+	}
+
+
+	public void OnButton2_1()
+	{
+		if (!isCanTouch) {
+			return;
+		}
+		button2_1.enabled = false;
+		button2_1.normalSprite = "dot_blue";
+		button2_1.hoverSprite = "dot_blue";
+		button2_1.pressedSprite = "dot_blue";
+		isCanTouch = false;
+
+		answerCount++;
+		if (answerCount == 4) {
+			button_submit.isEnabled = true;
+		}
+
+		int num = PlayerPrefs.GetInt ("num");
+		switch (num) {
+		case 1:
+			{			
+				line1.SetPosition (1, new Vector3 (button2_1.transform.position.x, button2_1.transform.position.y, -10f));
+				isCorrect2 = false;
+				isButton1 = true;
+				button1.enabled = false;
+			}
+			break;
+		case 2:
+			{
+				line2.SetPosition (1, new Vector3 (button2_1.transform.position.x, button2_1.transform.position.y, -10f));
+				isCorrect2 = true;
+				isButton2 = true;
+				button2.enabled = false;
+			}
+			break;
+		case 3:
+			{
+				line3.SetPosition (1, new Vector3 (button2_1.transform.position.x, button2_1.transform.position.y, -10f));
+				isCorrect2 = false;
+				isButton3 = true;
+				button3.enabled = false;
+			}
+			break;
+		case 4:
+			{
+				line4.SetPosition (1, new Vector3 (button2_1.transform.position.x, button2_1.transform.position.y, -10f));
+				isCorrect2 = false;
+				isButton4 = true;
+				button4.enabled = false;
+			}
+			break;
+		default:
+			break;
+		}
+		Debug.Log ("OnButton2_1  + " + isCorrect1 + " " + isCorrect2 + "  " + isCorrect3);
+	}
+
+	public void OnButton3_1()
+	{
+		if (!isCanTouch) {
+			return;
+		}
+		button3_1.enabled = false;
+		button3_1.normalSprite = "dot_blue";
+		button3_1.hoverSprite = "dot_blue";
+		button3_1.pressedSprite = "dot_blue";
+		isCanTouch = false;
+
+		answerCount++;
+		if (answerCount == 4) {
+			button_submit.isEnabled = true;
+		}
+
+		int num = PlayerPrefs.GetInt ("num");
+		switch (num) {
+		case 1:
+			{			
+				line1.SetPosition (1, new Vector3 (button3_1.transform.position.x, button3_1.transform.position.y, -10f));
+				isCorrect3 = false;
+				isButton1 = true;
+				button1.enabled = false;
+			}
+			break;
+		case 2:
+			{
+				line2.SetPosition (1, new Vector3 (button3_1.transform.position.x, button3_1.transform.position.y, -10f));
+				isCorrect3 = false;
+				isButton2 = true;
+				button2.enabled = false;
+			}
+			break;
+		case 3:
+			{
+				line3.SetPosition (1, new Vector3 (button3_1.transform.position.x, button3_1.transform.position.y, -10f));
+				isCorrect3 = true;
+				isButton3 = true;
+				button3.enabled = false;
+			}
+			break;
+		case 4:
+			{
+				line4.SetPosition (1, new Vector3 (button3_1.transform.position.x, button3_1.transform.position.y, -10f));
+				isCorrect3 = false;
+				isButton4 = true;
+				button4.enabled = false;
+			}
+			break;
+		default:
+			break;
+		}
+		Debug.Log ("OnButton3_1  + " + isCorrect1 + " " + isCorrect2 + "  " + isCorrect3);
+	}
+
+	public void OnButton4_1()
+	{
+		if (!isCanTouch) {
+			return;
+		}
+		button4_1.enabled = false;
+		button4_1.normalSprite = "dot_blue";
+		button4_1.hoverSprite = "dot_blue";
+		button4_1.pressedSprite = "dot_blue";
+		isCanTouch = false;
+
+		answerCount++;
+		if (answerCount == 4) {
+			button_submit.isEnabled = true;
+		}
+
+		int num = PlayerPrefs.GetInt ("num");
+		switch (num) {
+		case 1:
+			{			
+				line1.SetPosition (1, new Vector3 (button4_1.transform.position.x, button4_1.transform.position.y, -10f));
+				isCorrect4 = false;
+				isButton1 = true;
+				button1.enabled = false;
+			}
+			break;
+		case 2:
+			{
+				line2.SetPosition (1, new Vector3 (button4_1.transform.position.x, button4_1.transform.position.y, -10f));
+				isCorrect4 = false;
+				isButton2 = true;
+				button2.enabled = false;
+			}
+			break;
+		case 3:
+			{
+				line3.SetPosition (1, new Vector3 (button4_1.transform.position.x, button4_1.transform.position.y, -10f));
+				isCorrect4 = true;
+				isButton3 = true;
+				button3.enabled = false;
+			}
+			break;
+		case 4:
+			{
+				line4.SetPosition (1, new Vector3 (button4_1.transform.position.x, button4_1.transform.position.y, -10f));
+				isCorrect4 = true;
+				isButton4 = true;
+				button4.enabled = false;
+			}
+			break;
+		default:
+			break;
+		}
+		Debug.Log ("OnButton3_1  + " + isCorrect1 + " " + isCorrect2 + "  " + isCorrect3);
+	}
+
+	public void OnButtonSound01()
+	{
+			audio.clip = audioclip_01;
+			audio.Play ();			
+	}
+	public void OnButtonSound02()
+	{
+			audio.clip = audioclip_02;
+			audio.Play ();		
+	}
+	public void OnButtonSound03()
+	{
+			audio.clip = audioclip_03;
+			audio.Play ();			
+	}
+	public void OnButtonSound04()
+	{
+		audio.clip = audioclip_04;
+		audio.Play ();			
+	}
+}
