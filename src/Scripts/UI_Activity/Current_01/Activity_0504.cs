@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using ContinuousLineDLL;
+using ContinuousLine;
 
 /// <summary>
 /// 負責管理Unit01 - Activity_0504的邏輯控制相關

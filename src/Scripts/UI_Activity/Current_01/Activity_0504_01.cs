@@ -1,5 +1,5 @@
 using UnityEngine;
-using ContinuousLineDLL;
+using ContinuousLine;
 
 /// <summary>
 /// 負責管理Unit01 - Activity_0504_01的邏輯控制相關

@@ -1,5 +1,5 @@
 using UnityEngine;
-using ContinuousLineDLL;
+using ContinuousLine;
 
 /// <summary>
 /// 負責管理Unit06 - Activity_0601的邏輯控制相關

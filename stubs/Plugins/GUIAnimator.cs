@@ -1,0 +1,22 @@
+// Small replacement for GUI Animator for NGUI (GEAnimNGUI, GUIAnimSystemNGUI): elements slide in and out;
+// here each keeps whether it is in or out, and the system keeps its settings.
+using UnityEngine;
+
+public class GUIAnimSystemNGUI
+{
+	public enum eGUIMove { Self, Children, SelfAndChildren, Self_And_Children, Self_and_Children, Left_30Percent, SelfRight }
+
+	public static readonly GUIAnimSystemNGUI Instance = new GUIAnimSystemNGUI();
+	public bool m_AutoAnimation = true;
+	public float m_GUISpeed = 1f;
+}
+
+public class GEAnimNGUI : MonoBehaviour
+{
+	internal bool movedOut;
+
+	public void MoveIn() { movedOut = false; }
+	public void MoveIn(GUIAnimSystemNGUI.eGUIMove move) { MoveIn(); }
+	public void MoveOut() { movedOut = true; }
+	public void MoveOut(GUIAnimSystemNGUI.eGUIMove move) { MoveOut(); }
+}
