@@ -88,7 +88,9 @@ namespace UnityEngine
 		public static Object Load(string path, Type type)
 		{
 			Object found;
-			if (assets.TryGetValue(path, out found) && type.IsInstanceOfType(found))
+			if (assets.TryGetValue(path, out found) && found is GameObject && typeof(Component).IsAssignableFrom(type))
+				return ((GameObject)found).GetComponent(type);
+			if (found != null && type.IsInstanceOfType(found))
 				return found;
 			string name = path.Substring(path.LastIndexOf('/') + 1);
 			if (type == typeof(AudioClip))

@@ -68,6 +68,17 @@ namespace UnityEngine
 
 		public static AudioClip Clip(string name, float length) { return new AudioClip { name = name, length = length }; }
 
+		public static List<T> Components<T>() where T : Component
+		{
+			var found = new List<T>();
+			foreach (GameObject go in Scene.objects.ToArray())
+				if (go.alive)
+					foreach (Component c in go.components)
+						if (c is T && !c.destroyed)
+							found.Add((T)c);
+			return found;
+		}
+
 		public static IList<string> Triggers(Animator animator) { return animator.triggers; }
 		public static Vector3[] Positions(LineRenderer line) { return line.positions; }
 

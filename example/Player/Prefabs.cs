@@ -1,0 +1,203 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+// The prefabs that the e-book loads by path, as Unity's project would hold them: pages, workbook pages,
+// players, popups and activities, each with the objects its scripts read. Art is blank, clips are silent.
+public static class Prefabs
+{
+	public const float ClipLength = 30f;
+
+	public static GameObject Child(GameObject parent, string name)
+	{
+		var go = new GameObject(name);
+		go.transform.SetParent(parent.transform, false);
+		return go;
+	}
+
+	public static UIButton Button(GameObject parent, string name, MonoBehaviour target, string method)
+	{
+		GameObject go = Child(parent, name);
+		go.AddComponent<UISprite>().spriteName = name;
+		UIButton button = go.AddComponent<UIButton>();
+		button.onClick.Add(new EventDelegate(target, method));
+		return button;
+	}
+
+	// The script's serialized fields get fresh objects of their types, named after the field, under the prefab.
+	public static void Fill(MonoBehaviour script, GameObject root)
+	{
+		foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+			if (f.GetValue(script) == null)
+				f.SetValue(script, Fresh(f.FieldType, f.Name, root));
+	}
+
+	static object Fresh(Type type, string name, GameObject root)
+	{
+		if (type == typeof(AudioClip))
+			return Host.Clip(name, ClipLength);
+		if (type == typeof(AudioClip[]))
+			return new[] { Host.Clip(name + "1", ClipLength), Host.Clip(name + "2", ClipLength), Host.Clip(name + "3", ClipLength), Host.Clip(name + "4", ClipLength), Host.Clip(name + "5", ClipLength) };
+		if (type == typeof(Material))
+			return new Material(Shader.Find("Unlit/Color")) { name = name };
+		if (type == typeof(GameObject) || type == typeof(Transform) || typeof(Component).IsAssignableFrom(type)) {
+			GameObject go = Child(root, name);
+			go.transform.localPosition = new Vector3(10 * root.transform.childCount, 0, 0);
+			if (type == typeof(GameObject))
+				return go;
+			if (type == typeof(Transform))
+				return go.transform;
+			if (type == typeof(UIButton))
+				go.AddComponent<UISprite>();
+			Component c = go.AddComponent(type);
+			if (c is MonoBehaviour && c.GetType().Assembly == typeof(EBookGameManager).Assembly)
+				Fill((MonoBehaviour)c, go);
+			return c;
+		}
+		return null;
+	}
+
+	// A prefab holding the script of that name where src has one, with an AudioSource and its fields filled.
+	public static GameObject Scripted(string path, string script)
+	{
+		GameObject root = Host.Prefab(path);
+		Type type = typeof(EBookGameManager).Assembly.GetType(script);
+		if (type != null) {
+			root.AddComponent<AudioSource>();
+			Fill((MonoBehaviour)root.AddComponent(type), root);
+		}
+		return root;
+	}
+
+	public static void RegisterAll()
+	{
+		for (int n = 0; n <= 42; n++)
+			Page(n);
+		for (int n = 0; n <= 24; n++)
+			Host.Prefab("ebook/Workbook/workbook_" + n);
+		Host.Prefab("MainPrefabs/Blind");
+		Host.Prefab("MainPrefabs/NGUI_Text");
+		Host.Prefab("ebook/SongAtlas").AddComponent<UIAtlas>();
+		ScrollItem();
+		QuitPopup();
+		CDPlayer();
+		for (int n = 1; n <= 16; n++)
+			Song(n);
+		FlashCards();
+		for (int n = 1; n <= 8; n++)
+			Host.Prefab("BoardGame/BoardGame_0" + n);
+		foreach (string name in Activities)
+			Scripted("Activity/prefabs/" + name, name);
+	}
+
+	static readonly string[] Activities = {
+		"0404_Activity", "0904_Activity", "1004_Activity", "1504_Activity", "1904_Activity", "2504_Activity", "3504_Activity", "3904_Activity",
+		"Activity_0301", "Activity_0302", "Activity_0401", "Activity_0402", "Activity_0403", "Activity_0501", "Activity_0502", "Activity_0503",
+		"Activity_0601", "Activity_0801", "Activity_0802", "Activity_0901", "Activity_0902", "Activity_0903", "Activity_1001", "Activity_1002",
+		"Activity_1003", "Activity_1101", "Activity_1301", "Activity_1302", "Activity_1401", "Activity_1402", "Activity_1403", "Activity_1404",
+		"Activity_1501", "Activity_1502", "Activity_1503", "Activity_1601", "Activity_1801", "Activity_1802", "Activity_1901", "Activity_1902",
+		"Activity_1903", "Activity_2001", "Activity_2002", "Activity_2003", "Activity_2004", "Activity_2101", "Activity_2301", "Activity_2302",
+		"Activity_2401", "Activity_2402", "Activity_2403", "Activity_2404", "Activity_2501", "Activity_2502", "Activity_2503", "Activity_2601",
+		"Activity_2801", "Activity_2802", "Activity_2901", "Activity_2902", "Activity_2903", "Activity_2904", "Activity_3001", "Activity_3002",
+		"Activity_3003", "Activity_3004", "Activity_3101", "Activity_3301", "Activity_3302", "Activity_3401", "Activity_3402", "Activity_3403",
+		"Activity_3404", "Activity_3501", "Activity_3502", "Activity_3503", "Activity_3601", "Activity_3801", "Activity_3802", "Activity_3901",
+		"Activity_3902", "Activity_3903", "Activity_4001", "Activity_4002", "Activity_4003", "Activity_4004", "Activity_4101",
+	};
+
+	// A book page: its script, the page buttons EBookGameManager looks up, and the page's UI camera.
+	static void Page(int n)
+	{
+		GameObject page = Scripted("ebook/Pages/page_" + n, "page_" + n + "_script");
+		Child(page, "PageButtons" + n);
+		Child(page, "UICamera").AddComponent<UICamera>();
+	}
+
+	static void ScrollItem()
+	{
+		GameObject item = Host.Prefab("MainPrefabs/prefabScrollItemForEbook");
+		item.AddComponent<UISprite>();
+		item.AddComponent<UIButtonMessage>().functionName = "OnClickScrollviewItem";
+		item.AddComponent<UIDragScrollView>();
+		Child(item, "image").AddComponent<UISprite>();
+		Child(item, "imageBG").AddComponent<UISprite>();
+	}
+
+	// The quit popup of the book (buttons by name) and of the title menu (buttons by tag).
+	static void QuitPopup()
+	{
+		GameObject popup = Host.Prefab("MainPrefabs/QuitPopup");
+		foreach (string name in new[] { "1.btnYes", "2.btnNo" }) {
+			GameObject button = Child(popup, name);
+			button.tag = name == "1.btnYes" ? "QUIT_YES" : "QUIT_NO";
+			button.AddComponent<UISprite>();
+			button.AddComponent<UIButtonMessage>().functionName = "OnPopupWindowBtnClicked";
+		}
+	}
+
+	static void CDPlayer()
+	{
+		GameObject player = Scripted("MainPrefabs/AudioPlayer_CD", "AudioPlayer");
+		AudioPlayer script = player.GetComponent<AudioPlayer>();
+		script.audioProgress.onChange.Add(new EventDelegate(script, "ChangeAudio"));
+		script.volumeProgress.onChange.Add(new EventDelegate(script, "ChangeVolume"));
+		Button(player, "ButtonPlay", script, "OnButtonPlay");
+		Button(player, "ButtonVolume", script, "OnButtonVolume");
+		Button(player, "ButtonQuit", script, "OnQuitAudioPlayer");
+		Child(player, "TouchX").AddComponent<UISprite>();
+	}
+
+	static void Song(int n)
+	{
+		string number = string.Format("{0:00}", n);
+		Host.Register("SongAndChant/song_mp3/song_" + number, Host.Clip("song_" + number, ClipLength));
+		Host.Register("SongAndChant/mr_mp3/mr_" + number, Host.Clip("mr_" + number, ClipLength));
+		GameObject player = Host.Prefab("SongAndChant/AudioPlayer_Song_" + n);
+		SongPlayer script = player.AddComponent<SongPlayer>();
+		SongScriptTime lyrics = player.AddComponent<SongScriptTime>();
+		script.prefabBlind = (GameObject)Resources.Load("MainPrefabs/Blind");
+		Fill(script, player);
+		lyrics.scriptLabel = script.scriptLabel;
+		Fill(lyrics, player);
+		lyrics.song_length = ClipLength;
+		lyrics.script_01 = "Song " + n + ", line 1";
+		lyrics.script_start_01 = 2f;
+		lyrics.script_02 = "Song " + n + ", line 2";
+		lyrics.script_start_02 = 6f;
+		script.audioProgress.onChange.Add(new EventDelegate(script, "ChangeAudio"));
+		script.volumeProgress.onChange.Add(new EventDelegate(script, "ChangeVolume"));
+		Button(player, "ButtonPlay", script, "OnButtonPlay");
+		Button(player, "ButtonScript", script, "OnClickButtonScript");
+		Button(player, "ButtonMike", script, "OnButtonMike");
+		Button(player, "ButtonQuit", script, "OnQuitAudioPlayer");
+		Child(player, "ScriptSprite").AddComponent<UISprite>();
+	}
+
+	static void FlashCards()
+	{
+		for (int unit = 1; unit <= 8; unit++)
+			for (int i = 1; i <= 10; i++) {
+				string name = unit + "_" + i;
+				Host.Register("FlashCard/unit" + unit + "/" + name, new Texture2D { name = name });
+				Host.Register("FlashCard/unit" + unit + "/" + name + "_mp3", Host.Clip(name + "_mp3", 2f));
+			}
+		GameObject card = Host.Prefab("MainPrefabs/FlashCardItem");
+		card.AddComponent<AudioSource>();
+		FlashCardItemClick click = card.AddComponent<FlashCardItemClick>();
+		Fill(click, card);
+		Child(card, "Texture").AddComponent<UITexture>();
+		click.textFX.name = "FlashCardTextFX";
+		click.textFX.AddComponent<TextFx.TextFxNGUI>();
+		Button(card, "ButtonCard", click, "FlashcardClick");
+		Button(card, "ButtonSpeak", click, "ButtonSpeak");
+		GameObject player = Scripted("MainPrefabs/FlashCardPlayer", "FlashCardPlayer");
+		FlashCardPlayer script = player.GetComponent<FlashCardPlayer>();
+		GameObject grid = Child(script.FlashcardScrollview.gameObject, "Grid");
+		grid.AddComponent<UIGrid>();
+		FlashCardGrid cards = grid.AddComponent<FlashCardGrid>();
+		cards.item = card;
+		cards.FlashcardScrollview = script.FlashcardScrollview;
+		foreach (string method in new[] { "OnButtonLeft", "OnButtonRight", "OnButtonUnitLeft", "OnButtonUnitRight", "OnQuitFlashCardPlayer" })
+			Button(player, method.Replace("OnButton", "Button"), script, method);
+	}
+}

@@ -1,0 +1,64 @@
+using UnityEngine;
+
+// The two scenes of the app: the title menu, and the book ("2_Main") that EBookGameManager runs.
+public static class Scenes
+{
+	public const string CDFolder = "cd";
+
+	// Registers the prefabs and opens the title scene; LoadLevel("2_Main") then opens the book.
+	public static void Start()
+	{
+		Host.NewScene();
+		Host.loadLevel = Load;
+		Application.dataPath = System.IO.Directory.GetCurrentDirectory();
+		Prefabs.RegisterAll();
+		Title();
+	}
+
+	static void Load(string level)
+	{
+		if (level == "2_Main")
+			Book();
+	}
+
+	public static void Title()
+	{
+		GameObject menu = new GameObject("MenuManager");
+		menu.AddComponent<MenuManager>();
+		QuitGUI quit = menu.AddComponent<QuitGUI>();
+		quit.quitPopup = (GameObject)Resources.Load("MainPrefabs/QuitPopup");
+		quit.btnMsgTarget = menu;
+		Prefabs.Button(menu, "ButtonStudentBook", menu.GetComponent<MenuManager>(), "OnButtonStudentBook");
+		Prefabs.Button(menu, "ButtonWorkBook", menu.GetComponent<MenuManager>(), "OnButtonWorkBook");
+	}
+
+	public static EBookGameManager Book()
+	{
+		GameObject camera = new GameObject("Main Camera") { tag = "MainCamera" };
+		camera.AddComponent<Camera>();
+		OnScreenDrawing drawing = camera.AddComponent<OnScreenDrawing>();
+		Prefabs.Fill(drawing, camera);
+
+		GameObject ui = new GameObject("UIRoot");
+		Prefabs.Child(ui, "UIRootCamera").AddComponent<UICamera>();
+		GameObject modelRoot = new GameObject("ModelPivot");
+
+		GameObject go = new GameObject("EBookGameManager");
+		go.SetActive(false);
+		go.AddComponent<AudioSource>();
+		EBookGameManager book = go.AddComponent<EBookGameManager>();
+		book.drawing = drawing;
+		book.modelRoot = modelRoot;
+		book.btnMsgTarget = go;
+		book.cd_path = "/" + CDFolder + "/";
+		book.MainUI = Prefabs.Child(ui, "MainUI");
+		book.ScrollViewGrid = Prefabs.Child(ui, "ScrollViewGrid").transform;
+		book.ScrollViewGrid.gameObject.AddComponent<UIGrid>();
+		Prefabs.Fill(book, ui);
+		Prefabs.Child(ui, "ButtonChangeWindow").AddComponent<UIButton>();
+		book.nextButtonSprite.AddComponent<UIButton>().onClick.Add(new EventDelegate(book, "OnClickButtonNext"));
+		book.preButtonSprite.AddComponent<UIButton>().onClick.Add(new EventDelegate(book, "OnClickButtonPre"));
+		go.SetActive(true);
+		return book;
+	}
+}
