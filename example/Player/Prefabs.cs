@@ -44,8 +44,10 @@ public static class Prefabs
 		if (type == typeof(GameObject) || type == typeof(Transform) || typeof(Component).IsAssignableFrom(type)) {
 			GameObject go = Child(root, name);
 			go.transform.localPosition = new Vector3(10 * root.transform.childCount, 0, 0);
-			if (type == typeof(GameObject))
+			if (type == typeof(GameObject)) {
+				go.AddComponent<UISprite>();
 				return go;
+			}
 			if (type == typeof(Transform))
 				return go.transform;
 			if (type == typeof(UIButton))
