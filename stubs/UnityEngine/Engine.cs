@@ -111,6 +111,10 @@ namespace UnityEngine
 
 	public class WaitForFixedUpdate {}
 
+	public class AsyncOperation {}
+
+	public enum AudioType { MPEG }
+
 	public class AudioClip : Object
 	{
 		public float length;
@@ -287,7 +291,39 @@ namespace UnityEngine
 	}
 }
 
+// Loading a clip from a file: the request reads the MP3's length (NLayer); no sound is decoded for playing.
+namespace UnityEngine.Networking
+{
+	public class UnityWebRequest
+	{
+		internal string uri;
+		internal AudioClip clip;
+		public string error;
+
+		public AsyncOperation SendWebRequest()
+		{
+			string path = uri.StartsWith("file://") ? uri.Substring(7) : uri;
+			try {
+				using (var mp3 = new NLayer.MpegFile(path))
+					clip = new AudioClip { name = System.IO.Path.GetFileNameWithoutExtension(path), length = (float)mp3.Duration.TotalSeconds };
+			} catch (Exception e) {
+				error = e.Message;
+			}
+			return new AsyncOperation();
+		}
+	}
+
+	public static class UnityWebRequestMultimedia
+	{
+		public static UnityWebRequest GetAudioClip(string uri, AudioType audioType) { return new UnityWebRequest { uri = uri }; }
+	}
+
+	public static class DownloadHandlerAudioClip
+	{
+		public static AudioClip GetContent(UnityWebRequest request) { return request.clip; }
+	}
+}
+
 // Namespaces that scripts import and use nothing from.
 namespace UnityEngine.UI { class Namespace {} }
-namespace UnityEngine.Networking { class Namespace {} }
 namespace UnityEngine.EventSystems { class Namespace {} }

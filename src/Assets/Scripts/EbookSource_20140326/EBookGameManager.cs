@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using UnityEngine.Networking;
 
 
 public class EBookGameManager : MonoBehaviour
@@ -969,6 +970,21 @@ public class EBookGameManager : MonoBehaviour
 			AudioPlayer playerScript = audioPlayer.GetComponent<AudioPlayer>();
 			isCDPlaying = true;
 			pageUICamera[nCurPage].enabled = false;
+			StartCoroutine(LoadAudioFile(audiosource, playerScript));
+		}
+	}
+
+	//Load the CD track from its file, then play it as with an AudioClip
+	private IEnumerator LoadAudioFile(string path, AudioPlayer playerScript){
+		UnityWebRequest request = UnityWebRequestMultimedia.GetAudioClip("file://" + path, AudioType.MPEG);
+		yield return request.SendWebRequest();
+		if(string.IsNullOrEmpty(request.error)){
+			AudioClip audioclip = DownloadHandlerAudioClip.GetContent(request);
+			playerScript.OnSetTargetFile(audioclip);
+			audioSource.clip = audioclip;
+			audioSource.Play();
+		}else{
+			Debug.Log(request.error);
 		}
 	}
 	
