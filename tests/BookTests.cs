@@ -2,23 +2,12 @@ using UnityEngine;
 using Xunit;
 
 // The book, through the example's scenes as the start builds them.
-public class BookTests : Stage
+public class BookTests : BookStage
 {
-	EBookGameManager book;
-
-	void Open()
-	{
-		Scenes.Start();
-		Frame();
-		UIHost.Click(GameObject.Find("ButtonStudentBook"));
-		Frame(2);
-		book = GameObject.Find("EBookGameManager").GetComponent<EBookGameManager>();
-	}
-
 	[Fact]
 	public void Start_OpensBookOnPage0_NextTurnsToPage1()
 	{
-		Open();
+		OpenBook();
 		Assert.Equal("page_0(Clone)", book.model.name);
 		Assert.Same(book.modelRoot.transform, book.model.transform.parent);
 
