@@ -63,9 +63,6 @@ public class Activity_0403_script : MonoBehaviour {
 		PlayerPrefs.SetInt("isItem2", 0);
 		PlayerPrefs.SetInt("isItem3", 0);
 
-		button1.isEnabled = false;
-		button2.isEnabled = false;
-		button3.isEnabled = false;
 	}
 
 	public void OnButtonSubmit()
