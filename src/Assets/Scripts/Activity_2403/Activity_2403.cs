@@ -462,6 +462,7 @@ public class Activity_2403 : MonoBehaviour
         {
             isAnswer1 = true;
         }
+        if (answerCount == 3 && Answer1 && Answer2 && Answer3) button_submit.isEnabled = true;
     }
 
     public void OnButtonAnswer1_2()
@@ -472,6 +473,7 @@ public class Activity_2403 : MonoBehaviour
         {
             isAnswer1 = true;
         }
+        if (answerCount == 3 && Answer1 && Answer2 && Answer3) button_submit.isEnabled = true;
     }
     public void OnButtonAnswer2_1()
     {
@@ -480,6 +482,7 @@ public class Activity_2403 : MonoBehaviour
         if (isAnswer_num2 == 1) {
             isAnswer2 = true;
         }
+        if (answerCount == 3 && Answer1 && Answer2 && Answer3) button_submit.isEnabled = true;
     }
     public void OnButtonAnswer2_2()
     {
@@ -489,6 +492,7 @@ public class Activity_2403 : MonoBehaviour
         {
             isAnswer2 = true;
         }
+        if (answerCount == 3 && Answer1 && Answer2 && Answer3) button_submit.isEnabled = true;
     }
 
     public void OnButtonAnswer3_1()
@@ -499,6 +503,7 @@ public class Activity_2403 : MonoBehaviour
         {
             isAnswer3 = true;
         }
+        if (answerCount == 3 && Answer1 && Answer2 && Answer3) button_submit.isEnabled = true;
     }
 
     public void OnButtonAnswer3_2()
@@ -509,5 +514,6 @@ public class Activity_2403 : MonoBehaviour
         {
             isAnswer3 = true;
         }
+        if (answerCount == 3 && Answer1 && Answer2 && Answer3) button_submit.isEnabled = true;
     }
 }
