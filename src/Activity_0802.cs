@@ -128,6 +128,7 @@ public class Activity_0802 : MonoBehaviour {
 		}
 		
 
+		submitButton.isEnabled = false;
 	}
 	
 	public void OnButtonReveal(){

@@ -91,6 +91,7 @@ public class Activity_1502 : MonoBehaviour {
 			PlayerPrefs.SetInt("isItem2",0);
 			PlayerPrefs.SetInt("isItem3",0);
 		}
+		submitButton.isEnabled = false;
 	}
 
 	public void OnButtonReveal(){

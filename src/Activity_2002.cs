@@ -101,6 +101,7 @@ public class Activity_2002 : MonoBehaviour
 
 		}
 
+		submitButton.isEnabled = false;
 	}
 
 

@@ -145,6 +145,7 @@ public class Activity_2702 : MonoBehaviour {
 			PlayerPrefs.SetInt("isItem4", 0);
 		}
 
+		submitButton.isEnabled = false;
 	}
 	
 	public void OnButtonReveal()

@@ -139,6 +139,7 @@ public class Activity_DragAndDrop_6 : MonoBehaviour {
 			PlayerPrefs.SetInt("isItem5", 0);
 			PlayerPrefs.SetInt("isItem6", 0);
 		}
+		submitButton.isEnabled = false;
 	}
 
 	public void OnButtonReveal()

@@ -153,6 +153,7 @@ public class Activity_2802 : MonoBehaviour {
 
 
 		}
+		submitButton.isEnabled = false;
 	}
 	public void OnButtonReveal() {
 		if(!isReveal) {

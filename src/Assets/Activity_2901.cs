@@ -109,6 +109,7 @@ public class Activity_2901 : MonoBehaviour {
 			PlayerPrefs.SetInt ("isItem2",0);
 			PlayerPrefs.SetInt ("isItem3",0);
 		}
+		submitButton.isEnabled = false;
 	}
 	public void OnButtonReveal() {
 		//1. 리셋버튼 누르기

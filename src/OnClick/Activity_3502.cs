@@ -84,6 +84,7 @@ public class Activity_3502 : MonoBehaviour {
 			PlayerPrefs.SetInt("isItem1", 0);
 			PlayerPrefs.SetInt("isItem2", 0);
 		}
+		submitButton.isEnabled = false;
 	}
 
 	public void OnButtonReveal(){//ปุ่มเฉลย

@@ -106,6 +106,7 @@ public class Activity_3503 : MonoBehaviour {
 			PlayerPrefs.SetInt("isItem3", 0);
 			PlayerPrefs.SetInt("isItem4", 0);
 		}
+		submitButton.isEnabled = false;
 	}
 
 	public void OnButtonReveal(){//ปุ่มเฉลย

@@ -80,6 +80,7 @@ public class Activity_3701 : MonoBehaviour {
 			PlayerPrefs.SetInt("isItem1", 0);
 			PlayerPrefs.SetInt("isItem2", 0);
 		}
+		submitButton.isEnabled = false;
 	}
 
 	public void OnButtonReveal(){//ปุ่มเฉลย

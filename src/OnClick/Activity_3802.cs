@@ -130,6 +130,7 @@ public class Activity_3802 : MonoBehaviour {
 			PlayerPrefs.SetInt("isItem5", 0);
 			PlayerPrefs.SetInt("isItem6", 0);
 		}
+		submitButton.isEnabled = false;
 	}
 
 	public void OnButtonReveal(){//ปุ่มเฉลย

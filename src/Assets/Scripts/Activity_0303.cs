@@ -166,6 +166,8 @@ public class Activity_0303 : MonoBehaviour
             PlayerPrefs.SetInt("isItem6", 0);
         }
 
+        submitButton.isEnabled = false;
+        revealButton.isEnabled = true;
     }
 
     public void OnButtonReveal()

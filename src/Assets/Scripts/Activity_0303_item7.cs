@@ -147,6 +147,8 @@ public class Activity_0303_item7 : MonoBehaviour
             PlayerPrefs.SetInt("isItem7", 0);
         }
 
+        submitButton.isEnabled = false;
+        revealButton.isEnabled = true;
     }
 
     public void OnButtonReveal()

@@ -115,6 +115,7 @@ public class Activity_0401 : MonoBehaviour
             PlayerPrefs.SetInt("isItem3", 0);
         }
 
+        submitButton.isEnabled = false;
     }
 
     public void OnButtonReveal()

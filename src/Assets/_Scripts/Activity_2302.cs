@@ -141,6 +141,7 @@ public class Activity_2302 : MonoBehaviour {
 		}
 		
 
+		submitButton.isEnabled = false;
 	}
 
 	public void OnButtonReveal(){

@@ -164,6 +164,7 @@ public class Activity_3302 : MonoBehaviour
 			PlayerPrefs.SetInt("isItem6",0);		
 		}
 		
+		submitButton.isEnabled = false;
 	}
 	
 	public void OnButtonReveal()

@@ -107,6 +107,7 @@ public class Activity_3401 : MonoBehaviour
 			PlayerPrefs.SetInt("isItem2",0);	
 		}
 		
+		submitButton.isEnabled = false;
 	}
 	
 	public void OnButtonReveal()

@@ -114,6 +114,7 @@ public class Activity_3901 : MonoBehaviour {
 			PlayerPrefs.SetInt ("isItem2", 0);
 
 		}
+		submitButton.isEnabled = false;
 	}
 
 	public void OnButtonReveal () {

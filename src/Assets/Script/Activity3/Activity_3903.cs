@@ -142,6 +142,7 @@ public class Activity_3903 : MonoBehaviour {
 			PlayerPrefs.SetInt ("isItem4", 0);
 			
 		}
+		submitButton.isEnabled = false;
 	}
 	
 	public void OnButtonReveal () {

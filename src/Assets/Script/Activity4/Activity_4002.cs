@@ -142,6 +142,7 @@ public class Activity_4002 : MonoBehaviour {
 			PlayerPrefs.SetInt ("isItem4", 0);
 			
 		}
+		submitButton.isEnabled = false;
 	}
 	
 	public void OnButtonReveal () {

@@ -95,6 +95,7 @@ public class Activity_2502 : MonoBehaviour
             PlayerPrefs.SetInt("isItem2", 0);
             PlayerPrefs.SetInt("isItem3", 0);
         }
+        submitButton.isEnabled = false;
     }
 
     public void OnButtonReveal()

@@ -111,6 +111,7 @@ public class Activity_3002 : MonoBehaviour {
 
 		
 		}
+		submitButton.isEnabled = false;
 	}
 
 	//Reveal button

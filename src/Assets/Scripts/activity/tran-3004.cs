@@ -149,6 +149,7 @@ public class Activity_3004 : MonoBehaviour {
 			
 			
 		}
+		submitButton.isEnabled = false;
 	}
 	
 	//Reveal button

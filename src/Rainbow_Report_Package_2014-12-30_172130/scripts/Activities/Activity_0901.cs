@@ -94,6 +94,7 @@ public class Activity_0901 : MonoBehaviour {
 			PlayerPrefs.SetInt("isItem2",0);
 			PlayerPrefs.SetInt("isItem3",0);
 		}
+		submitButton.isEnabled = false;
 	}
 	
 	public void OnButtonReveal()

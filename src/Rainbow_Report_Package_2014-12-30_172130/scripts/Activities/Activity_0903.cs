@@ -90,6 +90,7 @@ public class Activity_0903 : MonoBehaviour {
 			PlayerPrefs.SetInt("isItem2",0);
 			PlayerPrefs.SetInt("isItem3",0);
 		}
+		submitButton.isEnabled = false;
 	}
 	
 	public void OnButtonReveal()

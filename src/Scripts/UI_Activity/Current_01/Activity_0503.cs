@@ -173,6 +173,7 @@ public class Activity_0503 : MonoBehaviour
         PlayerPrefs.SetInt("isItem2", 0);
         PlayerPrefs.SetInt("isItem3", 0);
 
+        submitButton.isEnabled = false;
     }
 
     /// <summary>

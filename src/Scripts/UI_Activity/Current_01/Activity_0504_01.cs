@@ -183,6 +183,7 @@ public class Activity_0504_01 : MonoBehaviour
         PlayerPrefs.SetInt("isItem3", 0);
         PlayerPrefs.SetInt("isItem4", 0);
         PlayerPrefs.SetInt("isItem5", 0);
+        submitButton.isEnabled = false;
     }
 
     /// <summary>

@@ -162,6 +162,7 @@ public class Activity_0504_02 : MonoBehaviour
         PlayerPrefs.SetInt("isItem2", 0);
         PlayerPrefs.SetInt("isItem3", 0);
         PlayerPrefs.SetInt("isItem4", 0);
+        submitButton.isEnabled = false;
     }
 
     /// <summary>

@@ -126,6 +126,7 @@ public class Activity_1302 : MonoBehaviour {
             PlayerPrefs.SetInt("isItem5",0);
             PlayerPrefs.SetInt("isItem6",0);
         }
+        submitButton.isEnabled = false;
     }
 
     public void OnButtonReveal(){

@@ -89,6 +89,7 @@ public class Activity_1401 : MonoBehaviour {
             PlayerPrefs.SetInt("isItem2",0);
             PlayerPrefs.SetInt("isItem3",0);
         }
+        submitButton.isEnabled = false;
     }
 
     public void OnButtonReveal(){

@@ -163,6 +163,8 @@ public class Activity_0302 : MonoBehaviour {
 			PlayerPrefs.SetInt ("isItem5", 0);
 			PlayerPrefs.SetInt ("isItem6", 0);
 		}
+		submitButton.isEnabled = false;
+		revealButton.isEnabled = true;
 	}
 
 

@@ -108,6 +108,7 @@ public class Activity_0403 : MonoBehaviour {
 			PlayerPrefs.SetInt("isItem3", 0);
 		}
 	
+		submitButton.isEnabled = false;
 	}
 
 	public void OnButtonReveal ()
