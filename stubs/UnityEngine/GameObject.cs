@@ -240,7 +240,10 @@ namespace UnityEngine
 				if (routine != null)
 					StartCoroutine(routine);
 			} catch (TargetInvocationException e) {
-				Debug.LogException(e.InnerException);
+				Exception inner = e;
+				while (inner is TargetInvocationException && inner.InnerException != null)
+					inner = inner.InnerException;
+				Debug.LogException(inner);
 			}
 		}
 
