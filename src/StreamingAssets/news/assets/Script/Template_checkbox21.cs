@@ -239,6 +239,9 @@ public class Activity_TrueFalse_0603_3Q : MonoBehaviour {
         isAnswer1 = false;
         isAnswer2 = false;
         isAnswer3 = false;
+        answer1 = false;
+        answer2 = false;
+        answer3 = false;
         submitButton.isEnabled = false;
 
         wrongSprite1.SetActive(false);

@@ -278,6 +278,10 @@ public class Activity_TrueFalse_0503 : MonoBehaviour {
         isAnswer2 = false;
         isAnswer3 = false;
         isAnswer4 = false;
+        answer1 = false;
+        answer2 = false;
+        answer3 = false;
+        answer4 = false;
         submitButton.isEnabled = false;
 
         wrongSprite1.SetActive(false);
