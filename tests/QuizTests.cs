@@ -408,6 +408,7 @@ public class QuizTests : Stage
 		Assert.Equal(Check, Of<UISprite>(first, "checkAnswer2").spriteName);
 
 		Click(Button("ButtonNext", root, activity, "OnButtonNext"));
+		Frame();
 		Assert.Equal(-1100f, panel.localPosition.x, 1);
 		Assert.False(submit.isEnabled);
 		Click(Of<UIToggle>(second, "button3"));
@@ -421,6 +422,7 @@ public class QuizTests : Stage
 		Assert.Equal(Check, Of<UISprite>(second, "checkAnswer3").spriteName);
 
 		Click(Button("ButtonPre", root, activity, "OnButtonPre"));
+		Frame();
 		Assert.Equal(0f, panel.localPosition.x, 1);
 	}
 
