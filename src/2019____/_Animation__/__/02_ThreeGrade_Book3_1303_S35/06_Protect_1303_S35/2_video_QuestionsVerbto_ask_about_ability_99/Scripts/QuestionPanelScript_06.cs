@@ -31,6 +31,7 @@ public class QuestionPanelScript_06 : MonoBehaviour {
 		GameManagerObj = GameObject.Find ("GameController");
 		gameController = GameManagerObj.GetComponent<BoardGameController> ();
 		answerLabel.enabled = false;
+		StartCoroutine ("questionPlay");
 	}
 
 	IEnumerator questionPlay()
