@@ -88,7 +88,7 @@ public static class Prefabs
 			Song(n);
 		FlashCards();
 		for (int n = 1; n <= 8; n++)
-			Host.Prefab("BoardGame/BoardGame_0" + n);
+			BoardGame(n);
 		foreach (string name in Activities)
 			Scripted("Activity/prefabs/" + name, name);
 	}
@@ -201,5 +201,60 @@ public static class Prefabs
 		cards.FlashcardScrollview = script.FlashcardScrollview;
 		foreach (string method in new[] { "OnButtonLeft", "OnButtonRight", "OnButtonUnitLeft", "OnButtonUnitRight", "OnQuitFlashCardPlayer" })
 			Button(player, method.Replace("OnButton", "Button"), script, method);
+	}
+
+	// A board game: the board script with its dice, player choice (buttons tagged 2..4) and dice button; the
+	// controller on "GameController" with 11 squares (start, questions 1..10), 4 pieces, the dice clip and the
+	// question panel of board n; the dice's spawn point and camera position, and the board's camera.
+	static void BoardGame(int n)
+	{
+		GameObject board = Host.Prefab("BoardGame/BoardGame_0" + n);
+		Activity_common_board script = board.AddComponent<Activity_common_board>();
+		script.DiceObject = Child(board, "Dice");
+		BoardGameDice dice = script.DiceObject.AddComponent<BoardGameDice>();
+		script.SelectionPlayerObject = Child(board, "SelectionPlayer");
+		for (int p = 2; p <= 4; p++)
+			Tagged(script.SelectionPlayerObject, "ButtonPlayer" + p, p.ToString(), script, "OnButtonStart");
+		UIButton diceButton = Button(board, "ButtonDice", script, "OnButtonDice");
+		diceButton.onClick.Add(new EventDelegate(dice, "OnButtonDice"));
+		script.DiceButtonObject = diceButton.gameObject;
+		Button(board, "ButtonQuit", script, "OnQuitActivityPlayer");
+
+		GameObject controller = Child(board, "GameController");
+		controller.tag = "GameController";
+		controller.AddComponent<AudioSource>();
+		BoardGameController game = controller.AddComponent<BoardGameController>();
+		game.squares = new GameObject[11];
+		for (int i = 0; i < game.squares.Length; i++) {
+			game.squares[i] = Child(board, "Square" + i);
+			game.squares[i].transform.localPosition = new Vector3(100 * i, 0, 0);
+		}
+		game.pieces = new GameObject[4];
+		for (int i = 0; i < game.pieces.Length; i++) {
+			game.pieces[i] = Child(board, "Piece" + (i + 1));
+			game.pieces[i].AddComponent<UISprite>();
+		}
+		game.diceAudio = Host.Clip("dice", 1f);
+		game.DiceButtonObject = script.DiceButtonObject;
+		game.questionPanelPrefab = Scripted("BoardGame/QuestionPanel_0" + n, "QuestionPanelScript_0" + n);
+		MonoBehaviour panel = game.questionPanelPrefab.GetComponent<MonoBehaviour>();
+		Button(game.questionPanelPrefab, "ButtonSpeak", panel, "OnButtonSpeak");
+		Tagged(game.questionPanelPrefab, "ButtonRight", "1", panel, "OnButtonQuit");
+		Tagged(game.questionPanelPrefab, "ButtonWrong", "0", panel, "OnButtonQuit");
+
+		Child(board, "spawnPoint");
+		Child(board, "cameraPositionRoll");
+		GameObject camera = Child(board, "BoardCamera");
+		camera.tag = "MainCamera";
+		camera.AddComponent<Camera>();
+		camera.AddComponent<UICamera>();
+	}
+
+	// A button tagged with a number that passes itself to its handler.
+	static void Tagged(GameObject parent, string name, string tag, MonoBehaviour target, string method)
+	{
+		UIButton button = Button(parent, name, target, method);
+		button.tag = tag;
+		button.onClick[0].parameters[0].obj = button.gameObject;
 	}
 }
