@@ -715,32 +715,7 @@ public class EBookGameManager : MonoBehaviour
 	
 	private void checkUnit(){
 		//NextPageButtons and PrePageButtons Set Page 
-		if((nCurPage>=0)&&(nCurPage<7)){
-			nCurUnit = 1;
-		}else if((nCurPage>=7)&&(nCurPage<12)){
-			nCurUnit = 2;
-		}
-		if((nCurPage>=12)&&(nCurPage<17)){
-			nCurUnit = 3;
-		}
-		if((nCurPage>=17)&&(nCurPage<22)){
-			nCurUnit = 4;
-		}
-		
-		if((nCurPage>=22)&&(nCurPage<27)){
-			nCurUnit = 5;
-		}
-		if((nCurPage>=27)&&(nCurPage<32)){
-			nCurUnit = 6;
-		}
-
-		if((nCurPage>=32)&&(nCurPage<37)){
-			nCurUnit = 7;
-		}
-		
-		if((nCurPage>=37)&&(nCurPage<42)){
-			nCurUnit = 8;
-		}
+		nCurUnit = checkUnitFromPage(nCurPage);
 		//Set ScrollUnitLeft and ScrollUnitRight
 		switch(nCurUnit)
 		{
