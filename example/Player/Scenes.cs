@@ -55,7 +55,7 @@ public static class Scenes
 		book.ScrollViewGrid = Prefabs.Child(ui, "ScrollViewGrid").transform;
 		book.ScrollViewGrid.gameObject.AddComponent<UIGrid>();
 		Prefabs.Fill(book, ui);
-		Prefabs.Child(ui, "ButtonChangeWindow").AddComponent<UIButton>();
+		Prefabs.Child(ui, "ButtonChangeWindow").AddComponent<UIButton>().onClick.Add(new EventDelegate(book, "OnChangeScreen"));
 		book.nextButtonSprite.AddComponent<UIButton>().onClick.Add(new EventDelegate(book, "OnClickButtonNext"));
 		book.preButtonSprite.AddComponent<UIButton>().onClick.Add(new EventDelegate(book, "OnClickButtonPre"));
 		go.SetActive(true);
