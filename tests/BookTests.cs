@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -20,5 +24,381 @@ public class BookTests : BookStage
 		Wait(0.3f);
 		Assert.True(page0 == null);
 		Assert.Equal(1, book.modelRoot.transform.childCount);
+	}
+
+	// A file of the test folder.
+	static string TestFile(string name, [CallerFilePath] string here = "") { return Path.Combine(Path.GetDirectoryName(here), name); }
+
+	// Taps the button wired to that handler of the target: the scene's own, or one on the target's UI as its
+	// prefab would hold it.
+	void Tap(MonoBehaviour target, string method)
+	{
+		foreach (UIButton b in Host.Components<UIButton>())
+			if (b.onClick.Exists(d => d.target == target && d.methodName == method)) {
+				Assert.True(UIHost.Click(b.gameObject));
+				return;
+			}
+		Assert.True(UIHost.Click(Button(method, target == book ? book.MainUI : target.gameObject, target, method).gameObject));
+	}
+
+	// The page turn is over and that page is the book's model.
+	void Turned(string page)
+	{
+		Wait(0.5f);
+		Assert.Equal(page + "(Clone)", book.model.name);
+	}
+
+	// Which of the previous and next arrows show.
+	void Arrows(bool previous, bool next)
+	{
+		Assert.Equal(previous, book.preButtonSprite.activeSelf);
+		Assert.Equal(next, book.nextButtonSprite.activeSelf);
+	}
+
+	[Fact]
+	public void Menu_WorkbookOnlyLogs_StudentBookOpensTheBook()
+	{
+		Scenes.Start();
+		Frame();
+		TextWriter console = Console.Out;
+		var log = new StringWriter();
+		Console.SetOut(log);
+		UIHost.Click(GameObject.Find("ButtonWorkBook"));
+		Frame();
+		Console.SetOut(console);
+		Assert.Equal("OnButtonWorkBook", log.ToString().Trim());
+		Assert.Null(GameObject.Find("EBookGameManager"));
+
+		UIHost.Click(GameObject.Find("ButtonStudentBook"));
+		Frame(2);
+		Assert.Null(GameObject.Find("MenuManager"));
+		Assert.Equal("page_0(Clone)", GameObject.Find("EBookGameManager").GetComponent<EBookGameManager>().model.name);
+	}
+
+	[Fact]
+	public void Pages_TurnBothWays_ArrowsHiddenAtTheEnds_LogoGoesToPage1()
+	{
+		OpenBook();
+		Arrows(false, true);
+		GoTo(41);
+		UIHost.Click(book.nextButtonSprite);
+		Turned("page_42");
+		Arrows(true, false);
+		UIHost.Click(book.preButtonSprite);
+		Assert.Equal("openbook", LastPlayed);
+		Turned("page_41");
+		Arrows(true, true);
+
+		Tap(book, "OnButtonLogo");
+		Turned("page_1");
+		UIHost.Click(book.preButtonSprite);
+		Turned("page_0");
+		Arrows(false, true);
+
+		Tap(book, "OnButtonWorkbook");
+		Tap(book, "OnButtonUnits1");
+		Turned("workbook_1");
+		Arrows(false, true);
+		Tap(book, "OnButtonWorkbook");
+		Tap(book, "OnButtonUnits8");
+		Turned("workbook_22");
+		UIHost.Click(book.nextButtonSprite);
+		Turned("workbook_23");
+		UIHost.Click(book.nextButtonSprite);
+		Turned("workbook_24");
+		Arrows(true, false);
+	}
+
+	// Another list is open; this one slides in over it, out, in again, and its unit 8 opens what it lists.
+	[Theory]
+	[InlineData("OnButtonStudent", "UnitListStudent", "page_38(Clone)")]
+	[InlineData("OnButtonWorkbook", "UnitListWorkbook", "workbook_22(Clone)")]
+	[InlineData("OnButtonSongAndChants", "UnitListSong", "AudioPlayer_Song_8(Clone)")]
+	[InlineData("OnButtonFlashcard", "UnitListFlash", "FlashCardPlayer(Clone)")]
+	[InlineData("OnButtonBoardgame", "UnitListBoardGame", "BoardGame_08(Clone)")]
+	[InlineData("OnButtonUnitListLeft", "UnitListUnit", "page_8(Clone)")]
+	public void UnitList_SlidesInAndOut_UnitOpensItsPageOrPlayer(string button, string field, string opened)
+	{
+		OpenBook();
+		var list = (GEAnimNGUI)typeof(EBookGameManager).GetField(field).GetValue(book);
+		bool song = field == "UnitListSong";
+		GEAnimNGUI other = song ? book.UnitListStudent : book.UnitListSong;
+		Tap(book, song ? "OnButtonStudent" : "OnButtonSongAndChants");
+		Tap(book, button);
+		Assert.True(UIHost.IsIn(list));
+		Assert.False(UIHost.IsIn(other));
+		Tap(book, button);
+		Assert.False(UIHost.IsIn(list));
+		Tap(book, button);
+		Assert.True(UIHost.IsIn(list));
+
+		Tap(book, "OnButtonUnits8");
+		Wait(0.5f);
+		Assert.False(UIHost.IsIn(list));
+		Assert.NotNull(GameObject.Find(opened));
+	}
+
+	[Fact]
+	public void FullScreen_TogglesTheWindowAndTheZoomIcon()
+	{
+		OpenBook();
+		UIButton zoom = GameObject.Find("ButtonChangeWindow").GetComponent<UIButton>();
+		Tap(book, "OnChangeScreen");
+		Assert.True(Screen.fullScreen);
+		Assert.Equal("zoomminusbutton", zoom.normalSprite);
+		Tap(book, "OnChangeScreen");
+		Assert.False(Screen.fullScreen);
+		Assert.Equal("zoomplusbutton", zoom.normalSprite);
+	}
+
+	string Thumbnails()
+	{
+		var sprites = new List<string>();
+		foreach (Transform item in book.ScrollViewGrid)
+			sprites.Add(item.name + ":" + item.Find("image").GetComponent<UISprite>().spriteName);
+		return string.Join(" ", sprites);
+	}
+
+	[Fact]
+	public void ScrollMenu_ShowsTheUnitsThumbnails_ArrowsSwitchUnit_TapOpensThePage()
+	{
+		OpenBook();
+		GoTo(2);
+		Tap(book, "OnButtonScrollView");
+		Frame();
+		Assert.Null(GameObject.Find("Blind(Clone)"));
+		Arrows(true, true);
+
+		GoTo(7);
+		book.SoundPlay(Clip("page7"));
+		Tap(book, "OnButtonScrollView");
+		Frame();
+		Assert.True(UIHost.IsIn(book.ScrollMenu));
+		Assert.NotNull(GameObject.Find("Blind(Clone)"));
+		Assert.False(book.GetComponent<AudioSource>().isPlaying);
+		Arrows(false, false);
+		Assert.Equal("3:p3 4:p4 5:p5 6:p6 7:p7", Thumbnails());
+		Assert.Equal("thumnail_current_bg", GameObject.Find("7").transform.Find("imageBG").GetComponent<UISprite>().spriteName);
+		Assert.False(book.ScrollUnitLeft.activeSelf);
+		Assert.Equal("Unit 2", book.ScrollUnitRightLabel.text);
+
+		Tap(book, "OnButtonScrollRight");
+		Assert.Equal("8:p8 9:p9 10:p10 11:p11 12:p12", Thumbnails());
+		Assert.Equal("Unit 1", book.ScrollUnitLeftLabel.text);
+		Tap(book, "OnButtonScrollLeft");
+		Assert.Equal("3:p3 4:p4 5:p5 6:p6 7:p7", Thumbnails());
+
+		UIHost.Click(GameObject.Find("5"));
+		Turned("page_5");
+		Assert.False(UIHost.IsIn(book.ScrollMenu));
+		Assert.Null(GameObject.Find("Blind(Clone)"));
+	}
+
+	// Book-QuitPopup (the book) and QuitGUI (the title menu).
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void Escape_OpensTheQuitPopupOnce_NoClosesIt_YesQuits(bool inBook)
+	{
+		if (inBook)
+			OpenBook();
+		else
+			Scenes.Start();
+		Frame();
+		Host.Key(KeyCode.Escape);
+		Frame();
+		Host.Key(KeyCode.Escape);
+		Frame();
+		UIHost.Click(GameObject.Find("2.btnNo"));
+		Frame();
+		Assert.Null(GameObject.Find("QuitPopup(Clone)"));
+
+		Host.Key(KeyCode.Escape);
+		Frame();
+		Assert.NotNull(GameObject.Find("QuitPopup(Clone)"));
+		Assert.False(Host.QuitRequested);
+		UIHost.Click(GameObject.Find("1.btnYes"));
+		Assert.True(Host.QuitRequested);
+	}
+
+	[Fact]
+	public void ButtonClose_ClosesThePopupItSitsOn()
+	{
+		GameObject popup = Make("Popup");
+		ButtonClose close = Add<ButtonClose>(popup);
+		Tap(close, "OnButtonClose");
+		Assert.True(popup != null);
+		Frame();
+		Assert.True(popup == null);
+	}
+
+	// Page 3's first CD button plays cd/006.mp3 under Application.dataPath.
+	[Fact]
+	public void CdPlayer_PageButtonPlaysItsTrackFile_BarRunsOverItsLength_EndPausesAndRewinds()
+	{
+		OpenBook();
+		Application.dataPath = Directory.CreateTempSubdirectory().FullName;
+		Directory.CreateDirectory(Path.Combine(Application.dataPath, "cd"));
+		File.Copy(TestFile("silence.mp3"), Path.Combine(Application.dataPath, "cd", "006.mp3"));
+		GoTo(3);
+		Tap(book.model.GetComponent<page_3_script>(), "cd_audioplay1");
+		Frame();
+		AudioPlayer player = GameObject.Find("AudioPlayer_CD(Clone)").GetComponent<AudioPlayer>();
+		AudioSource audio = book.GetComponent<AudioSource>();
+		Assert.Equal("006", LastPlayed);
+		Assert.Equal(39 * 1152 / 44100f, audio.clip.length, 4);
+
+		Wait(0.5f);
+		Assert.True(audio.isPlaying);
+		Assert.InRange(player.audioProgress.value, 0.45f, 0.55f);
+		Wait(0.6f);
+		Assert.False(audio.isPlaying);
+		Assert.Equal(0f, audio.time);
+		Assert.Equal(0f, player.audioProgress.value);
+		Assert.Equal("playbar_icon_play", GameObject.Find("ButtonPlay").GetComponent<UIButton>().normalSprite);
+		Directory.Delete(Application.dataPath, true);
+	}
+
+	[Fact]
+	public void CdPlayer_ClipButtons_PauseVolumeSeekQuit_SecondButtonOpensNothing()
+	{
+		OpenBook();
+		mp3_cdplay cd = Add<mp3_cdplay>(Make("CDButtons"));
+		cd.CDAudioIndex = new[] { Host.Clip("track1", 10f), Host.Clip("track2", 10f) };
+		Frame();
+		Tap(cd, "cd_audioplay1");
+		Frame();
+		Tap(cd, "cd_audioplay2");
+		Frame();
+		Assert.Single(Host.Components<AudioPlayer>());
+		AudioPlayer player = Host.Components<AudioPlayer>()[0];
+		AudioSource audio = book.GetComponent<AudioSource>();
+		UIButton play = GameObject.Find("ButtonPlay").GetComponent<UIButton>();
+		Assert.Equal("track1", LastPlayed);
+		Assert.Equal("playbar_icon_pause", play.normalSprite);
+
+		Tap(player, "OnButtonPlay");
+		Assert.False(audio.isPlaying);
+		Assert.Equal("playbar_icon_play", play.normalSprite);
+		Tap(player, "OnButtonPlay");
+		Assert.True(audio.isPlaying);
+		Assert.Equal("playbar_icon_pause", play.normalSprite);
+
+		Tap(player, "OnButtonVolume");
+		Assert.True(player.volumeBar.activeSelf);
+		player.volumeProgress.value = 0.3f; // the child drags the volume bar
+		Assert.Equal(0.3f, audio.volume);
+
+		// Seeking: the child presses on the bar, drags it to the middle and lets go.
+		Host.Mouse(Vector3.zero, true);
+		player.audioProgress.value = 0.5f;
+		Frame();
+		Host.Mouse(Vector3.zero, false);
+		Wait(0.2f);
+		Assert.InRange(audio.time, 5f, 5.5f);
+
+		Tap(player, "OnQuitAudioPlayer");
+		Frame();
+		Assert.Empty(Host.Components<AudioPlayer>());
+		Assert.False(audio.isPlaying);
+		Assert.True(GameObject.Find("UIRootCamera").GetComponent<UICamera>().enabled);
+	}
+
+	[Fact]
+	public void Songs_LyricsFollowTheTime_MikeSwapsTheTrack_SheetShows_QuitCloses()
+	{
+		OpenBook();
+		GoTo(3);
+		Tap(book.model.GetComponent<page_3_script>(), "OnShowSongPlayer");
+		Frame();
+		SongPlayer player = GameObject.Find("AudioPlayer_Song_1(Clone)").GetComponent<SongPlayer>();
+		SongScriptTime lyrics = player.GetComponent<SongScriptTime>();
+		AudioSource audio = book.GetComponent<AudioSource>();
+		Assert.Equal("song_01", LastPlayed);
+		Wait(3f);
+		Assert.Equal("Song 1, line 1", player.scriptLabel.text);
+		Assert.Equal("SongScriptBG", lyrics.scriptBG.spriteName);
+		Wait(4f);
+		Assert.Equal("Song 1, line 2", player.scriptLabel.text);
+
+		Tap(player, "OnButtonMike");
+		Assert.Equal("mr_01", LastPlayed);
+		Assert.InRange(audio.time, 6.9f, 7.2f);
+		Assert.Equal("button_note", player.buttonMiceSprite.normalSprite);
+
+		Tap(player, "OnClickButtonScript");
+		UISprite sheet = GameObject.Find("ScriptSprite").GetComponent<UISprite>();
+		Assert.True(sheet.enabled);
+		Assert.Equal("song_script_1", sheet.spriteName);
+
+		Tap(player, "OnQuitAudioPlayer");
+		Frame();
+		Assert.Empty(Host.Components<SongPlayer>());
+		Assert.False(audio.isPlaying);
+		Assert.True(book.modelRoot.activeSelf);
+	}
+
+	FlashCardItemClick FirstCard(FlashCardPlayer player) { return player.GetComponentInChildren<FlashCardGrid>().transform.GetChild(0).GetComponent<FlashCardItemClick>(); }
+
+	[Fact]
+	public void Flashcards_UnitsCardsScrollFlipAndSpeak_UnitButtonSwitches_QuitCloses()
+	{
+		OpenBook();
+		Tap(book, "OnButtonFlashcard");
+		Tap(book, "OnButtonUnits3");
+		Frame(2);
+		FlashCardPlayer player = Host.Components<FlashCardPlayer>()[0];
+		FlashCardItemClick card = FirstCard(player);
+		Assert.Equal(10, card.transform.parent.childCount);
+		Assert.Equal("3_1", card.GetComponentInChildren<UITexture>().mainTexture.name);
+
+		Transform cards = player.FlashcardScrollview.transform;
+		float x = cards.localPosition.x;
+		Tap(player, "OnButtonRight");
+		Assert.True(cards.localPosition.x < x);
+		Tap(player, "OnButtonLeft");
+		Assert.Equal(x, cards.localPosition.x);
+
+		Tap(card, "FlashcardClick");
+		Assert.False(card.cardFront.activeSelf);
+		Assert.True(card.textFX.activeSelf);
+		Assert.Equal("an ant", card.textFX.GetComponent<TextFx.TextFxNGUI>().text);
+		Assert.True(UIHost.Playing(card.textFX.GetComponent<TextFx.TextFxNGUI>()));
+		Tap(card, "ButtonSpeak");
+		Assert.Equal("3_1_mp3", LastPlayed);
+
+		Tap(player, "OnButtonUnitRestart5");
+		Frame(2);
+		player = Host.Components<FlashCardPlayer>()[0];
+		Assert.Single(Host.Components<FlashCardPlayer>());
+		Assert.Equal("5_1", FirstCard(player).GetComponentInChildren<UITexture>().mainTexture.name);
+
+		Tap(player, "OnQuitFlashCardPlayer");
+		Frame();
+		Assert.Empty(Host.Components<FlashCardPlayer>());
+		Assert.True(book.modelRoot.activeSelf);
+	}
+
+	// Activity_AudioPlay (buttons ButtonSound1..10) and Activity_AudioPlay1 (ButtonAudio1..10).
+	[Theory]
+	[InlineData(typeof(Activity_AudioPlay), "ButtonSound")]
+	[InlineData(typeof(Activity_AudioPlay1), "ButtonAudio")]
+	public void AudioPlay_ButtonPlaysItsClip_StopStopsIt(Type type, string button)
+	{
+		GameObject page = Make("Page");
+		AudioSource audio = Add<AudioSource>(page);
+		var script = (MonoBehaviour)page.AddComponent(type);
+		var buttons = new UIButton[11];
+		for (int i = 1; i <= 10; i++) {
+			Set(script, "audioclip_" + i.ToString("00"), Clip("clip" + i));
+			buttons[i] = Button(button + i, page, script, "AudioPlay");
+			buttons[i].onClick[0].parameters[0].obj = buttons[i].gameObject;
+		}
+		Frame();
+		Click(buttons[1]);
+		Click(buttons[10]);
+		Assert.Equal(new[] { "clip1", "clip10" }, Host.played);
+		Tap(script, "AudioStop");
+		Assert.False(audio.isPlaying);
 	}
 }
