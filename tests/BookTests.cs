@@ -355,8 +355,10 @@ public class BookTests : BookStage
 		Transform cards = player.FlashcardScrollview.transform;
 		float x = cards.localPosition.x;
 		Tap(player, "OnButtonRight");
+		Frame();
 		Assert.True(cards.localPosition.x < x);
 		Tap(player, "OnButtonLeft");
+		Frame();
 		Assert.Equal(x, cards.localPosition.x);
 
 		Tap(card, "FlashcardClick");
