@@ -113,6 +113,10 @@ public static class Prefabs
 		GameObject page = Scripted("ebook/Pages/page_" + n, "page_" + n + "_script");
 		Child(page, "PageButtons" + n);
 		Child(page, "UICamera").AddComponent<UICamera>();
+		// Pages 17 and 22 name their five CD tracks in fields: 052-056 and 069-073, as the book numbers them.
+		Component script = page.GetComponent("page_" + n + "_script");
+		for (int i = 1; i <= 5 && (n == 17 || n == 22); i++)
+			script.GetType().GetField("cdString" + i).SetValue(script, string.Format("{0:000}.mp3", (n == 17 ? 51 : 68) + i));
 	}
 
 	static void ScrollItem()
