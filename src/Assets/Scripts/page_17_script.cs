@@ -286,6 +286,8 @@ public class page_17_script : MonoBehaviour {
 			isAnswer06 = false;
 			isCanTouch = false;
 			isCanTouch2 = false;
+			line01Count = 0;
+			line02Count = 0;
 			isButton1 = false;
 			button1.normalSprite = "dot";
 			button1.hoverSprite = "dot";

@@ -357,6 +357,8 @@ public class page_37_script : MonoBehaviour
 		{
 			isAnswer06 = false;
 			isCanTouch = false;
+			line01Count = 0;
+			line02Count = 0;
 			
 			isButton1 = false;
 			button1.normalSprite = "dot";button1.hoverSprite = "dot";button1.pressedSprite = "dot";
