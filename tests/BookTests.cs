@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -25,9 +24,6 @@ public class BookTests : BookStage
 		Assert.True(page0 == null);
 		Assert.Equal(1, book.modelRoot.transform.childCount);
 	}
-
-	// A file of the test folder.
-	static string TestFile(string name, [CallerFilePath] string here = "") { return Path.Combine(Path.GetDirectoryName(here), name); }
 
 	// Taps the button wired to that handler of the target: the scene's own, or one on the target's UI as its
 	// prefab would hold it.
@@ -237,9 +233,7 @@ public class BookTests : BookStage
 	public void CdPlayer_PageButtonPlaysItsTrackFile_BarRunsOverItsLength_EndPausesAndRewinds()
 	{
 		OpenBook();
-		Application.dataPath = Directory.CreateTempSubdirectory().FullName;
-		Directory.CreateDirectory(Path.Combine(Application.dataPath, "cd"));
-		File.Copy(TestFile("silence.mp3"), Path.Combine(Application.dataPath, "cd", "006.mp3"));
+		CDTracks("006.mp3");
 		GoTo(3);
 		Tap(book.model.GetComponent<page_3_script>(), "cd_audioplay1");
 		Frame();
@@ -256,7 +250,6 @@ public class BookTests : BookStage
 		Assert.Equal(0f, audio.time);
 		Assert.Equal(0f, player.audioProgress.value);
 		Assert.Equal("playbar_icon_play", GameObject.Find("ButtonPlay").GetComponent<UIButton>().normalSprite);
-		Directory.Delete(Application.dataPath, true);
 	}
 
 	[Fact]

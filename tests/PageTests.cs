@@ -1,15 +1,13 @@
 using System;
 using System.IO;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
 // G5: the book's pages, opened as the book opens them: launchers (activities, song, board game, CD tracks),
 // the contents page, review pages (CD, letters, answers) and their dot matching.
-public class PageTests : BookStage, IDisposable
+public class PageTests : BookStage
 {
-	string cdRoot;
 	GameObject buttons;
 	MonoBehaviour page;
 
@@ -17,23 +15,10 @@ public class PageTests : BookStage, IDisposable
 	void Open(int n, string tracks = "")
 	{
 		OpenBook();
-		cdRoot = Path.Combine(Path.GetTempPath(), "PageTests-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(cdRoot + book.cd_path);
-		foreach (string track in tracks.Split(' ', StringSplitOptions.RemoveEmptyEntries))
-			File.Copy(Silence(), cdRoot + book.cd_path + FileOf(track));
-		Application.dataPath = cdRoot;
+		CDTracks(Array.ConvertAll(tracks.Split(' ', StringSplitOptions.RemoveEmptyEntries), FileOf));
 		if (n > 0)
 			Turn(n);
 	}
-
-	void IDisposable.Dispose()
-	{
-		if (cdRoot != null)
-			Directory.Delete(cdRoot, true);
-		Dispose();
-	}
-
-	static string Silence([CallerFilePath] string here = "") { return Path.Combine(Path.GetDirectoryName(here), "silence.mp3"); }
 
 	static string FileOf(string track) { return track.Contains('.') ? track : track + ".mp3"; }
 

@@ -16,7 +16,7 @@ public abstract class Stage : IDisposable
 		PlayerPrefs.DeleteAll();
 	}
 
-	public void Dispose() { Assert.Empty(Host.Errors); }
+	public virtual void Dispose() { Assert.Empty(Host.Errors); }
 
 	protected static GameObject Make(string name, GameObject parent = null)
 	{
