@@ -126,7 +126,6 @@ namespace UnityEngine
 		AudioClip m_Clip;
 		public float volume = 1f;
 		public bool mute;
-		public bool loop;
 		[NonSerialized] bool paused;
 		[NonSerialized] float m_Time;
 
@@ -146,7 +145,7 @@ namespace UnityEngine
 		public void Play()
 		{
 			if (paused) {
-				UnPause();
+				paused = false;
 				return;
 			}
 			if (playing.Contains(this))
@@ -164,7 +163,6 @@ namespace UnityEngine
 		}
 
 		public void Pause() { paused = playing.Contains(this); }
-		public void UnPause() { paused = false; }
 
 		void Start(AudioClip c)
 		{
@@ -184,11 +182,7 @@ namespace UnityEngine
 					continue;
 				}
 				s.m_Time += dt;
-				if (s.m_Time < s.m_Clip.length)
-					continue;
-				if (s.loop)
-					s.m_Time -= s.m_Clip.length;
-				else
+				if (s.m_Time >= s.m_Clip.length)
 					s.Stop();
 			}
 		}
@@ -266,16 +260,12 @@ namespace UnityEngine
 		public bool SetPass(int pass) { return true; }
 	}
 
-	public class Texture : Object
-	{
-		public int width, height;
-	}
+	public class Texture : Object {}
 
 	public class Texture2D : Texture {}
 
 	public static class GL
 	{
-		public const int LINES = 1;
 		public const int QUADS = 7;
 		internal static List<KeyValuePair<UnityEngine.Color, Vector3>> drawn = new List<KeyValuePair<UnityEngine.Color, Vector3>>();
 		static UnityEngine.Color current = UnityEngine.Color.white;

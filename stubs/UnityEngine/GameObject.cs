@@ -273,13 +273,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			MethodInfo m = Find(GetType(), methodName);
-			return StartCoroutine((IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value }));
-		}
+		public Coroutine StartCoroutine(string methodName) { return StartCoroutine((IEnumerator)Find(GetType(), methodName).Invoke(this, null)); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
