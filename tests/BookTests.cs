@@ -29,12 +29,8 @@ public class BookTests : BookStage
 	// prefab would hold it.
 	void Tap(MonoBehaviour target, string method)
 	{
-		foreach (UIButton b in Host.Components<UIButton>())
-			if (b.onClick.Exists(d => d.target == target && d.methodName == method)) {
-				Assert.True(UIHost.Click(b.gameObject));
-				return;
-			}
-		Assert.True(UIHost.Click(Button(method, target == book ? book.MainUI : target.gameObject, target, method).gameObject));
+		UIButton wired = Program.WiredTo(target.gameObject, method) ?? Button(method, target == book ? book.MainUI : target.gameObject, target, method);
+		Assert.True(UIHost.Click(wired.gameObject));
 	}
 
 	// The page turn is over and that page is the book's model.

@@ -63,13 +63,20 @@ public static class Program
 			UIHost.Click(go);
 			return;
 		}
+		UIButton button = WiredTo(go, method);
+		if (button != null)
+			UIHost.Click(button.gameObject);
+		else
+			go.SendMessage(method, argument);
+	}
+
+	// The scene's button whose onClick runs that handler of a script on the object.
+	public static UIButton WiredTo(GameObject go, string method)
+	{
 		foreach (UIButton button in Host.Components<UIButton>())
-			foreach (EventDelegate del in button.onClick)
-				if (del.methodName == method && del.target != null && del.target.gameObject == go) {
-					UIHost.Click(button.gameObject);
-					return;
-				}
-		go.SendMessage(method, argument);
+			if (button.onClick.Exists(d => d.methodName == method && d.target != null && d.target.gameObject == go))
+				return button;
+		return null;
 	}
 
 	static object Argument(string word)
