@@ -25,6 +25,34 @@ public class BookTests : BookStage
 		Assert.Equal(1, book.modelRoot.transform.childCount);
 	}
 
+	// The player's tap is a press of the mouse too: the pen's undo takes the tap's own line and the stroke before.
+	[Fact]
+	public void Player_TapIsAPress_UndoTakesTheLastStroke()
+	{
+		OpenBook();
+		Program.Act("EBookGameManager OnButtonToolbox");
+		Program.Act("EBookGameManager OnButtonToolboxPencil");
+		Program.Act("drag 100 100 200 100");
+		int firstStroke = Host.Drawn.Count;
+		Program.Act("drag 100 300 200 300");
+		Assert.True(Host.Drawn.Count > firstStroke);
+		Program.Act("EBookGameManager OnButtonReset");
+		Assert.Equal(firstStroke, Host.Drawn.Count);
+	}
+
+	// A hidden button takes no tap, and its handler gets no message instead: the last page is not turned again.
+	[Fact]
+	public void Player_HiddenNextButtonTurnsNoPage()
+	{
+		OpenBook();
+		GoTo(42);
+		GameObject last = book.model;
+		Assert.False(book.nextButtonSprite.activeSelf);
+		Program.Act("EBookGameManager OnClickButtonNext");
+		Wait(0.5f);
+		Assert.Same(last, book.model);
+	}
+
 	// Taps the button wired to that handler of the target: the scene's own, or one on the target's UI as its
 	// prefab would hold it.
 	void Tap(MonoBehaviour target, string method)

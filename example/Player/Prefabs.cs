@@ -72,6 +72,27 @@ public static class Prefabs
 		return root;
 	}
 
+	// An activity popup: the class that src means by the name the code loads, and ButtonClose on its root with
+	// its close button. The caller lays out the board, then fills what is left.
+	public static MonoBehaviour Popup(string path)
+	{
+		GameObject root = Host.Prefab(path);
+		root.AddComponent<AudioSource>();
+		Button(root, "ButtonClose", root.AddComponent<ButtonClose>(), "OnButtonClose");
+		Type type = ClassOf(root.name);
+		return type == null ? null : (MonoBehaviour)root.AddComponent(type);
+	}
+
+	// The name itself, else Activity_NNNN for "NNNN_Activity", else the one class named after it (Activity_1503_script).
+	static Type ClassOf(string name)
+	{
+		Assembly src = typeof(EBookGameManager).Assembly;
+		if (name.EndsWith("_Activity"))
+			name = "Activity_" + name.Substring(0, 4);
+		Type[] named = Array.FindAll(src.GetTypes(), t => t.Name.StartsWith(name + "_"));
+		return src.GetType(name) ?? (named.Length == 1 ? named[0] : null);
+	}
+
 	public static void RegisterAll()
 	{
 		for (int n = 0; n <= 42; n++)
@@ -90,7 +111,11 @@ public static class Prefabs
 		for (int n = 1; n <= 8; n++)
 			BoardGame(n);
 		foreach (string name in Activities)
-			Scripted("Activity/prefabs/" + name, name);
+			if (Resources.Load("Activity/prefabs/" + name) == null) {
+				MonoBehaviour script = Popup("Activity/prefabs/" + name);
+				if (script != null)
+					Fill(script, script.gameObject);
+			}
 	}
 
 	static readonly string[] Activities = {
@@ -107,11 +132,17 @@ public static class Prefabs
 		"Activity_3902", "Activity_3903", "Activity_4001", "Activity_4002", "Activity_4003", "Activity_4004", "Activity_4101",
 	};
 
-	// A book page: its script, the page buttons EBookGameManager looks up, and the page's UI camera.
+	// A book page: its script, the page buttons EBookGameManager looks up (one for each of the page's handlers
+	// that takes no argument or a number), and the page's UI camera.
 	static void Page(int n)
 	{
 		GameObject page = Scripted("ebook/Pages/page_" + n, "page_" + n + "_script");
-		Child(page, "PageButtons" + n);
+		GameObject buttons = Child(page, "PageButtons" + n);
+		MonoBehaviour handlers = page.GetComponent<MonoBehaviour>();
+		if (handlers != null)
+			foreach (MethodInfo m in handlers.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+				if (m.GetParameters().Length == 0 || m.GetParameters()[0].ParameterType == typeof(int))
+					Button(buttons, m.Name, handlers, m.Name);
 		Child(page, "UICamera").AddComponent<UICamera>();
 		// Pages 17 and 22 name their five CD tracks in fields: 052-056 and 069-073, as the book numbers them.
 		Component script = page.GetComponent("page_" + n + "_script");

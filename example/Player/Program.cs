@@ -1,34 +1,43 @@
 using System;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 // The start: plays Unity's part for the e-book. It opens the title scene, runs the frame loop, and reads
 // commands from standard input:
-//   <object> <method> [argument]   click the button wired to that handler, or send the message to the object
+//   <object> <method> [argument]   tap the shown button wired to that handler, or send the message to the object
 //   drop <item> <zone>             drag an item onto a drop zone
+//   drag <x1> <y1> <x2> <y2>       press the mouse at one point, move it to the other, release it
+//   slide <bar> <value>            drag a progress bar or slider to a value from 0 to 1
+//   type <label> <text>            type into the input that writes that label
 //   key <KeyCode>                  press a key for one frame
+//   open <prefab>                  show a prefab that no code loads by path: an activity, or a page in the book
 //   wait <seconds>                 let time pass
 //   quit
-// It prints what the code logs and plays.
+// A name may be name#n, the n-th object of that name. It prints what the code logs and plays, and how many
+// points the drawing hands to GL when that changes.
 public static class Program
 {
+	static int drawn;
+
 	public static void Main()
 	{
 		Scenes.Start();
 		Host.Step();
 		string line;
 		while (!Host.QuitRequested && (line = Console.ReadLine()) != null) {
-			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length == 0 || words[0].StartsWith("#"))
-				continue;
-			if (words[0] == "quit")
+			if (line.Trim() == "quit")
 				break;
-			Console.WriteLine("> " + line);
-			Run(words);
+			Act(line);
 		}
 	}
 
-	static void Run(string[] words)
+	// One line of the user's: a command, as above.
+	public static void Act(string line)
 	{
+		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0 || words[0].StartsWith("#"))
+			return;
+		Console.WriteLine("> " + line);
 		switch (words[0]) {
 		case "wait":
 			Host.Wait(float.Parse(words[1]));
@@ -39,44 +48,101 @@ public static class Program
 		case "drop":
 			UIHost.Drop(Find(words[1]), Find(words[2]));
 			break;
+		case "drag":
+			Drag(new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0), new Vector3(float.Parse(words[3]), float.Parse(words[4]), 0));
+			break;
+		case "slide":
+			Find(words[1]).GetComponent<UIProgressBar>().value = float.Parse(words[2]);
+			break;
+		case "type":
+			UIHost.Type(Find(words[1]).GetComponentInParent<UIInput>(), words.Length > 2 ? string.Join(" ", words, 2, words.Length - 2) : "");
+			break;
+		case "open":
+			Open(words[1]);
+			break;
 		default:
 			GameObject go = Find(words[0]);
 			if (go != null && words.Length > 1)
-				Send(go, words[1], words.Length > 2 ? Argument(words[2]) : null);
+				Tap(go, words[1], words.Length > 2 ? Argument(words[2]) : null);
 			break;
 		}
 		Host.Step();
+		if (Host.Drawn.Count != drawn)
+			Console.WriteLine("[drawn] " + (drawn = Host.Drawn.Count) + " points");
+	}
+
+	static void Drag(Vector3 from, Vector3 to)
+	{
+		Host.Mouse(from, true);
+		Host.Step();
+		for (int i = 1; i <= 4; i++) {
+			Host.Mouse(Vector3.Lerp(from, to, i / 4f), true);
+			Host.Step();
+		}
+		Host.Mouse(to, false);
+	}
+
+	// A prefab that the example registers for a class no code loads by path: an activity shows where a page
+	// shows its activities; a page script shows in the book as a page.
+	public static GameObject Open(string name)
+	{
+		Object activity = Resources.Load("Activity/prefabs/" + name), page = Resources.Load("ebook/Pages/" + name);
+		if (activity != null)
+			return (GameObject)Object.Instantiate(activity, new Vector3(0, -15, 100), Quaternion.identity);
+		if (page == null) {
+			Console.WriteLine("no prefab " + name);
+			return null;
+		}
+		var go = (GameObject)Object.Instantiate(page);
+		go.transform.SetParent(GameObject.Find("ModelPivot").transform, false);
+		return go;
+	}
+
+	// The n-th shown object of that name (name#n), or of that name's clone.
+	static GameObject Lookup(string name)
+	{
+		string[] parts = name.Split('#');
+		int n = parts.Length > 1 ? int.Parse(parts[1]) : 1;
+		var named = Host.Components<Transform>().FindAll(t => t.name == parts[0]);
+		if (named.Count == 0)
+			named = Host.Components<Transform>().FindAll(t => t.name == parts[0] + "(Clone)");
+		return n <= named.Count ? named[n - 1].gameObject : null;
 	}
 
 	static GameObject Find(string name)
 	{
-		GameObject go = GameObject.Find(name) ?? GameObject.Find(name + "(Clone)");
+		GameObject go = Lookup(name);
 		if (go == null)
 			Console.WriteLine("no object " + name);
 		return go;
 	}
 
-	// As a user would: through the button wired to the handler where there is one, else as a message.
-	static void Send(GameObject go, string method, object argument)
+	// As a user would: a press of the mouse, and on its release the click on the shown, enabled button wired
+	// to the handler; the message goes to the object only where no button is wired to the handler at all.
+	static void Tap(GameObject go, string method, object argument)
 	{
-		if (method == "OnClick") {
-			UIHost.Click(go);
-			return;
-		}
-		UIButton button = WiredTo(go, method);
-		if (button != null)
-			UIHost.Click(button.gameObject);
-		else
+		UIButton button = method == "OnClick" ? null : WiredTo(go, method, true);
+		GameObject hit = method == "OnClick" ? go : button != null ? button.gameObject : null;
+		Host.Mouse(hit != null ? hit.transform.position : Input.mousePosition, true);
+		Host.Step();
+		Host.Mouse(Input.mousePosition, false);
+		if (hit == null)
 			go.SendMessage(method, argument);
+		else if (!UIHost.Click(hit))
+			Console.WriteLine(hit.name + " takes no click");
 	}
 
-	// The scene's button whose onClick runs that handler of a script on the object.
-	public static UIButton WiredTo(GameObject go, string method)
+	// The scene's button whose onClick runs that handler of a script on the object; a shown one before a hidden one.
+	public static UIButton WiredTo(GameObject go, string method, bool includeHidden = false)
 	{
-		foreach (UIButton button in Host.Components<UIButton>())
-			if (button.onClick.Exists(d => d.methodName == method && d.target != null && d.target.gameObject == go))
-				return button;
-		return null;
+		UIButton hidden = null;
+		foreach (UIButton button in Host.Components<UIButton>(includeHidden))
+			if (button.onClick.Exists(d => d.methodName == method && d.target != null && d.target.gameObject == go)) {
+				if (button.gameObject.activeInHierarchy)
+					return button;
+				hidden = hidden ?? button;
+			}
+		return hidden;
 	}
 
 	static object Argument(string word)
@@ -84,6 +150,6 @@ public static class Program
 		int number;
 		if (int.TryParse(word, out number))
 			return number;
-		return (object)GameObject.Find(word) ?? word;
+		return (object)Lookup(word) ?? word;
 	}
 }

@@ -1,5 +1,6 @@
 // Host-side members of the plug-in replacements: what the program playing Unity's part calls to deliver
-// NGUI's pointer events (a click, a drag dropped onto a zone) and to see where the animated elements stand.
+// NGUI's pointer events (a click, a drag dropped onto a zone) and typing, and to see where the animated
+// elements stand.
 using UnityEngine;
 
 public static class UIHost
@@ -18,6 +19,13 @@ public static class UIHost
 		UICamera.lastHit = new RaycastHit { collider = zone.GetComponent<Collider>() };
 		item.SendMessage("OnPress", false);
 		zone.SendMessage("OnDrop", item);
+	}
+
+	// Typing into an input: its label takes the text, then the handlers wired to it run.
+	public static void Type(UIInput input, string text)
+	{
+		input.label.text = text;
+		EventDelegate.Execute(input.onChange);
 	}
 
 	public static bool IsIn(GEAnimNGUI element) { return !element.movedOut; }

@@ -68,11 +68,11 @@ namespace UnityEngine
 
 		public static AudioClip Clip(string name, float length) { return new AudioClip { name = name, length = length }; }
 
-		public static List<T> Components<T>() where T : Component
+		public static List<T> Components<T>(bool includeInactive = false) where T : Component
 		{
 			var found = new List<T>();
 			foreach (GameObject go in Scene.objects.ToArray())
-				if (go.alive)
+				if (includeInactive ? go.inScene : go.alive)
 					foreach (Component c in go.components)
 						if (c is T && !c.destroyed)
 							found.Add((T)c);
