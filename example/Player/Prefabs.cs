@@ -72,13 +72,20 @@ public static class Prefabs
 		return root;
 	}
 
-	// An activity popup: the class that src means by the name the code loads, and ButtonClose on its root with
-	// its close button. The caller lays out the board, then fills what is left.
-	public static MonoBehaviour Popup(string path)
+	// A popup: its AudioSource, and ButtonClose on its root with its close button.
+	public static GameObject Popup(string path)
 	{
 		GameObject root = Host.Prefab(path);
 		root.AddComponent<AudioSource>();
 		Button(root, "ButtonClose", root.AddComponent<ButtonClose>(), "OnButtonClose");
+		return root;
+	}
+
+	// An activity popup with the class that src means by the name the code loads (none where src has none).
+	// The caller lays out the board, then fills what is left.
+	public static MonoBehaviour Activity(string path)
+	{
+		GameObject root = Popup(path);
 		Type type = ClassOf(root.name);
 		return type == null ? null : (MonoBehaviour)root.AddComponent(type);
 	}
@@ -110,9 +117,13 @@ public static class Prefabs
 		FlashCards();
 		for (int n = 1; n <= 8; n++)
 			BoardGame(n);
+		DragAndDropBoards.Register();
+		MatchingBoards.Register();
+		QuizBoards.Register();
+		ActivityBoards.Register();
 		foreach (string name in Activities)
 			if (Resources.Load("Activity/prefabs/" + name) == null) {
-				MonoBehaviour script = Popup("Activity/prefabs/" + name);
+				MonoBehaviour script = Activity("Activity/prefabs/" + name);
 				if (script != null)
 					Fill(script, script.gameObject);
 			}
@@ -286,10 +297,11 @@ public static class Prefabs
 	}
 
 	// A button tagged with a number that passes itself to its handler.
-	static void Tagged(GameObject parent, string name, string tag, MonoBehaviour target, string method)
+	public static UIButton Tagged(GameObject parent, string name, string tag, MonoBehaviour target, string method)
 	{
 		UIButton button = Button(parent, name, target, method);
 		button.tag = tag;
 		button.onClick[0].parameters[0].obj = button.gameObject;
+		return button;
 	}
 }
