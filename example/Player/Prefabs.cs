@@ -25,6 +25,14 @@ public static class Prefabs
 		return button;
 	}
 
+	// Sets a field of a script, as the Inspector does; a field the script lacks is left alone.
+	public static void Set(object target, string field, object value)
+	{
+		FieldInfo f = target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+		if (f != null)
+			f.SetValue(target, value);
+	}
+
 	// The script's serialized fields get fresh objects of their types, named after the field, under the prefab.
 	public static void Fill(MonoBehaviour script, GameObject root)
 	{
