@@ -244,9 +244,11 @@ public class BookTests : BookStage
 	[Fact]
 	public void ButtonClose_ClosesThePopupItSitsOn()
 	{
-		GameObject popup = Make("Popup");
-		ButtonClose close = Add<ButtonClose>(popup);
-		Tap(close, "OnButtonClose");
+		OpenBook();
+		GoTo(20);
+		Program.Act("page_20 OnShowActivityPlayer1");
+		GameObject popup = GameObject.Find("Activity_2001(Clone)");
+		Tap(popup.GetComponent<ButtonClose>(), "OnButtonClose");
 		Assert.True(popup != null);
 		Frame();
 		Assert.True(popup == null);

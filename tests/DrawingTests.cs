@@ -48,20 +48,20 @@ public class DrawingTests : BookStage
 		return quads;
 	}
 
+	// A button of the book's menu or toolbox, by name.
+	static UIButton Tool(string name) { return GameObject.Find(name).GetComponent<UIButton>(); }
+
+	// The book's drawing, its pen taken from the toolbox; the keys set its size and colour.
 	[Fact]
 	public void Drawing_StrokesInPenSizeAndColour_UndoAndSpace()
 	{
-		GameObject cam = Make("Main Camera");
-		Add<Camera>(cam);
-		OnScreenDrawing drawing = Add<OnScreenDrawing>(cam);
-		drawing.lineMaterial = new Material(Shader.Find("Unlit/Color"));
-		drawing.lineMaterialTrans = new Material(Shader.Find("Unlit/Color"));
-		UIButton undo = Button("ButtonReset", Make("Toolbox"), drawing, "PreLineClear");
-		Frame();
+		OpenBook();
+		Tap(Tool("ButtonToolbox"));
+		Tap(Tool("ButtonToolboxPencil"));
 
 		Stroke();
-		Assert.Equal(Segments(Color.blue, 5), Quads());
-		Assert.Equal(new Vector3(100, 102.5f, 0), Host.Drawn[0].Value);
+		Assert.Equal(Segments(Color.blue, 3), Quads());
+		Assert.Equal(new Vector3(100, 101.5f, 0), Host.Drawn[0].Value);
 
 		Host.Key(KeyCode.Alpha3);
 		Frame();
@@ -69,11 +69,11 @@ public class DrawingTests : BookStage
 		Frame();
 		Stroke(300);
 		Color red = new Color(210, 67, 60) / 255f;
-		Assert.Equal(Segments(Color.blue, 5), Quads().GetRange(0, 2));
+		Assert.Equal(Segments(Color.blue, 3), Quads().GetRange(0, 2));
 		Assert.Equal(Segments(red, 15), Quads().GetRange(2, 2));
 
 		Stroke(500);
-		Tap(undo);
+		Tap(Tool("ButtonReset"));
 		Assert.Equal(4, Quads().Count);
 
 		Host.Key(KeyCode.Space);
@@ -81,25 +81,12 @@ public class DrawingTests : BookStage
 		Assert.Empty(Host.Drawn);
 	}
 
-	// A button of the book's toolbox; a colour button carries its colour as tag and hands itself to the handler.
-	UIButton Tool(string method, string tag = null)
-	{
-		UIButton button = Button(tag ?? method, book.ToolboxMenu.gameObject, book, method);
-		if (tag != null) {
-			button.tag = tag;
-			button.onClick[0].parameters[0].obj = button.gameObject;
-		}
-		return button;
-	}
-
 	[Fact]
 	public void Toolbox_PenHighlighterColourEraseUndoOffText()
 	{
 		OpenBook();
-		UIButton toolbox = Button("ButtonToolbox", book.MainUI, book, "OnButtonToolbox");
-		UIButton pen = Tool("OnButtonToolboxPencil"), marker = Tool("OnButtonToolboxPencilLine");
-		UIButton red = Tool("OnButtonToolboxColorClose", "RED"), green = Tool("OnButtonToolboxColorClose", "GREEN");
-		UIButton erase = Tool("OnButtonErase"), undo = Tool("OnButtonReset"), arrow = Tool("OnButtonArrow");
+		UIButton toolbox = Tool("ButtonToolbox"), pen = Tool("ButtonToolboxPencil"), marker = Tool("ButtonToolboxPencilLine");
+		UIButton red = Tool("RED"), green = Tool("GREEN"), erase = Tool("ButtonErase"), undo = Tool("ButtonReset"), arrow = Tool("ButtonArrow");
 		Tap(toolbox);
 		Assert.True(UIHost.IsIn(book.ToolboxMenu));
 
@@ -129,11 +116,11 @@ public class DrawingTests : BookStage
 		Assert.Empty(Host.Drawn);
 
 		Stroke();
-		Tap(Tool("OnButtonToolboxClose"));
+		Tap(Tool("ButtonToolboxClose"));
 		Assert.False(UIHost.IsIn(book.ToolboxMenu));
 		Assert.False(book.drawing.enabled);
 
-		Tap(Tool("OnButtonToolboxText"));
+		Tap(Tool("ButtonToolboxText"));
 		Assert.Equal(Toolbar, GameObject.Find("NGUI_Text(Clone)").transform.position);
 
 		Tap(toolbox);

@@ -29,12 +29,8 @@ public class PageTests : BookStage
 		page = (MonoBehaviour)book.model.GetComponent("page_" + n + "_script");
 	}
 
-	// Presses the page's button wired to the handler (made under PageButtonsN on first use).
-	bool Press(string method)
-	{
-		Transform t = buttons.transform.Find(method);
-		return UIHost.Click(t != null ? t.gameObject : Button(method, buttons, page, method).gameObject);
-	}
+	// Presses the page's button of that name (its handler's, on the book's pages).
+	bool Press(string method) { return UIHost.Click(buttons.transform.Find(method).gameObject); }
 
 	T Field<T>(string name) { return (T)page.GetType().GetField(name).GetValue(page); }
 
@@ -138,10 +134,7 @@ public class PageTests : BookStage
 		int[] starts = { 3, 8, 13, 18, 23, 28, 33, 38 };
 		for (int unit = 1; unit <= 8; unit++) {
 			Turn(1);
-			UIButton box = Button("Unit" + unit, buttons, page, "GotoPage");
-			box.tag = unit.ToString();
-			box.onClick[0].parameters[0].obj = box.gameObject;
-			Click(box);
+			Press("Unit" + unit);
 			Wait(0.5f);
 			Assert.Equal("page_" + starts[unit - 1] + "(Clone)", book.model.name);
 			Assert.True(book.preButtonSprite.activeSelf);
@@ -173,7 +166,7 @@ public class PageTests : BookStage
 
 		UILabel[] boxes = new UILabel[6];
 		for (int i = 1; i <= 5; i++)
-			boxes[i] = NumberBox(i);
+			boxes[i] = buttons.transform.Find("Number" + i).GetComponentInChildren<UILabel>();
 		foreach (int i in new[] { 3, 1, 5, 2, 4 })
 			UIHost.Click(boxes[i].transform.parent.gameObject);
 		Assert.Equal(new[] { "b", "d", "a", "e", "c" }, Array.ConvertAll(boxes[1..], b => b.text));
@@ -198,16 +191,6 @@ public class PageTests : BookStage
 		Assert.False(answer.activeSelf);
 	}
 
-	// A letter box: a button under PageButtonsN holding the page's answer label, handing itself to OnButtonNumber.
-	UILabel NumberBox(int i)
-	{
-		UIButton box = Button("Number" + i, buttons, page, "OnButtonNumber");
-		box.onClick[0].parameters[0].obj = box.gameObject;
-		UILabel label = Field<UILabel>("answerLabel" + i);
-		label.transform.SetParent(box.transform, false);
-		return label;
-	}
-
 	[Fact]
 	public void Review_SecondCDButtonWhileATrackPlays_OpensNothing()
 	{
@@ -229,8 +212,6 @@ public class PageTests : BookStage
 	{
 		Open(n);
 		string[] dots = { "1", "2", "3", "1_1", "2_1", "11", "21", "1_11", "2_11", "3_11" };
-		foreach (string d in dots)
-			Dot(d).onClick.Add(new EventDelegate(page, "OnButton" + d));
 		string[][] pairs = Array.ConvertAll(answer.Split(' '), p => p.Split('-'));
 		string[][] partB = Array.FindAll(pairs, p => p[0] == twoPairs);
 		int first = twoPairs == "11" ? 4 : 7;
@@ -289,47 +270,25 @@ public class PageTests : BookStage
 	public void Match_RightDotWithNoLeftDot_DrawsNothing()
 	{
 		Open(17);
-		Dot("1_1").onClick.Add(new EventDelegate(page, "OnButton1_1"));
 		Click(Dot("1_1"));
 		Assert.Equal("", Dot("1_1").normalSprite);
 		Collapsed("line1");
 	}
 
-	// A page no page of the example holds, built as the example builds pages and shown in the book scene;
-	// its named buttons are left for the page's Start to wire.
-	void Extra(string script, params string[] names)
+	// A page that no page of the book holds, opened with the player's `open` into the book.
+	void OpenOwn(string script)
 	{
-		GameObject prefab = Prefabs.Scripted("ebook/Pages/" + script, script);
-		GameObject group = Prefabs.Child(prefab, "PageButtons");
-		foreach (string name in names) {
-			GameObject button = Prefabs.Child(group, name);
-			button.AddComponent<UISprite>();
-			button.AddComponent<UIButton>();
-		}
-		Prefabs.Child(prefab, "UICamera").AddComponent<UICamera>();
-		GameObject go = (GameObject)Object.Instantiate(prefab);
+		GameObject go = Program.Open(script);
 		page = (MonoBehaviour)go.GetComponent(script);
 		buttons = go.transform.Find("PageButtons").gameObject;
-	}
-
-	// The dratefen review page, its CD tracks named cd1..cd3.
-	void ReviewDratefen()
-	{
-		Open(0, "cd1 cd2 cd3");
-		var names = new System.Collections.Generic.List<string>();
-		for (int i = 1; i <= 10; i++)
-			names.Add("ButtonSound" + i);
-		names.AddRange(new[] { "ButtonAnswer2", "ButtonAnswer3", "ButtonAnswer4", "ButtonCD1", "ButtonCD2", "ButtonCD3" });
-		Extra("page_review_script", names.ToArray());
-		for (int i = 1; i <= 3; i++)
-			Set(page, "cd" + i, "cd" + i);
 		Frame();
 	}
 
 	[Fact]
 	public void ReviewDratefen_SoundsCDAndAnswers()
 	{
-		ReviewDratefen();
+		Open(0, "cd1 cd2 cd3");
+		OpenOwn("page_review_script");
 		Press("ButtonSound3");
 		Assert.Equal("sound3", LastPlayed);
 		Press("ButtonSound10");
@@ -342,10 +301,9 @@ public class PageTests : BookStage
 	[Fact]
 	public void ReviewDratefen_MatchDrawsLinesShowsAnswerAndHidesIt()
 	{
-		ReviewDratefen();
+		Open(0);
+		OpenOwn("page_review_script");
 		string[] dots = { "1", "2", "3", "4", "1_1", "2_1", "3_1", "4_1", "1_2", "2_2", "3_2", "4_2" };
-		foreach (string d in dots)
-			Dot(d).onClick.Add(new EventDelegate(page, "OnButton" + d));
 		Click(Dot("2"));
 		Assert.Equal("dot_blue", Dot("2").normalSprite);
 		Click(Dot("2_1"));
@@ -375,8 +333,7 @@ public class PageTests : BookStage
 	public void ReviewAdd_CDPlayerClosesItselfAtTheEndOfTheTrack()
 	{
 		Open(0, "006");
-		Extra("page_review_add");
-		Frame();
+		OpenOwn("page_review_add");
 		Turn(3);
 		Press("cd_audioplay1");
 		Wait(0.5f);
@@ -390,9 +347,7 @@ public class PageTests : BookStage
 	public void GameChant_GameButtonOpensItsBoardGame()
 	{
 		Open(0);
-		Extra("page_game_chant_script", "ButtonGame");
-		Set(page, "gameNum", 3);
-		Frame();
+		OpenOwn("page_game_chant_script");
 		Press("ButtonGame");
 		Found("BoardGame_03(Clone)");
 	}

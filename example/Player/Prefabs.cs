@@ -112,6 +112,7 @@ public static class Prefabs
 	{
 		for (int n = 0; n <= 42; n++)
 			Page(n);
+		OwnPages();
 		for (int n = 0; n <= 24; n++)
 			Host.Prefab("ebook/Workbook/workbook_" + n);
 		Host.Prefab("MainPrefabs/Blind");
@@ -151,22 +152,69 @@ public static class Prefabs
 		"Activity_3902", "Activity_3903", "Activity_4001", "Activity_4002", "Activity_4003", "Activity_4004", "Activity_4101",
 	};
 
-	// A book page: its script, the page buttons EBookGameManager looks up (one for each of the page's handlers
-	// that takes no argument or a number), and the page's UI camera.
-	static void Page(int n)
+	// A page: its script, its group of page buttons (those named are left bare for the script's Start to wire),
+	// the dots it reads (buttonK) wired to their handlers (OnButtonK), and its UI camera.
+	static MonoBehaviour PagePrefab(string path, string script, string group, params string[] named)
 	{
-		GameObject page = Scripted("ebook/Pages/page_" + n, "page_" + n + "_script");
-		GameObject buttons = Child(page, "PageButtons" + n);
+		GameObject page = Scripted(path, script);
+		GameObject buttons = Child(page, group);
+		foreach (string name in named)
+			Child(buttons, name).AddComponent<UISprite>().gameObject.AddComponent<UIButton>();
+		Child(page, "UICamera").AddComponent<UICamera>();
 		MonoBehaviour handlers = page.GetComponent<MonoBehaviour>();
 		if (handlers != null)
-			foreach (MethodInfo m in handlers.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
-				if (m.GetParameters().Length == 0 || m.GetParameters()[0].ParameterType == typeof(int))
-					Button(buttons, m.Name, handlers, m.Name);
-		Child(page, "UICamera").AddComponent<UICamera>();
+			foreach (MethodInfo m in handlers.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly)) {
+				FieldInfo dot = handlers.GetType().GetField("button" + m.Name.Replace("OnButton", ""));
+				if (m.Name.StartsWith("OnButton") && dot != null && dot.FieldType == typeof(UIButton))
+					((UIButton)dot.GetValue(handlers)).onClick.Add(new EventDelegate(handlers, m.Name));
+			}
+		return handlers;
+	}
+
+	// A book page: the page buttons EBookGameManager looks up, one for each handler of the page's that takes no
+	// argument or a number; the contents' unit buttons tagged "1".."8" and the review pages' letter boxes, each
+	// passing itself to its handler.
+	static void Page(int n)
+	{
+		MonoBehaviour script = PagePrefab("ebook/Pages/page_" + n, "page_" + n + "_script", "PageButtons" + n);
+		if (script == null)
+			return;
+		GameObject buttons = script.transform.Find("PageButtons" + n).gameObject;
+		foreach (MethodInfo m in script.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly)) {
+			Type argument = m.GetParameters().Length == 0 ? null : m.GetParameters()[0].ParameterType;
+			if (argument == typeof(GameObject))
+				Boxes(buttons, script, m.Name);
+			else if ((argument == null || argument == typeof(int)) && !Array.Exists(script.GetComponentsInChildren<UIButton>(), b => b.onClick.Exists(d => d.methodName == m.Name)))
+				Button(buttons, m.Name, script, m.Name);
+		}
 		// Pages 17 and 22 name their five CD tracks in fields: 052-056 and 069-073, as the book numbers them.
-		Component script = page.GetComponent("page_" + n + "_script");
 		for (int i = 1; i <= 5 && (n == 17 || n == 22); i++)
-			script.GetType().GetField("cdString" + i).SetValue(script, string.Format("{0:000}.mp3", (n == 17 ? 51 : 68) + i));
+			Set(script, "cdString" + i, string.Format("{0:000}.mp3", (n == 17 ? 51 : 68) + i));
+	}
+
+	static void Boxes(GameObject buttons, MonoBehaviour script, string method)
+	{
+		bool contents = method == "GotoPage";
+		for (int k = 1; k <= (contents ? 8 : 5); k++) {
+			UIButton box = Tagged(buttons, (contents ? "Unit" : "Number") + k, k.ToString(), script, method);
+			var label = (UILabel)script.GetType().GetField("answerLabel" + k)?.GetValue(script);
+			if (label != null)
+				label.transform.SetParent(box.transform, false);
+		}
+	}
+
+	// The pages that no page of the book holds, each opened with the player's `open` into the book: the dratefen
+	// review page (its buttons found by name, its CD tracks cd1..cd3), the review-chapter flag, the game/chant page.
+	static void OwnPages()
+	{
+		var names = new System.Collections.Generic.List<string> { "ButtonAnswer2", "ButtonAnswer3", "ButtonAnswer4", "ButtonCD1", "ButtonCD2", "ButtonCD3" };
+		for (int i = 1; i <= 10; i++)
+			names.Add("ButtonSound" + i);
+		MonoBehaviour review = PagePrefab("ebook/Pages/page_review_script", "page_review_script", "PageButtons", names.ToArray());
+		for (int i = 1; i <= 3; i++)
+			Set(review, "cd" + i, "cd" + i);
+		PagePrefab("ebook/Pages/page_review_add", "page_review_add", "PageButtons");
+		Set(PagePrefab("ebook/Pages/page_game_chant_script", "page_game_chant_script", "PageButtons", "ButtonGame"), "gameNum", 3);
 	}
 
 	static void ScrollItem()
@@ -255,6 +303,8 @@ public static class Prefabs
 		cards.FlashcardScrollview = script.FlashcardScrollview;
 		foreach (string method in new[] { "OnButtonLeft", "OnButtonRight", "OnButtonUnitLeft", "OnButtonUnitRight", "OnQuitFlashCardPlayer" })
 			Button(player, method.Replace("OnButton", "Button"), script, method);
+		for (int unit = 1; unit <= 8; unit++)
+			Button(player, "ButtonUnitRestart" + unit, script, "OnButtonUnitRestart" + unit);
 	}
 
 	// A board game: the board script with its dice, player choice (buttons tagged 2..4) and dice button; the

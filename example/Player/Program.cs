@@ -121,7 +121,7 @@ public static class Program
 	// to the handler; the message goes to the object only where no button is wired to the handler at all.
 	static void Tap(GameObject go, string method, object argument)
 	{
-		UIButton button = method == "OnClick" ? null : WiredTo(go, method, true);
+		UIButton button = method == "OnClick" ? null : WiredTo(go, method, true, argument as GameObject);
 		GameObject hit = method == "OnClick" ? go : button != null ? button.gameObject : null;
 		Host.Mouse(hit != null ? hit.transform.position : Input.mousePosition, true);
 		Host.Step();
@@ -132,12 +132,13 @@ public static class Program
 			Console.WriteLine(hit.name + " takes no click");
 	}
 
-	// The scene's button whose onClick runs that handler of a script on the object; a shown one before a hidden one.
-	public static UIButton WiredTo(GameObject go, string method, bool includeHidden = false)
+	// The scene's button whose onClick runs that handler of a script on the object (passing that object, where
+	// one is named); a shown one before a hidden one.
+	public static UIButton WiredTo(GameObject go, string method, bool includeHidden = false, GameObject argument = null)
 	{
 		UIButton hidden = null;
 		foreach (UIButton button in Host.Components<UIButton>(includeHidden))
-			if (button.onClick.Exists(d => d.methodName == method && d.target != null && d.target.gameObject == go)) {
+			if (button.onClick.Exists(d => d.methodName == method && d.target != null && d.target.gameObject == go && (argument == null || d.parameters[0].obj == argument))) {
 				if (button.gameObject.activeInHierarchy)
 					return button;
 				hidden = hidden ?? button;

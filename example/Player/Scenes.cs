@@ -55,10 +55,33 @@ public static class Scenes
 		book.ScrollViewGrid = Prefabs.Child(ui, "ScrollViewGrid").transform;
 		book.ScrollViewGrid.gameObject.AddComponent<UIGrid>();
 		Prefabs.Fill(book, ui);
-		Prefabs.Child(ui, "ButtonChangeWindow").AddComponent<UIButton>().onClick.Add(new EventDelegate(book, "OnChangeScreen"));
+		Prefabs.Button(ui, "ButtonChangeWindow", book, "OnChangeScreen").normalSprite = "zoomplusbutton";
 		book.nextButtonSprite.AddComponent<UIButton>().onClick.Add(new EventDelegate(book, "OnClickButtonNext"));
 		book.preButtonSprite.AddComponent<UIButton>().onClick.Add(new EventDelegate(book, "OnClickButtonPre"));
+		Buttons(book);
 		go.SetActive(true);
 		return book;
+	}
+
+	static readonly string[] Menu = { "OnButtonLogo", "OnButtonStudent", "OnButtonWorkbook", "OnButtonSongAndChants", "OnButtonFlashcard", "OnButtonBoardgame", "OnButtonUnitListLeft", "OnButtonToolbox" };
+	static readonly string[] Tools = { "OnButtonToolboxPencil", "OnButtonToolboxPencilLine", "OnButtonErase", "OnButtonReset", "OnButtonArrow", "OnButtonToolboxClose", "OnButtonToolboxText" };
+	static readonly string[] Colours = { "RED", "ORANGE", "YELLOW", "GREEN", "SKY", "BLUE", "PURPLE", "WHITE", "GRAY", "BLACK" };
+
+	// The book's buttons as the scene wires them: the menu, each unit list's units, the scroll menu's opener and
+	// arrows, the toolbox's tools and its colour buttons (tagged with their colour, passing themselves).
+	static void Buttons(EBookGameManager book)
+	{
+		foreach (string method in Menu)
+			Prefabs.Button(book.MainUI, method.Substring(2), book, method);
+		foreach (GEAnimNGUI list in new[] { book.UnitListStudent, book.UnitListWorkbook, book.UnitListSong, book.UnitListFlash, book.UnitListBoardGame, book.UnitListUnit })
+			for (int k = 1; k <= (list == book.UnitListSong ? 16 : 8); k++)
+				Prefabs.Button(list.gameObject, "ButtonUnits" + k, book, "OnButtonUnits" + k);
+		book.scroll_open_button.onClick.Add(new EventDelegate(book, "OnButtonScrollView"));
+		book.ScrollUnitLeft.AddComponent<UIButton>().onClick.Add(new EventDelegate(book, "OnButtonScrollLeft"));
+		book.ScrollUnitRight.AddComponent<UIButton>().onClick.Add(new EventDelegate(book, "OnButtonScrollRight"));
+		foreach (string method in Tools)
+			Prefabs.Button(book.ToolboxMenu.gameObject, method.Substring(2), book, method);
+		foreach (string colour in Colours)
+			Prefabs.Tagged(book.ToolboxMenu.gameObject, colour, colour, book, "OnButtonToolboxColorClose");
 	}
 }
