@@ -1,71 +1,48 @@
-using System;
 using UnityEngine;
 using Xunit;
 
 // G2: lines drawn from a left dot to a right dot; Submit judges the pairs, Reveal draws the answer lines in red.
-public class MatchingTests : Stage
+public class MatchingTests : BookStage
 {
-	MonoBehaviour activity;
+	string name;
 	GameObject root, popup;
 	GEAnimNGUI popupAni;
 	UIButton submit, reveal, reset;
 	UIButton[] left, right;
 	LineRenderer[] lines, answers;
 
-	// The activity as its prefab holds it: the popup, the buttons, dots at distinct places, the child's lines
-	// line1..n and the answer lines.
-	void Build(Type activityType, params string[] answerLines)
+	// The board as a user reaches it: page NN's activity button Y opens Activity_NNXY; page 0 is the player's
+	// `open`, for a class no page opens. Its parts are the example popup's: dots, lines and answer lines.
+	void Open(string activity, int page, params string[] answerLines)
 	{
-		root = Make("Activity");
-		root.SetActive(false);
-		Add<AudioSource>(root);
-		activity = (MonoBehaviour)root.AddComponent(activityType);
-		popup = Make("SuccessImage", root);
-		Add<UISprite>(popup);
-		popupAni = Add<GEAnimNGUI>(popup);
-		Set(activity, "SuccessImage", popup);
-		Set(activity, "SuccessImageAni", popupAni);
-		submit = Button("ButtonSubmit", root, activity, "OnButtonSubmit");
-		reveal = Button("ButtonReveal", root, activity, "OnButtonReveal");
-		reset = Button("ButtonReset", root, activity, "OnButtonReset");
-		Set(activity, "button_submit", submit);
-		Set(activity, "submitButton", submit);
-		Set(activity, "button_reveal", reveal);
-		Set(activity, "revealButton", reveal);
-		Set(activity, "resetButton", reset);
-		Set(activity, "correctSound", Clip("correct"));
-		Set(activity, "wrongSound", Clip("wrong"));
-		Set(activity, "audioclip_01", Clip("audioclip_01"));
+		name = activity;
+		OpenBook();
+		if (page > 0) {
+			GoTo(page);
+			Program.Act("page_" + page + " OnShowActivityPlayer" + name[name.Length - 1]);
+		} else
+			Program.Act("open " + name);
+		Wait(1f);
+		root = GameObject.Find(name + "(Clone)");
+		popupAni = Part<GEAnimNGUI>("SuccessImage");
+		popup = popupAni.gameObject;
+		submit = Part<UIButton>("ButtonSubmit");
+		reveal = Part<UIButton>("ButtonReveal");
+		reset = Part<UIButton>("ButtonReset");
 		int n = answerLines.Length;
 		left = new UIButton[n];
 		right = new UIButton[n];
 		lines = new LineRenderer[n];
 		answers = new LineRenderer[n];
 		for (int k = 1; k <= n; k++) {
-			left[k - 1] = Dot("button" + k, "OnButton" + k, -200, k);
-			right[k - 1] = Dot("button" + k + "_1", "OnButton" + k + "_1", 200, k);
-			lines[k - 1] = Line("line" + k);
-			answers[k - 1] = Line(answerLines[k - 1]);
+			left[k - 1] = Part<UIButton>("button" + k);
+			right[k - 1] = Part<UIButton>("button" + k + "_1");
+			lines[k - 1] = Part<LineRenderer>("line" + k);
+			answers[k - 1] = Part<LineRenderer>(answerLines[k - 1]);
 		}
-		root.SetActive(true);
-		Frame();
-		Wait(1f);
 	}
 
-	UIButton Dot(string name, string handler, float x, int row)
-	{
-		UIButton dot = Button(name, root, activity, handler);
-		dot.transform.position = new Vector3(x, 100 * row, 0);
-		Set(activity, name, dot);
-		return dot;
-	}
-
-	LineRenderer Line(string name)
-	{
-		LineRenderer line = Add<LineRenderer>(Make(name, root));
-		Set(activity, name, line);
-		return line;
-	}
+	T Part<T>(string part) where T : Component { return root.transform.Find(part).GetComponent<T>(); }
 
 	static string Sprite(UIButton b) { return b.GetComponent<UISprite>().spriteName; }
 
@@ -128,22 +105,22 @@ public class MatchingTests : Stage
 
 	void AssertSound(string handler)
 	{
-		Click(Button("Sound", root, activity, handler));
+		Program.Act(name + " " + handler);
 		Assert.Equal("audioclip_01", LastPlayed);
 	}
 
 	[Theory]
-	[InlineData(typeof(Activity_0403_script), "OnButtonSound01", "line4", "line5", "line6")]
-	[InlineData(typeof(Activity_0603), null, "answerline1", "answerline2")]
-	[InlineData(typeof(Activity_0903_matching_8), null, "line9", "line10", "line11", "line12", "line13", "line14", "line15", "line16")]
-	[InlineData(typeof(Activity_1403), "OnButtonSound01", "line5", "line6", "line7", "line8")]
-	[InlineData(typeof(Activity_1903), "OnButtonSound01", "line5", "line6", "line7")]
-	[InlineData(typeof(Activity_2703), null, "line5", "line6", "line7")]
-	[InlineData(typeof(Activity_3404), null, "line11", "line22", "line33", "line44", "line55", "line66")]
-	[InlineData(typeof(Activity_3804_matching6), null, "line11", "line21", "line31", "line41", "line51", "line61")]
-	public void Match_SubmitRevealsAndReset(Type activityType, string sound, params string[] answerLines)
+	[InlineData("Activity_0403_script", 0, "OnButtonSound01", "line4", "line5", "line6")]
+	[InlineData("Activity_0603", 0, null, "answerline1", "answerline2")]
+	[InlineData("Activity_0903_matching_8", 0, null, "line9", "line10", "line11", "line12", "line13", "line14", "line15", "line16")]
+	[InlineData("Activity_1403", 14, "OnButtonSound01", "line5", "line6", "line7", "line8")]
+	[InlineData("Activity_1903", 19, "OnButtonSound01", "line5", "line6", "line7")]
+	[InlineData("Activity_2703", 0, null, "line5", "line6", "line7")]
+	[InlineData("Activity_3404", 34, null, "line11", "line22", "line33", "line44", "line55", "line66")]
+	[InlineData("Activity_3804_matching6", 0, null, "line11", "line21", "line31", "line41", "line51", "line61")]
+	public void Match_SubmitRevealsAndReset(string activity, int page, string sound, params string[] answerLines)
 	{
-		Build(activityType, answerLines);
+		Open(activity, page, answerLines);
 		if (sound != null)
 			AssertSound(sound);
 
@@ -164,7 +141,7 @@ public class MatchingTests : Stage
 	[Fact]
 	public void A0603_RightDotFirstDrawsNothing()
 	{
-		Build(typeof(Activity_0603), "answerline1", "answerline2");
+		Open("Activity_0603", 0, "answerline1", "answerline2");
 		Click(right[0]);
 		Assert.False(Drawn(lines[0]) || Drawn(lines[1]));
 		Assert.Equal("button1_1", Sprite(right[0]));
@@ -179,18 +156,11 @@ public class MatchingTests : Stage
 	[Fact]
 	public void A2403_LinesThenAnswers()
 	{
-		Build(typeof(Activity_2403), "line5", "line6", "line7");
+		Open("Activity_2403", 24, "line5", "line6", "line7");
 		var toggles = new UIToggle[3, 2];
 		for (int q = 1; q <= 3; q++)
-			for (int o = 1; o <= 2; o++) {
-				UIToggle toggle = toggles[q - 1, o - 1] = Add<UIToggle>(Make("button" + q + o, root));
-				toggle.group = q;
-				toggle.onChange.Add(new EventDelegate(activity, "OnButtonAnswer" + q + "_" + o));
-				Set(activity, "button" + q + o, toggle);
-			}
-		Set(activity, "isAnswer_num1", 1);
-		Set(activity, "isAnswer_num2", 2);
-		Set(activity, "isAnswer_num3", 1);
+			for (int o = 1; o <= 2; o++)
+				toggles[q - 1, o - 1] = Part<UIToggle>("button" + q + o);
 		AssertSound("OnButtonSound01");
 
 		Match(0);
@@ -216,27 +186,10 @@ public class MatchingTests : Stage
 	[Fact]
 	public void A2903_DropsAndLines()
 	{
-		Build(typeof(Activity_2903), "line5", "line6", "line7");
-		GameObject grid = Make("Grid", root);
-		Add<UIGrid>(grid);
-		Set(activity, "activityGrid", grid);
-		var zones = new GameObject[3];
-		for (int i = 1; i <= 3; i++) {
-			GameObject item = Host.Prefab("items/item" + i);
-			Add<UISprite>(item);
-			Add<BoxCollider>(item);
-			Add<activity_drag_item>(item).itemNumber = i;
-			zones[i - 1] = Make("Zone" + i, root);
-			Add<BoxCollider>(zones[i - 1]);
-			var zone = Add<activity_2903_drop_zone>(zones[i - 1]);
-			zone.itemNumber = i;
-			zone.droppedItemPrefab = Host.Prefab("items/placed" + i);
-			zone.rightAudio = Clip("zone" + i);
-			Set(activity, "itemprefab" + i, item);
-			Set(activity, "zone" + i, zones[i - 1]);
-			NGUITools.AddChild(grid, item);
-		}
-		Frame();
+		Open("Activity_2903", 29, "line5", "line6", "line7");
+		var activity = root.GetComponent<Activity_2903>();
+		GameObject grid = activity.activityGrid;
+		GameObject[] zones = { activity.zone1, activity.zone2, activity.zone3 };
 		AssertSound("OnButtonSound1");
 
 		UIHost.Drop(grid.transform.GetChild(0).gameObject, zones[0]);
