@@ -7,7 +7,7 @@ using Object = UnityEngine.Object;
 //   <object> <method> [argument]   tap the shown button wired to that handler, or send the message to the object
 //   drop <item> <zone>             drag an item onto a drop zone
 //   drag <x1> <y1> <x2> <y2>       press the mouse at one point, move it to the other, release it
-//   slide <bar> <value>            drag a progress bar or slider to a value from 0 to 1
+//   slide <bar> <value>            press on a progress bar or slider, drag it to a value from 0 to 1, release
 //   type <label> <text>            type into the input that writes that label
 //   key <KeyCode>                  press a key for one frame
 //   open <prefab>                  show a prefab that no code loads by path: an activity, or a page in the book
@@ -52,7 +52,10 @@ public static class Program
 			Drag(new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0), new Vector3(float.Parse(words[3]), float.Parse(words[4]), 0));
 			break;
 		case "slide":
+			Host.Mouse(Input.mousePosition, true);
 			Find(words[1]).GetComponent<UIProgressBar>().value = float.Parse(words[2]);
+			Host.Step();
+			Host.Mouse(Input.mousePosition, false);
 			break;
 		case "type":
 			UIHost.Type(Find(words[1]).GetComponentInParent<UIInput>(), words.Length > 2 ? string.Join(" ", words, 2, words.Length - 2) : "");
@@ -128,7 +131,7 @@ public static class Program
 		Host.Mouse(Input.mousePosition, false);
 		if (hit == null)
 			go.SendMessage(method, argument);
-		else if (!UIHost.Click(hit))
+		else if (button != null && !button.isEnabled || !UIHost.Click(hit))
 			Console.WriteLine(hit.name + " takes no click");
 	}
 
