@@ -1,240 +1,227 @@
-using System;
 using UnityEngine;
 using Xunit;
 
-// G4: sound boards, animation players, drawing on and off, show answer, quit, free writing, green marks.
-public class ActivityTests : Stage
+// G4: sound boards, animation players, drawing on and off, show answer, quit, free writing, green marks; and the
+// per-button sound pages and CD buttons of G6. Each opens the example's popup from the book and plays it as a user.
+public class ActivityTests : BookStage
 {
-	MonoBehaviour activity;
-	GameObject root;
-
-	void Build(Type activityType)
+	// Opens the book and the popup as a user does: page PP's activity button K for Activity_PPKK or PPKK_Activity.
+	GameObject Show(string popup)
 	{
-		root = Make("Activity");
-		Add<AudioSource>(root);
-		activity = (MonoBehaviour)root.AddComponent(activityType);
+		string number = popup.Replace("Activity", "").Trim('_');
+		int page = int.Parse(number.Substring(0, 2));
+		OpenBook();
+		GoTo(page);
+		Program.Act("page_" + page + " OnShowActivityPlayer" + number[3]);
+		return GameObject.Find(popup + "(Clone)");
 	}
 
-	// Clips audioclip_01..n named clip1..n, and a button for each.
-	UIButton[] SoundButtons(int count, Func<int, string> method)
+	// Opens the book and a popup that no page opens, as the player's `open` does.
+	GameObject Opened(string name)
 	{
-		var buttons = new UIButton[count + 1];
-		for (int i = 1; i <= count; i++) {
-			Set(activity, "audioclip_" + i.ToString("00"), Clip("clip" + i));
-			buttons[i] = Button("ButtonSound" + i, root, activity, method(i));
-		}
-		return buttons;
+		OpenBook();
+		Program.Act("open " + name);
+		return GameObject.Find(name + "(Clone)");
+	}
+
+	// Taps the first and the last sound button; each plays its clip.
+	static void PlayFirstAndLast(string button, int count)
+	{
+		Program.Act(button + "1 OnClick");
+		Program.Act(button + count + " OnClick");
+		Assert.Equal(new[] { "audioclip_01", string.Format("audioclip_{0:00}", count) }, Host.played.GetRange(Host.played.Count - 2, 2));
 	}
 
 	// Each button is tagged with its number and hands itself to AudioPlay.
 	[Theory]
-	[InlineData(typeof(Activity_0301), 6)]
-	[InlineData(typeof(Activity_0501), 4)]
-	[InlineData(typeof(Activity_0801), 6)]
-	[InlineData(typeof(Activity_1001), 4)]
-	[InlineData(typeof(Activity_1301), 6)]
-	[InlineData(typeof(Activity_2001), 4)]
-	[InlineData(typeof(Activity_2501), 4)]
-	[InlineData(typeof(Activity_2801), 6)]
-	[InlineData(typeof(Activity_3001), 4)]
-	[InlineData(typeof(Activity_3301), 6)]
-	[InlineData(typeof(Activity_3501), 4)]
-	[InlineData(typeof(Activity_3801), 6)]
-	[InlineData(typeof(Activity_4001), 3)]
-	public void SoundBoard_ButtonPlaysItsClip(Type type, int count)
+	[InlineData("Activity_0301", 6)]
+	[InlineData("Activity_0501", 4)]
+	[InlineData("Activity_0801", 6)]
+	[InlineData("Activity_1001", 4)]
+	[InlineData("Activity_1301", 6)]
+	[InlineData("Activity_2001", 4)]
+	[InlineData("Activity_2501", 4)]
+	[InlineData("Activity_2801", 6)]
+	[InlineData("Activity_3001", 4)]
+	[InlineData("Activity_3301", 6)]
+	[InlineData("Activity_3501", 4)]
+	[InlineData("Activity_3801", 6)]
+	[InlineData("Activity_4001", 3)]
+	public void SoundBoard_ButtonPlaysItsClip(string popup, int count)
 	{
-		Build(type);
-		UIButton[] buttons = SoundButtons(count, i => "AudioPlay");
-		for (int i = 1; i <= count; i++) {
-			buttons[i].tag = i.ToString();
-			buttons[i].onClick[0].parameters[0].obj = buttons[i].gameObject;
-		}
-		Frame();
-
-		Click(buttons[1]);
-		Click(buttons[count]);
-		Assert.Equal(new[] { "clip1", "clip" + count }, Host.played);
+		GameObject root = Show(popup);
+		PlayFirstAndLast("ButtonSound", count);
 		Assert.True(root.GetComponent<AudioSource>().isPlaying);
 	}
 
 	[Theory]
-	[InlineData(typeof(Activity_0601), 9)]
-	[InlineData(typeof(Activity_2101), 8)]
-	[InlineData(typeof(Activity_2601), 10)]
-	[InlineData(typeof(Activity_3101), 7)]
-	[InlineData(typeof(Activity_3601), 6)]
-	[InlineData(typeof(Activity_4101), 6)]
-	public void AnimationPlayer_SoundsPlayPauseReset(Type type, int count)
+	[InlineData("Activity_0601", 9)]
+	[InlineData("Activity_2101", 8)]
+	[InlineData("Activity_2601", 10)]
+	[InlineData("Activity_3101", 7)]
+	[InlineData("Activity_3601", 6)]
+	[InlineData("Activity_4101", 6)]
+	public void AnimationPlayer_SoundsPlayPauseReset(string popup, int count)
 	{
-		Build(type);
-		UIButton[] sounds = SoundButtons(count, i => "OnButtonSound" + i);
-		Animator animator = Add<Animator>(Make("Animation", root));
-		UIButton playPause = Button("button_ani_pause", root, activity, "OnButtonPlayPause");
-		UIButton reset = Button("ButtonReset", root, activity, "OnButtonReset");
-		Set(activity, "activity_animator", animator);
-		Set(activity, "button_play_pause", playPause);
-		Frame();
+		GameObject root = Show(popup);
+		Animator animator = root.GetComponentInChildren<Animator>();
+		UIButton playPause = Program.WiredTo(root, "OnButtonPlayPause");
+		PlayFirstAndLast("ButtonSound", count);
 
-		Click(sounds[1]);
-		Click(sounds[count]);
-		Assert.Equal(new[] { "clip1", "clip" + count }, Host.played);
-
-		Click(playPause);
+		Program.Act(popup + " OnButtonPlayPause");
 		Assert.Equal(0f, animator.speed);
 		Assert.Equal("button_ani_play", playPause.normalSprite);
-		Click(playPause);
+		Program.Act(popup + " OnButtonPlayPause");
 		Assert.Equal(1f, animator.speed);
 		Assert.Equal("button_ani_pause", playPause.normalSprite);
 
 		Assert.Empty(Host.Triggers(animator));
-		Click(reset);
+		Program.Act(popup + " OnButtonReset");
 		Assert.Equal(new[] { "anistart" }, Host.Triggers(animator));
 	}
 
-	OnScreenDrawing drawing;
-	UIButton startDrawing, clearDrawing;
-
-	// The page's drawing sits on the rendering camera; the activity holds it in its field.
-	void BuildDrawing(Type activityType)
-	{
-		GameObject cam = Make("UIRootCamera");
-		Add<Camera>(cam);
-		drawing = Add<OnScreenDrawing>(cam);
-		Build(activityType);
-		Set(activity, "drawing", drawing);
-		startDrawing = Button("ButtonStartDrawing", root, activity, "OnStartDrawing");
-		clearDrawing = Button("ButtonClearDrawing", root, activity, "OnClearDrawing");
-	}
-
-	// A press and a drag of the mouse over frames, then the release.
-	static void Stroke()
-	{
-		Host.Mouse(new Vector3(100, 100, 0), true);
-		Frame();
-		Host.Mouse(new Vector3(200, 150, 0), true);
-		Frame();
-		Host.Mouse(new Vector3(200, 150, 0), false);
-		Frame();
-	}
-
+	// The popup's drawing sits on its own camera, as the book's does; the pen starts off.
 	[Theory]
-	[InlineData(typeof(Activity_1004))]
-	[InlineData(typeof(Activity_1404))]
-	[InlineData(typeof(Activity_2904))]
-	[InlineData(typeof(Activity_4004))]
-	public void Drawing_PenOnDrawsClearTurnsItOff(Type type)
+	[InlineData("1004_Activity")]
+	[InlineData("Activity_1404")]
+	[InlineData("Activity_2904")]
+	[InlineData("Activity_4004")]
+	public void Drawing_PenOnDrawsClearTurnsItOff(string popup)
 	{
-		BuildDrawing(type);
-		Frame();
+		OnScreenDrawing drawing = Show(popup).GetComponentInChildren<OnScreenDrawing>();
 		Assert.False(drawing.enabled);
-		Stroke();
+		Program.Act("drag 100 100 200 150");
 		Assert.Empty(Host.Drawn);
 
-		Click(startDrawing);
+		Program.Act(popup + " OnStartDrawing");
 		Assert.True(drawing.enabled);
-		Stroke();
+		Program.Act("drag 100 100 200 150");
 		Assert.NotEmpty(Host.Drawn);
 
-		Click(clearDrawing);
+		Program.Act(popup + " OnClearDrawing");
 		Assert.False(drawing.enabled);
-		Click(startDrawing);
-		Frame();
+		Program.Act(popup + " OnStartDrawing");
 		Assert.Empty(Host.Drawn);
 	}
 
-	// Harmless mistake: Clear pressed before anything was drawn, while the book still has the pen off.
+	// Harmless mistake: Clear pressed before anything was drawn, while the pen is still off.
 	[Fact]
 	public void Drawing_ClearBeforeAnyDrawing()
 	{
-		BuildDrawing(typeof(Activity_1404));
-		drawing.enabled = false;
-		Frame();
-
-		Click(clearDrawing);
+		OnScreenDrawing drawing = Show("Activity_1404").GetComponentInChildren<OnScreenDrawing>();
+		Program.Act("Activity_1404 OnClearDrawing");
 		Assert.False(drawing.enabled);
-		Click(startDrawing);
-		Stroke();
+		Program.Act("Activity_1404 OnStartDrawing");
+		Program.Act("drag 100 100 200 150");
 		Assert.NotEmpty(Host.Drawn);
 	}
 
 	[Fact]
 	public void A1102_ShowAndHideAnswer()
 	{
-		Build(typeof(Activity_1102));
-		GameObject answer = Make("ShowAnswer", root);
-		Set(activity, "showAnswer", answer);
-		UIButton show = Button("ButtonShowAnswer", root, activity, "ShowAnswer");
-		UIButton hide = Button("ButtonHideAnswer", root, activity, "HideAnswer");
-		Frame();
+		GameObject answer = Opened("Activity_1102").GetComponent<Activity_1102>().showAnswer;
 		Assert.False(answer.activeSelf);
 
-		Click(show);
+		Program.Act("Activity_1102 ShowAnswer");
 		Assert.True(answer.activeSelf);
-		Click(hide);
+		Program.Act("Activity_1102 HideAnswer");
 		Assert.False(answer.activeSelf);
 	}
 
 	[Fact]
 	public void A0404_QuitShowsCursor()
 	{
-		Build(typeof(Activity_0404));
-		UIButton quit = Button("ButtonQuit", root, activity, "OnQuit");
-		Frame();
+		Show("0404_Activity");
 		Cursor.visible = false;
 
-		Click(quit);
+		Program.Act("0404_Activity OnQuit");
 		Assert.True(Cursor.visible);
 	}
 
 	[Fact]
 	public void A0604_WriteRevealReset()
 	{
-		Build(typeof(Activity_0604_CheckAnswer_write));
-		GameObject answer = Make("Answer", root);
-		UIButton reveal = Button("ButtonReveal", root, activity, "OnButtonReveal");
-		UIButton reset = Button("ButtonReset", root, activity, "OnButtonReset");
-		Set(activity, "answerObject", answer);
-		Set(activity, "revealButton", reveal);
-		Set(activity, "resetButton", reset);
-		var inputs = new UILabel[4];
-		for (int i = 0; i < 4; i++) {
-			inputs[i] = Add<UILabel>(Make("Input" + (i + 1), root));
-			inputs[i].text = "Label";
-			Set(activity, "input" + (i + 1), inputs[i]);
-		}
-		Frame();
-		Assert.False(answer.activeSelf);
+		const string popup = "Activity_0604_CheckAnswer_write";
+		var write = Opened(popup).GetComponent<Activity_0604_CheckAnswer_write>();
+		UILabel[] inputs = { write.input1, write.input2, write.input3, write.input4 };
+		Assert.False(write.answerObject.activeSelf);
 		Assert.All(inputs, l => Assert.Equal("", l.text));
 
-		inputs[0].text = "sun";
-		inputs[3].text = "moon";
-		Click(reveal);
-		Assert.True(answer.activeSelf);
+		Program.Act("type input1 sun");
+		Program.Act("type input4 moon");
+		Program.Act(popup + " OnButtonReveal");
+		Assert.True(write.answerObject.activeSelf);
 		// Harmless mistake: Reveal pressed twice; the button is off after the first press.
-		Assert.False(reveal.isEnabled);
-		Assert.False(UIHost.Click(reveal.gameObject));
+		Assert.False(write.revealButton.isEnabled);
+		Assert.False(UIHost.Click(write.revealButton.gameObject));
 
-		Click(reset);
-		Assert.False(answer.activeSelf);
-		Assert.True(reveal.isEnabled);
+		Program.Act(popup + " OnButtonReset");
+		Assert.False(write.answerObject.activeSelf);
+		Assert.True(write.revealButton.isEnabled);
 		Assert.All(inputs, l => Assert.Equal("", l.text));
 	}
 
 	[Fact]
 	public void ToggleDisappear_TappedButtonTurnsGreen()
 	{
-		Build(typeof(Activity_ToggleDisappear));
-		var toggles = new UIButton[6];
-		for (int i = 1; i <= 5; i++) {
-			toggles[i] = Button("Toggle" + i, root, activity, "ToggleButtonAppear" + i);
-			Set(activity, "toggle" + i, toggles[i].gameObject);
-		}
-		Frame();
+		Opened("Activity_ToggleDisappear");
+		Program.Act("Activity_ToggleDisappear ToggleButtonAppear2");
+		Program.Act("Activity_ToggleDisappear ToggleButtonAppear5");
+		Assert.Equal("correct_image_green", GameObject.Find("Toggle2").GetComponent<UISprite>().spriteName);
+		Assert.Equal("correct_image_green", GameObject.Find("Toggle5").GetComponent<UIButton>().normalSprite);
+		Assert.Equal("Toggle1", GameObject.Find("Toggle1").GetComponent<UIButton>().normalSprite);
+	}
 
-		Click(toggles[2]);
-		Click(toggles[5]);
-		Assert.Equal("correct_image_green", toggles[2].GetComponent<UISprite>().spriteName);
-		Assert.Equal("correct_image_green", toggles[5].normalSprite);
-		Assert.Equal("Toggle1", toggles[1].normalSprite);
+	// Activity_AudioPlay (buttons ButtonSound1..10) and Activity_AudioPlay1 (ButtonAudio1..10); replaces
+	// BookTests.AudioPlay_ButtonPlaysItsClip_StopStopsIt.
+	[Theory]
+	[InlineData("Activity_AudioPlay", "ButtonSound")]
+	[InlineData("Activity_AudioPlay1", "ButtonAudio")]
+	public void AudioPlay_ButtonPlaysItsClip_StopStopsIt(string page, string button)
+	{
+		AudioSource audio = Opened(page).GetComponent<AudioSource>();
+		PlayFirstAndLast(button, 10);
+		Program.Act(page + " AudioStop");
+		Assert.False(audio.isPlaying);
+	}
+
+	// mp3_cdplay's buttons hand its clips to the book's CD player; replaces
+	// BookTests.CdPlayer_ClipButtons_PauseVolumeSeekQuit_SecondButtonOpensNothing.
+	[Fact]
+	public void CdPlayer_ClipButtons_PauseVolumeSeekQuit_SecondButtonOpensNothing()
+	{
+		Opened("mp3_cdplay");
+		Program.Act("mp3_cdplay cd_audioplay1");
+		Program.Act("mp3_cdplay cd_audioplay2");
+		Assert.Single(Host.Components<AudioPlayer>());
+		AudioPlayer player = Host.Components<AudioPlayer>()[0];
+		AudioSource audio = book.GetComponent<AudioSource>();
+		UIButton play = GameObject.Find("ButtonPlay").GetComponent<UIButton>();
+		Assert.Equal("CDAudioIndex1", LastPlayed);
+		Assert.Equal("playbar_icon_pause", play.normalSprite);
+
+		Program.Act("AudioPlayer_CD OnButtonPlay");
+		Assert.False(audio.isPlaying);
+		Assert.Equal("playbar_icon_play", play.normalSprite);
+		Program.Act("AudioPlayer_CD OnButtonPlay");
+		Assert.True(audio.isPlaying);
+		Assert.Equal("playbar_icon_pause", play.normalSprite);
+
+		Program.Act("AudioPlayer_CD OnButtonVolume");
+		Assert.True(player.volumeBar.activeSelf);
+		Program.Act("slide volumeProgress 0.3");
+		Assert.Equal(0.3f, audio.volume);
+
+		// Seeking: the child presses on the bar, drags it to the middle of the 30 s track and lets go.
+		Host.Mouse(Vector3.zero, true);
+		Program.Act("slide audioProgress 0.5");
+		Host.Mouse(Vector3.zero, false);
+		Wait(0.2f);
+		Assert.InRange(audio.time, 15f, 15.5f);
+
+		Program.Act("AudioPlayer_CD OnQuitAudioPlayer");
+		Assert.Empty(Host.Components<AudioPlayer>());
+		Assert.False(audio.isPlaying);
+		Assert.True(GameObject.Find("UIRootCamera").GetComponent<UICamera>().enabled);
 	}
 }
