@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -7,80 +6,36 @@ using Xunit;
 
 // G3: quizzes (toggles in one group per question, typed answers, coloured cells, the scrolling check-answer
 // quiz); Submit, Reveal and Reset, and the correct/sorry popup.
-public class QuizTests : Stage
+public class QuizTests : BookStage
 {
 	const string Correct = "activity_correct", Sorry = "activity_popup_sorry", Check = "activity_answer_check";
-	static int groups;
 	MonoBehaviour activity;
 	GameObject root, image;
 	UIButton submit, reveal, reset;
 
-	// The activity as its prefab holds it: the popup image, the three buttons, and every other public field
-	// given an object named after it under the activity; prepare wires what the job needs first. Time then
-	// passes the 1 s intro that some popups play.
-	void Build(Type type, Action<MonoBehaviour> prepare = null)
+	// Opens the quiz from the book as a user does: the page's activity button, or `open` where no page opens it.
+	// Time then passes the 1 s intro that some popups play.
+	void Open(Type type, int page = 0, int button = 0)
 	{
-		root = Make("Activity");
-		root.SetActive(false);
-		Add<AudioSource>(root);
-		activity = (MonoBehaviour)root.AddComponent(type);
-		image = Make("SuccessImage", root);
-		Add<UISprite>(image).spriteName = Correct;
-		Set(activity, "SuccessImage", image);
-		Set(activity, "SuccessImageAni", Add<GEAnimNGUI>(image));
-		submit = Button("ButtonSubmit", root, activity, "OnButtonSubmit");
-		reveal = Button("ButtonReveal", root, activity, "OnButtonReveal");
-		reset = Button("ButtonReset", root, activity, "OnButtonReset");
-		if (prepare != null)
-			prepare(activity);
-		Fill(activity, root);
-		root.SetActive(true);
+		OpenBook();
+		if (page == 0)
+			Program.Open(type.Name);
+		else {
+			GoTo(page);
+			Program.Act("page_" + page + " OnShowActivityPlayer" + button);
+		}
+		activity = Host.Components<MonoBehaviour>().Find(c => c.GetType() == type);
+		root = activity.gameObject;
+		image = Field<GameObject>("SuccessImage");
+		submit = Tap("OnButtonSubmit");
+		reveal = Tap("OnButtonReveal");
+		reset = Tap("OnButtonReset");
 		Frame();
 		Wait(1.1f);
 	}
 
-	// Sounds are clips named after their field; the submit, reveal and reset fields take the three buttons.
-	void Fill(MonoBehaviour target, GameObject parent)
-	{
-		int group = ++groups * 10;
-		foreach (FieldInfo f in target.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
-			if (f.GetValue(target) != null)
-				continue;
-			string n = f.Name;
-			Type t = f.FieldType;
-			object part = null;
-			if (t == typeof(AudioClip))
-				part = Clip(n);
-			else if (t == typeof(GameObject))
-				part = Make(n, parent);
-			else if (t == typeof(UIButton))
-				part = n.Contains("ubmit") ? submit : n.Contains("eveal") ? reveal : n.Contains("eset") ? reset : Add<UIButton>(Make(n, parent));
-			else if (t == typeof(UIToggle))
-				part = MakeToggle(target, n, parent, group);
-			else if (t.IsSubclassOf(typeof(Component)))
-				part = Make(n, parent).AddComponent(t);
-			if (part != null)
-				f.SetValue(target, part);
-		}
-	}
-
-	// buttonQO answers question Q with option O; buttonO is option O of an item's one question.
-	UIToggle MakeToggle(MonoBehaviour target, string name, GameObject parent, int group)
-	{
-		string id = name.Substring(6);
-		UIToggle toggle = Add<UIToggle>(Make(name, parent));
-		toggle.group = group + (id.Length > 1 ? id[0] - '0' : 0);
-		toggle.onChange.Add(new EventDelegate(target, "OnButtonAnswer" + (id.Length > 1 ? id[0] + "_" + id[1] : id)));
-		return toggle;
-	}
-
-	static void Key(object quiz, string field, IList values)
-	{
-		for (int i = 0; i < values.Count; i++)
-			Set(quiz, field + (i + 1), values[i]);
-	}
-
-	static int[] Digits(string right) { return right.Select(c => c - '0').ToArray(); }
+	// The popup's button that runs this handler of the quiz.
+	UIButton Tap(string handler) { return Program.WiredTo(root, handler); }
 
 	static T Of<T>(object target, string field) where T : class
 	{
@@ -118,13 +73,11 @@ public class QuizTests : Stage
 		return true;
 	}
 
-	// Typing: the input writes its label, then calls the handler it is wired to.
-	void Write(string[] texts, string label = "answer", string handler = "OnInput")
+	// Typing into the input of each answer label: it writes the label and runs the handler wired to it.
+	void Write(string[] texts, string label = "answer")
 	{
-		for (int i = 1; i <= texts.Length; i++) {
-			Field<UILabel>(label + i).text = texts[i - 1];
-			activity.SendMessage(string.Format(handler, i), null);
-		}
+		for (int i = 1; i <= texts.Length; i++)
+			UIHost.Type(Field<UILabel>(label + i).GetComponent<UIInput>(), texts[i - 1]);
 	}
 
 	string[] Labels(string label, int count) { return Enumerable.Range(1, count).Select(i => Field<UILabel>(label + i).text).ToArray(); }
@@ -147,24 +100,24 @@ public class QuizTests : Stage
 	}
 
 	[Theory]
-	[InlineData(typeof(Activity_0402), "121", Sorry)]
-	[InlineData(typeof(Activity_0504), "254", Sorry)]
-	[InlineData(typeof(Activity_0902), "212", Sorry)]
-	[InlineData(typeof(Activity_0904), "142", Sorry)]
-	[InlineData(typeof(Activity_1003), "334", Sorry)]
-	[InlineData(typeof(Activity_1402), "112", Sorry)]
-	[InlineData(typeof(Activity_2003), "2112", Sorry)]
-	[InlineData(typeof(Activity_2402), "221", Sorry)]
-	[InlineData(typeof(Activity_2902), "122", null)]
-	[InlineData(typeof(Activity_3003), "1212", Sorry)]
-	[InlineData(typeof(Activity_3402), "211", Sorry)]
-	[InlineData(typeof(Activity_3902), "121", Sorry)]
-	[InlineData(typeof(Activity_4003), "2121", Sorry)]
-	public void ToggleQuiz(Type type, string right, string sorry)
+	[InlineData(typeof(Activity_0402), "121", Sorry, 4, 2)]
+	[InlineData(typeof(Activity_0504), "254", Sorry, 0, 0)]
+	[InlineData(typeof(Activity_0902), "212", Sorry, 9, 2)]
+	[InlineData(typeof(Activity_0904), "142", Sorry, 9, 4)]
+	[InlineData(typeof(Activity_1003), "334", Sorry, 10, 3)]
+	[InlineData(typeof(Activity_1402), "112", Sorry, 14, 2)]
+	[InlineData(typeof(Activity_2003), "2112", Sorry, 20, 3)]
+	[InlineData(typeof(Activity_2402), "221", Sorry, 24, 2)]
+	[InlineData(typeof(Activity_2902), "122", null, 29, 2)]
+	[InlineData(typeof(Activity_3003), "1212", Sorry, 30, 3)]
+	[InlineData(typeof(Activity_3402), "211", Sorry, 34, 2)]
+	[InlineData(typeof(Activity_3902), "121", Sorry, 39, 2)]
+	[InlineData(typeof(Activity_4003), "2121", Sorry, 40, 3)]
+	public void ToggleQuiz(Type type, string right, string sorry, int page, int button)
 	{
-		Build(type, quiz => Key(quiz, "isAnswer_num", Digits(right)));
+		Open(type, page, button);
 		for (int k = 1; Field<AudioClip>("audioclip_0" + k) != null; k++) {
-			Click(Button("ButtonSound" + k, root, activity, "OnButtonSound" + k));
+			Click(Tap("OnButtonSound" + k));
 			Assert.Equal("audioclip_0" + k, LastPlayed);
 		}
 		Assert.False(submit.isEnabled);
@@ -188,7 +141,7 @@ public class QuizTests : Stage
 	[Fact]
 	public void ToggleQuiz_UnansweredQuestionKeepsSubmitOff()
 	{
-		Build(typeof(Activity_0902), quiz => Key(quiz, "isAnswer_num", Digits("212")));
+		Open(typeof(Activity_0902), 9, 2);
 		Click(Toggle(1, 1));
 		Click(Toggle(3, 2));
 		Click(Toggle(1, 2));
@@ -214,7 +167,7 @@ public class QuizTests : Stage
 	[InlineData(typeof(Activity_TrueFalse), "21")]
 	public void MarkedTrueFalse(Type type, string right)
 	{
-		Build(type, quiz => Key(quiz, "isAnswer_num", Digits(right)));
+		Open(type);
 		Assert.False(submit.isEnabled);
 		Answer(Wrong(right));
 		Submit(Sorry, "wrongSound");
@@ -236,17 +189,17 @@ public class QuizTests : Stage
 	}
 
 	[Theory]
-	[InlineData(typeof(Activity_0604_CheckAnswer_2Q), "red,blue")]
-	[InlineData(typeof(Activity_1904), "4,2,3,5")]
-	[InlineData(typeof(Activity_2004), "3,1,2,5,3,6")]
-	[InlineData(typeof(Activity_3203), "we,go,to,the,zoo,on,a,bus")]
-	[InlineData(typeof(Activity_3203_writing_6), "I,like,to,read,big,books")]
-	[InlineData(typeof(Activity_4303), "cat,dog,pig,hen")]
-	[InlineData(typeof(Activity_4404), "sun,rain,snow")]
-	public void TypedAnswers(Type type, string answers)
+	[InlineData(typeof(Activity_0604_CheckAnswer_2Q), "red,blue", 0, 0)]
+	[InlineData(typeof(Activity_1904), "4,2,3,5", 19, 4)]
+	[InlineData(typeof(Activity_2004), "3,1,2,5,3,6", 20, 4)]
+	[InlineData(typeof(Activity_3203), "we,go,to,the,zoo,on,a,bus", 0, 0)]
+	[InlineData(typeof(Activity_3203_writing_6), "I,like,to,read,big,books", 0, 0)]
+	[InlineData(typeof(Activity_4303), "cat,dog,pig,hen", 0, 0)]
+	[InlineData(typeof(Activity_4404), "sun,rain,snow", 0, 0)]
+	public void TypedAnswers(Type type, string answers, int page, int button)
 	{
 		string[] right = answers.Split(',');
-		Build(type, quiz => Key(quiz, "answerString", right));
+		Open(type, page, button);
 		Assert.False(submit.isEnabled);
 		Write(Wrong(right));
 		Assert.True(submit.isEnabled);
@@ -267,19 +220,18 @@ public class QuizTests : Stage
 	[Fact]
 	public void TypedAnswers_EmptyInputKeepsSubmitOff()
 	{
-		Build(typeof(Activity_4303), quiz => Key(quiz, "answerString", new[] { "cat", "dog", "pig", "hen" }));
+		Open(typeof(Activity_4303));
 		Write(new[] { "cat", "dog", "", "hen" });
 		Assert.False(submit.isEnabled);
 	}
 
 	[Theory]
-	[InlineData(typeof(Activity_2503), "c,B,a", "audioclip_01")]
-	[InlineData(typeof(Activity_3403), "D,a,b,C", "audioClip")]
-	public void LetterInputs(Type type, string letters, string story)
+	[InlineData(typeof(Activity_2503), "c,B,a", "audioclip_01", 25)]
+	[InlineData(typeof(Activity_3403), "D,a,b,C", "audioClip", 34)]
+	public void LetterInputs(Type type, string letters, string story, int page)
 	{
-		Build(type);
+		Open(type, page, 3);
 		UIButton play = Field<UIButton>("AudioPlayPause");
-		play.onClick.Add(new EventDelegate(activity, "OnButtonPlayPause"));
 		var audio = root.GetComponent<AudioSource>();
 		Click(play);
 		Assert.Equal(story, LastPlayed);
@@ -289,13 +241,13 @@ public class QuizTests : Stage
 		Assert.Equal("playbar_icon_play", play.normalSprite);
 		Click(play);
 		Assert.True(audio.isPlaying);
-		Click(Button("ButtonStop", root, activity, "OnButtonAudioStop"));
+		Click(Tap("OnButtonAudioStop"));
 		Assert.False(audio.isPlaying);
 		Assert.Equal("playbar_icon_play", play.normalSprite);
 
 		string[] right = letters.Split(',');
 		Assert.False(submit.isEnabled);
-		Write(Wrong(right), "inputAnswer", "OnButtonInput{0}");
+		Write(Wrong(right), "inputAnswer");
 		Assert.True(submit.isEnabled);
 		Submit(Sorry, "wrongSound");
 		Assert.False(reveal.isEnabled);
@@ -308,7 +260,7 @@ public class QuizTests : Stage
 		Click(reset);
 		Assert.False(Field<GameObject>("showAnswer").activeSelf);
 
-		Write(right, "inputAnswer", "OnButtonInput{0}");
+		Write(right, "inputAnswer");
 		Submit(Correct, "correctSound");
 	}
 
@@ -316,23 +268,9 @@ public class QuizTests : Stage
 	[Fact]
 	public void LetterInputs_UnwrittenInputKeepsSubmitOff()
 	{
-		Build(typeof(Activity_2503));
-		Write(new[] { "c", "b" }, "inputAnswer", "OnButtonInput{0}");
+		Open(typeof(Activity_2503), 25, 3);
+		Write(new[] { "c", "b" }, "inputAnswer");
 		Assert.False(submit.isEnabled);
-	}
-
-	// Each cell is one button with its sprite; a tap sends the cell itself to its row's handler.
-	void Cells(MonoBehaviour quiz)
-	{
-		for (int row = 1; row <= 3; row++)
-			for (int cell = 1; cell <= 6; cell++) {
-				string id = "_0" + row + "_0" + cell;
-				UIButton button = Button("button" + id, root, quiz, "OnButtonColor_0" + row);
-				button.onClick[0].parameters[0].obj = button.gameObject;
-				button.normalSprite = "1603_item_0" + row + "_nocolor";
-				Set(quiz, "button" + id, button);
-				Set(quiz, "color" + id, button.GetComponent<UISprite>());
-			}
 	}
 
 	void Colour(params int[] counts)
@@ -347,8 +285,8 @@ public class QuizTests : Stage
 	[Fact]
 	public void A1603_ColourTheRightCount()
 	{
-		Build(typeof(Activity_1603), Cells);
-		Click(Button("ButtonSound2", root, activity, "OnButtonSound2"));
+		Open(typeof(Activity_1603));
+		Click(Tap("OnButtonSound2"));
 		Assert.Equal("audioclip_02", LastPlayed);
 		Assert.True(submit.isEnabled);
 		Colour(4, 6, 1);
@@ -370,36 +308,14 @@ public class QuizTests : Stage
 		Submit(Correct, "correctSound");
 	}
 
-	// The question pages are items under the scrolled panel, 1100 apart; the activity sits outside the panel.
-	void Pages(MonoBehaviour quiz, string right)
-	{
-		GameObject panel = Make("QuestionPanel", root);
-		Set(quiz, "questionPanel", Add<UIPanel>(panel));
-		UIScrollView view = Add<UIScrollView>(panel);
-		view.scrollWheelFactor = 1100f / 12;
-		Set(quiz, "questionScrollView", view);
-		Key(quiz, "answer", Digits(right));
-		for (int i = 1; i <= right.Length; i++) {
-			GameObject page = Make("Question" + i, panel);
-			page.transform.localPosition = new Vector3(1100 * (i - 1), 0, 0);
-			Add<AudioSource>(page);
-			var item = Add<Activity_Item>(page);
-			item.ParentObject = root;
-			Fill(item, page);
-			foreach (UIToggle toggle in page.GetComponentsInChildren<UIToggle>(true))
-				toggle.onChange.Add(new EventDelegate(item, "OnButtonSubmitEnable"));
-			Set(quiz, "item" + i, item);
-		}
-	}
-
 	[Fact]
 	public void CheckAnswer_ScrollingQuestions()
 	{
-		Build(typeof(Activity_CheckAnswer), quiz => Pages(quiz, "231312"));
+		Open(typeof(Activity_CheckAnswer));
 		Transform panel = Field<UIPanel>("questionPanel").transform;
 		Activity_Item first = Field<Activity_Item>("item1"), second = Field<Activity_Item>("item2");
 		Assert.False(submit.isEnabled);
-		Click(Button("ButtonSound", first.gameObject, first, "OnButtonSound"));
+		Click(Program.WiredTo(first.gameObject, "OnButtonSound"));
 		Assert.Equal("audioclipQuestion", LastPlayed);
 		Click(Of<UIToggle>(first, "button1"));
 		Assert.True(submit.isEnabled);
@@ -407,7 +323,7 @@ public class QuizTests : Stage
 		Assert.True(Of<GameObject>(first, "answerWrongSprite1").activeSelf);
 		Assert.Equal(Check, Of<UISprite>(first, "checkAnswer2").spriteName);
 
-		Click(Button("ButtonNext", root, activity, "OnButtonNext"));
+		Click(Tap("OnButtonNext"));
 		Frame();
 		Assert.Equal(-1100f, panel.localPosition.x, 1);
 		Assert.False(submit.isEnabled);
@@ -421,7 +337,7 @@ public class QuizTests : Stage
 		Click(reveal);
 		Assert.Equal(Check, Of<UISprite>(second, "checkAnswer3").spriteName);
 
-		Click(Button("ButtonPre", root, activity, "OnButtonPre"));
+		Click(Tap("OnButtonPre"));
 		Frame();
 		Assert.Equal(0f, panel.localPosition.x, 1);
 	}
@@ -430,8 +346,8 @@ public class QuizTests : Stage
 	[Fact]
 	public void DragItem1_StoresThePick()
 	{
-		Build(typeof(activity_drag_item1));
-		Click(Button("ButtonSound", root, activity, "OnButtonSound"));
+		Open(typeof(activity_drag_item1));
+		Click(Tap("OnButtonSound"));
 		Assert.Equal("audioclipQuestion", LastPlayed);
 		Click(Field<UIToggle>("button2"));
 		Click(Field<UIToggle>("button3"));
