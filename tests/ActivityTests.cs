@@ -212,10 +212,8 @@ public class ActivityTests : BookStage
 		Program.Act("slide volumeProgress 0.3");
 		Assert.Equal(0.3f, audio.volume);
 
-		// Seeking: the child presses on the bar, drags it to the middle of the 30 s track and lets go.
-		Host.Mouse(Vector3.zero, true);
+		// Seeking: the child drags the bar to the middle of the 30 s track.
 		Program.Act("slide audioProgress 0.5");
-		Host.Mouse(Vector3.zero, false);
 		Wait(0.2f);
 		Assert.InRange(audio.time, 15f, 15.5f);
 

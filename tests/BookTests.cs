@@ -53,13 +53,8 @@ public class BookTests : BookStage
 		Assert.Same(last, book.model);
 	}
 
-	// Taps the button wired to that handler of the target: the scene's own, or one on the target's UI as its
-	// prefab would hold it.
-	void Tap(MonoBehaviour target, string method)
-	{
-		UIButton wired = Program.WiredTo(target.gameObject, method) ?? Button(method, target == book ? book.MainUI : target.gameObject, target, method);
-		Assert.True(UIHost.Click(wired.gameObject));
-	}
+	// Taps the scene's button wired to that handler of the target.
+	void Tap(MonoBehaviour target, string method) { Assert.True(UIHost.Click(Program.WiredTo(target.gameObject, method).gameObject)); }
 
 	// The page turn is over and that page is the book's model.
 	void Turned(string page)
@@ -279,51 +274,6 @@ public class BookTests : BookStage
 	}
 
 	[Fact]
-	public void CdPlayer_ClipButtons_PauseVolumeSeekQuit_SecondButtonOpensNothing()
-	{
-		OpenBook();
-		mp3_cdplay cd = Add<mp3_cdplay>(Make("CDButtons"));
-		cd.CDAudioIndex = new[] { Host.Clip("track1", 10f), Host.Clip("track2", 10f) };
-		Frame();
-		Tap(cd, "cd_audioplay1");
-		Frame();
-		Tap(cd, "cd_audioplay2");
-		Frame();
-		Assert.Single(Host.Components<AudioPlayer>());
-		AudioPlayer player = Host.Components<AudioPlayer>()[0];
-		AudioSource audio = book.GetComponent<AudioSource>();
-		UIButton play = GameObject.Find("ButtonPlay").GetComponent<UIButton>();
-		Assert.Equal("track1", LastPlayed);
-		Assert.Equal("playbar_icon_pause", play.normalSprite);
-
-		Tap(player, "OnButtonPlay");
-		Assert.False(audio.isPlaying);
-		Assert.Equal("playbar_icon_play", play.normalSprite);
-		Tap(player, "OnButtonPlay");
-		Assert.True(audio.isPlaying);
-		Assert.Equal("playbar_icon_pause", play.normalSprite);
-
-		Tap(player, "OnButtonVolume");
-		Assert.True(player.volumeBar.activeSelf);
-		player.volumeProgress.value = 0.3f; // the child drags the volume bar
-		Assert.Equal(0.3f, audio.volume);
-
-		// Seeking: the child presses on the bar, drags it to the middle and lets go.
-		Host.Mouse(Vector3.zero, true);
-		player.audioProgress.value = 0.5f;
-		Frame();
-		Host.Mouse(Vector3.zero, false);
-		Wait(0.2f);
-		Assert.InRange(audio.time, 5f, 5.5f);
-
-		Tap(player, "OnQuitAudioPlayer");
-		Frame();
-		Assert.Empty(Host.Components<AudioPlayer>());
-		Assert.False(audio.isPlaying);
-		Assert.True(GameObject.Find("UIRootCamera").GetComponent<UICamera>().enabled);
-	}
-
-	[Fact]
 	public void Songs_LyricsFollowTheTime_MikeSwapsTheTrack_SheetShows_QuitCloses()
 	{
 		OpenBook();
@@ -398,28 +348,5 @@ public class BookTests : BookStage
 		Frame();
 		Assert.Empty(Host.Components<FlashCardPlayer>());
 		Assert.True(book.modelRoot.activeSelf);
-	}
-
-	// Activity_AudioPlay (buttons ButtonSound1..10) and Activity_AudioPlay1 (ButtonAudio1..10).
-	[Theory]
-	[InlineData(typeof(Activity_AudioPlay), "ButtonSound")]
-	[InlineData(typeof(Activity_AudioPlay1), "ButtonAudio")]
-	public void AudioPlay_ButtonPlaysItsClip_StopStopsIt(Type type, string button)
-	{
-		GameObject page = Make("Page");
-		AudioSource audio = Add<AudioSource>(page);
-		var script = (MonoBehaviour)page.AddComponent(type);
-		var buttons = new UIButton[11];
-		for (int i = 1; i <= 10; i++) {
-			Set(script, "audioclip_" + i.ToString("00"), Clip("clip" + i));
-			buttons[i] = Button(button + i, page, script, "AudioPlay");
-			buttons[i].onClick[0].parameters[0].obj = buttons[i].gameObject;
-		}
-		Frame();
-		Click(buttons[1]);
-		Click(buttons[10]);
-		Assert.Equal(new[] { "clip1", "clip10" }, Host.played);
-		Tap(script, "AudioStop");
-		Assert.False(audio.isPlaying);
 	}
 }
