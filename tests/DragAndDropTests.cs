@@ -3,115 +3,48 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// G1: items dragged from the grid onto drop zones; Submit, Reveal and Reset.
-public class DragAndDropTests : Stage
+// G1: items dragged from the grid onto drop zones; Submit, Reveal and Reset; each board opened from the book.
+public class DragAndDropTests : BookStage
 {
 	// How a job's board behaves: Submit's tick hides after 4.2 s (else it stays and the buttons stay off), Submit
-	// empties the zones, the last drop turns Reveal off, the activity finds and wires its own buttons.
+	// empties the zones, the last drop turns Reveal off; no page opens it (the player's `open` does).
 	[Flags]
-	public enum Kind { Fixed = 0, Timed = 1, Empties = 2, RevealOff = 4, SelfWired = 8 }
+	public enum Kind { Fixed = 0, Timed = 1, Empties = 2, RevealOff = 4, Opened = 8 }
 
 	GameObject root, grid, correct;
-	MonoBehaviour activity;
-	readonly List<GameObject> prefabs = new List<GameObject>(), zones = new List<GameObject>();
+	readonly List<GameObject> zones = new List<GameObject>();
 	UIButton submit, reveal, reset, sound;
 
-	// The board as a prefab holds it, still inactive: the root with its AudioSource, the grid holding one copy of
-	// each item prefab, and zone k under the root taking item k.
-	void Board(Type zoneType, int items)
+	// The popup as a user opens it from the title menu: Activity_PPSS by page PP's activity button SS, or
+	// through `open`; then its grid, zones 1..items, buttons and tick.
+	void Open(string name, int items, bool opened)
 	{
-		root = Make("Activity");
-		root.SetActive(false);
-		Add<AudioSource>(root);
-		grid = Make("Grid", root);
-		Add<UIGrid>(grid);
-		for (int i = 1; i <= items; i++) {
-			prefabs.Add(ItemPrefab(i, i));
-			zones.Add(Zone(zoneType, i));
-			NGUITools.AddChild(grid, prefabs[i - 1]);
-		}
-	}
-
-	static GameObject ItemPrefab(int index, int number)
-	{
-		GameObject item = Host.Prefab("items/item" + index);
-		Add<UISprite>(item);
-		Add<BoxCollider>(item);
-		var drag = Add<activity_drag_item>(item);
-		drag.itemNumber = number;
-		drag.wrongAudio = Clip("wrong");
-		return item;
-	}
-
-	GameObject Zone(Type zoneType, int number)
-	{
-		GameObject zone = Make("Zone" + number, root);
-		Add<BoxCollider>(zone);
-		Component script = zone.AddComponent(zoneType);
-		Set(script, "itemNumber", number);
-		Set(script, "droppedItemPrefab", Host.Prefab("items/placed" + number));
-		Set(script, "rightAudio", Clip("zone" + number));
-		return zone;
-	}
-
-	// The activity on the board: its buttons, a first sound button where it has one, and its fields.
-	void Wire(Type activityType, bool selfWired = false)
-	{
-		activity = (MonoBehaviour)root.AddComponent(activityType);
-		submit = Key("ButtonSubmit", "OnButtonSubmit", selfWired);
-		reveal = Key("ButtonReveal", "OnButtonReveal", selfWired);
-		reset = Key("ButtonReset", "OnButtonReset", selfWired);
-		Set(activity, "submitButton", submit);
-		if (!selfWired) {
-			Set(activity, "activityGrid", grid);
-			Set(activity, "revealButton", reveal);
-			Set(activity, "resetButton", reset);
-		}
-		for (int i = 1; i <= prefabs.Count; i++) {
-			Set(activity, "itemprefab" + i, prefabs[i - 1]);
-			Set(activity, "itemprefab" + i + "_s", prefabs[i - 1]);	// 1503 refills the grid from these after a Reveal
-		}
-		for (int i = 1; i <= zones.Count; i++)
-			Set(activity, "zone" + i, zones[i - 1]);
-		// Sound buttons call OnButtonSound1..N, or OnButtonSound with themselves, tagged "1".."N".
-		if (activityType.GetMethod("OnButtonSound1") != null)
-			sound = Button("ButtonSound1", root, activity, "OnButtonSound1");
-		else if (activityType.GetMethod("OnButtonSound") != null) {
-			sound = Button("ButtonSound1", root, activity, "OnButtonSound");
-			sound.tag = "1";
-			sound.onClick[0].parameters[0].obj = sound.gameObject;
-		}
-		if (sound != null)
-			Add<BoxCollider>(sound.gameObject);
-		Set(activity, "audioclip_01", Clip("sound1"));
-	}
-
-	UIButton Key(string name, string method, bool selfWired)
-	{
-		UIButton button = Button(name, root, activity, method);
-		if (selfWired)
-			button.onClick.Clear();
-		return button;
-	}
-
-	void Build(Type activityType, Type zoneType, int items, bool selfWired = false)
-	{
-		Board(zoneType, items);
-		Wire(activityType, selfWired);
-		correct = Make("SucessImage", root);	// spelt as DragAndDrop_6 finds it
-		if (selfWired)
-			Host.Register("common/sound/correctSound", Clip("right"));
+		OpenBook();
+		if (opened)
+			Program.Act("open " + name);
 		else {
-			Set(activity, "correctImage", correct);
-			Set(activity, "rightAudio", Clip("right"));
+			int page = int.Parse(name.Substring(9, 2));
+			GoTo(page);
+			Program.Act("page_" + page + " OnShowActivityPlayer" + name[12]);
 		}
+		root = GameObject.Find(name + "(Clone)");
+		grid = Child("Grid");
+		for (int i = 1; i <= items; i++)
+			zones.Add(Child("zone" + i));
+		submit = Key("ButtonSubmit");
+		reveal = Key("ButtonReveal");
+		reset = Key("ButtonReset");
+		sound = Key("ButtonSound1");
+		correct = Child("SucessImage");
 	}
 
-	void Open()
+	GameObject Child(string name)
 	{
-		root.SetActive(true);
-		Frame();
+		Transform t = root.transform.Find(name);
+		return t == null ? null : t.gameObject;
 	}
+
+	UIButton Key(string name) { return Child(name) == null ? null : Child(name).GetComponent<UIButton>(); }
 
 	GameObject Item(int number)
 	{
@@ -144,9 +77,9 @@ public class DragAndDropTests : Stage
 	}
 
 	// A child's round: a sound, every item into its zone, Reset, Reveal, Reset, every item again, Submit.
-	void Play(Kind kind)
+	void Play(string name, int items, Kind kind)
 	{
-		Open();
+		Open(name, items, (kind & Kind.Opened) != 0);
 		Assert.False(correct.activeSelf);
 		Assert.False(submit.isEnabled);
 		if (sound != null) {
@@ -187,74 +120,59 @@ public class DragAndDropTests : Stage
 
 	// Shape P: an activity with its zones; each job one case.
 	[Theory]
-	[InlineData(typeof(Activity_0302), typeof(activity_0302_drop_zone), 6, Kind.Timed | Kind.RevealOff)]
-	[InlineData(typeof(Activity_0303), typeof(activity_0303_drop_zone), 6, Kind.RevealOff)]
-	[InlineData(typeof(Activity_0303_item7), typeof(activity_0303_item7_drop_zone), 7, Kind.Empties | Kind.RevealOff)]
-	[InlineData(typeof(Activity_0401), typeof(activity_0401_drop_zone), 3, Kind.Timed)]
-	[InlineData(typeof(Activity_0403), typeof(activity_0403_drop_zone), 3, Kind.Timed)]
-	[InlineData(typeof(Activity_0502), typeof(activity_0502_drop_zone), 3, Kind.Timed)]
-	[InlineData(typeof(Activity_0503), typeof(activity_0503_drop_zone), 3, Kind.Timed)]
-	[InlineData(typeof(Activity_0504_01), typeof(activity_0504_01_drop_zone), 5, Kind.Fixed)]
-	[InlineData(typeof(Activity_0504_02), typeof(activity_0504_02_drop_zone), 4, Kind.Fixed)]
-	[InlineData(typeof(Activity_0802), typeof(activity_0802_drop_zone), 5, Kind.Timed)]
-	[InlineData(typeof(Activity_0803), typeof(activity_0803_drop_zone), 10, Kind.Fixed)]
-	[InlineData(typeof(Activity_0901), typeof(activity_0901_drop_zone), 3, Kind.Timed)]
-	[InlineData(typeof(Activity_0903), typeof(activity_0903_drop_zone), 3, Kind.Timed)]
-	[InlineData(typeof(Activity_1002), typeof(activity_1002_drop_zone), 3, Kind.Timed)]
-	[InlineData(typeof(Activity_1302), typeof(activity_1302_drop_zone), 6, Kind.Timed)]
-	[InlineData(typeof(Activity_1401), typeof(activity_1401_drop_zone), 3, Kind.Timed)]
-	[InlineData(typeof(Activity_1403_item_8), typeof(activity_1403_item_8_drop_zone), 8, Kind.Fixed)]
-	[InlineData(typeof(Activity_1502), typeof(activity_1502_drop_zone), 3, Kind.Timed)]
-	[InlineData(typeof(Activity_1503_script), typeof(activity_1503_drop_zone), 4, Kind.Timed)]
-	[InlineData(typeof(Activity_2002), typeof(activity_2002_drop_zone), 2, Kind.Timed)]
-	[InlineData(typeof(Activity_2302), typeof(activity_2302_drop_zone), 6, Kind.Timed)]
-	[InlineData(typeof(Activity_2401), typeof(activity_2401_drop_zone), 3, Kind.Timed)]
-	[InlineData(typeof(Activity_2404), typeof(activity_2404_drop_zone), 3, Kind.Empties)]
-	[InlineData(typeof(Activity_2502), typeof(activity_2502_drop_zone), 3, Kind.Timed)]
-	[InlineData(typeof(Activity_2702), typeof(activity_2702_drop_zone), 4, Kind.Fixed)]
-	[InlineData(typeof(Activity_2802), typeof(activity_2802_drop_zone), 6, Kind.Timed)]
-	[InlineData(typeof(Activity_2901), typeof(activity_2901_drop_zone), 3, Kind.Timed)]
-	[InlineData(typeof(Activity_3002), typeof(activity_3002_drop_zone), 3, Kind.Timed)]
-	[InlineData(typeof(Activity_3004), typeof(activity_3004_drop_zone), 8, Kind.Fixed)]
-	[InlineData(typeof(Activity_3302), typeof(activity_3302_drop_zone), 6, Kind.Timed)]
-	[InlineData(typeof(Activity_3401), typeof(activity_3401_drop_zone), 2, Kind.Timed)]
-	[InlineData(typeof(Activity_3502), typeof(activity_3502_drop_zone), 2, Kind.Timed)]
-	[InlineData(typeof(Activity_3503), typeof(activity_3503_drop_zone), 4, Kind.Timed)]
-	[InlineData(typeof(Activity_3701), typeof(activity_3701_drop_zone), 2, Kind.Fixed)]
-	[InlineData(typeof(Activity_3802), typeof(activity_3802_drop_zone), 6, Kind.Timed)]
-	[InlineData(typeof(Activity_3901), typeof(activity_3901_drop_zone), 2, Kind.Timed)]
-	[InlineData(typeof(Activity_3903), typeof(activity_3903_drop_zone), 4, Kind.Timed)]
-	[InlineData(typeof(Activity_4002), typeof(activity_4002_drop_zone), 4, Kind.Timed)]
-	[InlineData(typeof(Activity_DragAndDrop_6), typeof(Activity_DragAndDrop_6_drop_zone), 6, Kind.Empties | Kind.SelfWired)]
-	public void DropResetRevealSubmit(Type activityType, Type zoneType, int items, Kind kind)
+	[InlineData("Activity_0302", 6, Kind.Timed | Kind.RevealOff)]
+	[InlineData("Activity_0303", 6, Kind.RevealOff | Kind.Opened)]
+	[InlineData("Activity_0303_item7", 7, Kind.Empties | Kind.RevealOff | Kind.Opened)]
+	[InlineData("Activity_0401", 3, Kind.Timed)]
+	[InlineData("Activity_0403", 3, Kind.Timed)]
+	[InlineData("Activity_0502", 3, Kind.Timed)]
+	[InlineData("Activity_0503", 3, Kind.Timed)]
+	[InlineData("Activity_0504_01", 5, Kind.Opened)]
+	[InlineData("Activity_0504_02", 4, Kind.Opened)]
+	[InlineData("Activity_0802", 5, Kind.Timed)]
+	[InlineData("Activity_0803", 10, Kind.Opened)]
+	[InlineData("Activity_0901", 3, Kind.Timed)]
+	[InlineData("Activity_0903", 3, Kind.Timed)]
+	[InlineData("Activity_1002", 3, Kind.Timed)]
+	[InlineData("Activity_1302", 6, Kind.Timed)]
+	[InlineData("Activity_1401", 3, Kind.Timed)]
+	[InlineData("Activity_1403_item_8", 8, Kind.Opened)]
+	[InlineData("Activity_1502", 3, Kind.Timed)]
+	[InlineData("Activity_1503", 4, Kind.Timed)]
+	[InlineData("Activity_2002", 2, Kind.Timed)]
+	[InlineData("Activity_2302", 6, Kind.Timed)]
+	[InlineData("Activity_2401", 3, Kind.Timed)]
+	[InlineData("Activity_2404", 3, Kind.Empties)]
+	[InlineData("Activity_2502", 3, Kind.Timed)]
+	[InlineData("Activity_2702", 4, Kind.Opened)]
+	[InlineData("Activity_2802", 6, Kind.Timed)]
+	[InlineData("Activity_2901", 3, Kind.Timed)]
+	[InlineData("Activity_3002", 3, Kind.Timed)]
+	[InlineData("Activity_3004", 8, Kind.Fixed)]
+	[InlineData("Activity_3302", 6, Kind.Timed)]
+	[InlineData("Activity_3401", 2, Kind.Timed)]
+	[InlineData("Activity_3502", 2, Kind.Timed)]
+	[InlineData("Activity_3503", 4, Kind.Timed)]
+	[InlineData("Activity_3701", 2, Kind.Opened)]
+	[InlineData("Activity_3802", 6, Kind.Timed)]
+	[InlineData("Activity_3901", 2, Kind.Timed)]
+	[InlineData("Activity_3903", 4, Kind.Timed)]
+	[InlineData("Activity_4002", 4, Kind.Timed)]
+	[InlineData("Activity_DragAndDrop_6", 6, Kind.Empties | Kind.Opened)]
+	public void DropResetRevealSubmit(string name, int items, Kind kind)
 	{
-		Build(activityType, zoneType, items, (kind & Kind.SelfWired) != 0);
-		Play(kind);
+		Play(name, items, kind);
 	}
 
 	[Fact]
 	public void A2603_DropAndDraw()
 	{
-		Build(typeof(Activity_2603), typeof(activity_2603_drop_zone), 6);
-		for (int i = 1; i <= 6; i++)
-			Set(activity, "itemprefab" + i + "1", prefabs[i - 1]);	// Reset refills the grid from itemprefab11..61
-		GameObject cam = Make("Camera", root);
-		Add<Camera>(cam);
-		var pen = Add<OnScreenDrawing>(cam);
-		Set(activity, "drawing", pen);
-		UIButton draw = Button("ButtonDraw", root, activity, "OnStartDrawing");
-		UIButton clear = Button("ButtonClear", root, activity, "OnClearDrawing");
-		Play(Kind.Fixed);
-
-		Click(draw);
-		Host.Mouse(new Vector3(10, 10, 0), true);
-		Frame();
-		Host.Mouse(new Vector3(60, 10, 0), true);
-		Frame();
+		Play("Activity_2603", 6, Kind.Opened);
+		var pen = root.GetComponentInChildren<OnScreenDrawing>();
+		Program.Act("Activity_2603 OnStartDrawing");
+		Program.Act("drag 10 10 60 10");
 		Assert.NotEmpty(Host.Drawn);
-		Host.Mouse(new Vector3(60, 10, 0), false);
-		Click(clear);
-		Frame();
+		Program.Act("Activity_2603 OnClearDrawing");
 		Assert.Empty(Host.Drawn);
 		Assert.False(pen.enabled);
 	}
@@ -264,8 +182,7 @@ public class DragAndDropTests : Stage
 	[Fact]
 	public void WrongZone_ItemStaysInGrid()
 	{
-		Build(typeof(Activity_0401), typeof(activity_0401_drop_zone), 3);
-		Open();
+		Open("Activity_0401", 3, false);
 		UIHost.Drop(Item(2), zones[0]);
 		Frame();
 		Assert.Equal(0, zones[0].transform.childCount);
@@ -275,21 +192,17 @@ public class DragAndDropTests : Stage
 		Assert.False(submit.isEnabled);
 	}
 
-	// Zones that serve no activity (keys only, or nothing), and the two whose host is written from its callers.
+	// Zones that serve no activity (keys only, or nothing), opened by their class's name, and the two whose host
+	// is written from its callers, opened by their pages.
 	[Theory]
-	[InlineData(typeof(activity_1003_drop_zone), null, 3, true)]
-	[InlineData(typeof(activity_1802_drop_zone), typeof(Activity_1802), 6, true)]
-	[InlineData(typeof(activity_1901_drop_zone), typeof(Activity_1901), 3, true)]
-	[InlineData(typeof(activity_1903_drop_zone), null, 3, false)]
-	[InlineData(typeof(activity_2403_drop_zone), null, 4, true)]
-	public void ZoneTakesItem(Type zoneType, Type hostType, int items, bool keeps)
+	[InlineData("activity_1003_drop_zone", 3, true)]
+	[InlineData("Activity_1802", 6, true)]
+	[InlineData("Activity_1901", 3, true)]
+	[InlineData("activity_1903_drop_zone", 3, false)]
+	[InlineData("activity_2403_drop_zone", 4, true)]
+	public void ZoneTakesItem(string name, int items, bool keeps)
 	{
-		Board(zoneType, items);
-		if (hostType != null) {
-			submit = Add<UIButton>(Make("ButtonSubmit", root));
-			Set(root.AddComponent(hostType), "submitButton", submit);
-		}
-		Open();
+		Open(name, items, name.StartsWith("activity_"));
 		if (submit != null)
 			Assert.False(submit.isEnabled);
 		DropAll(keeps ? 1 : 0);
@@ -303,17 +216,7 @@ public class DragAndDropTests : Stage
 	[Fact]
 	public void A1403_plate_CopiesStay()
 	{
-		Board(typeof(activity_1403_drop_zone), 3);
-		for (int i = 4; i <= 6; i++) {
-			GameObject card = Host.Prefab("cards/card" + i);
-			Add<BoxCollider>(card);
-			var number = Add<activity_drag_item_number>(card);
-			number.itemNumber = number.itemAddNumber = i;
-			number.wrongAudio = Clip("wrong");
-			zones.Add(Zone(typeof(activity_1403_drop_zone_number), i));
-			NGUITools.AddChild(grid, card);
-		}
-		Open();
+		Open("activity_1403_drop_zone", 6, true);
 		DropAll();
 		for (int i = 1; i <= 6; i++)
 			Assert.Equal(1, PlayerPrefs.GetInt("isItem" + i));
@@ -322,8 +225,7 @@ public class DragAndDropTests : Stage
 	[Fact]
 	public void ZoneOnly_WrongItemLeavesNoKey()
 	{
-		Board(typeof(activity_1003_drop_zone), 3);
-		Open();
+		Open("activity_1003_drop_zone", 3, true);
 		UIHost.Drop(Item(3), zones[0]);
 		Frame();
 		Assert.Equal(0, zones[0].transform.childCount);
@@ -335,34 +237,15 @@ public class DragAndDropTests : Stage
 	[Fact]
 	public void A2003_script_CountCookies()
 	{
-		Board(typeof(activity_2003_drop_zone), 4);
-		for (int k = 5; k <= 20; k++) {
-			prefabs.Add(ItemPrefab(k, (k - 1) % 4 + 1));
-			NGUITools.AddChild(grid, prefabs[k - 1]);
-		}
-		Wire(typeof(Activity_2003_script));
-		GameObject popup = Make("SuccessImage", root);
-		UISprite face = Add<UISprite>(popup);
-		var anim = Add<GEAnimNGUI>(popup);
-		Set(activity, "SuccessImage", popup);
-		Set(activity, "SuccessImageAni", anim);
-		Set(activity, "correctSound", Clip("correct"));
-		Set(activity, "wrongSound", Clip("sorry"));
-		var slots = new UISprite[4][];
-		for (int z = 0; z < 4; z++) {
-			slots[z] = new UISprite[5];
-			for (int s = 0; s < 5; s++) {
-				slots[z][s] = Add<UISprite>(Make("Slot" + z + s, root));
-				slots[z][s].spriteName = "2003_zone_mark";
-			}
-			Set(activity, "item" + (z + 1), slots[z]);
-		}
-		Open();
+		Open("Activity_2003_script", 4, true);
+		GameObject popup = Child("SuccessImage");
+		UISprite face = popup.GetComponent<UISprite>();
+		var anim = popup.GetComponent<GEAnimNGUI>();
 		Assert.False(popup.activeSelf);
 		UIHost.Drop(Item(2), zones[0]);
 		Frame();
 		Assert.Equal(20, grid.transform.childCount);
-		Assert.Equal("2003_zone_mark", slots[0][0].spriteName);
+		Assert.Equal("2003_zone_mark", Slot(1, 0));
 		Assert.Equal("wrong", LastPlayed);
 		Assert.False(submit.isEnabled);
 
@@ -374,7 +257,7 @@ public class DragAndDropTests : Stage
 				Assert.Equal("zone" + (z + 1), LastPlayed);
 			}
 		Assert.Equal(9, grid.transform.childCount);
-		Assert.Equal("2003_item_03", slots[2][4].spriteName);
+		Assert.Equal("2003_item_03", Slot(3, 4));
 		Assert.True(submit.isEnabled);
 		Click(submit);
 		Assert.Equal("activity_correct", face.spriteName);
@@ -388,7 +271,7 @@ public class DragAndDropTests : Stage
 		Click(reset);
 		Frame();
 		Assert.Equal(20, grid.transform.childCount);
-		Assert.Equal("2003_zone_mark", slots[2][4].spriteName);
+		Assert.Equal("2003_zone_mark", Slot(3, 4));
 		Assert.False(submit.isEnabled);
 		UIHost.Drop(Item(1), zones[0]);
 		Frame();
@@ -400,8 +283,11 @@ public class DragAndDropTests : Stage
 		Click(reveal);
 		Frame();
 		Assert.Equal(9, grid.transform.childCount);
-		Assert.Equal("2003_item_03", slots[2][4].spriteName);
-		Assert.Equal("2003_zone_mark", slots[3][1].spriteName);
+		Assert.Equal("2003_item_03", Slot(3, 4));
+		Assert.Equal("2003_zone_mark", Slot(4, 1));
 		Assert.False(submit.isEnabled);
 	}
+
+	// The sprite of bowl z's slot s.
+	string Slot(int z, int s) { return Child("Slot" + z + s).GetComponent<UISprite>().spriteName; }
 }
