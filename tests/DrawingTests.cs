@@ -57,7 +57,7 @@ public class DrawingTests : BookStage
 	{
 		OpenBook();
 		Tap(Tool("ButtonToolbox"));
-		Tap(Tool("ButtonToolboxPencil"));
+		Tap(Tool("ButtonPencil"));
 
 		Stroke();
 		Assert.Equal(Segments(Color.blue, 3), Quads());
@@ -73,7 +73,7 @@ public class DrawingTests : BookStage
 		Assert.Equal(Segments(red, 15), Quads().GetRange(2, 2));
 
 		Stroke(500);
-		Tap(Tool("ButtonReset"));
+		Tap(Tool("ButtonUndo"));
 		Assert.Equal(4, Quads().Count);
 
 		Host.Key(KeyCode.Space);
@@ -85,8 +85,8 @@ public class DrawingTests : BookStage
 	public void Toolbox_PenHighlighterColourEraseUndoOffText()
 	{
 		OpenBook();
-		UIButton toolbox = Tool("ButtonToolbox"), pen = Tool("ButtonToolboxPencil"), marker = Tool("ButtonToolboxPencilLine");
-		UIButton red = Tool("RED"), green = Tool("GREEN"), erase = Tool("ButtonErase"), undo = Tool("ButtonReset"), arrow = Tool("ButtonArrow");
+		UIButton toolbox = Tool("ButtonToolbox"), pen = Tool("ButtonPencil"), marker = Tool("ButtonHighlighter");
+		UIButton red = Tool("RED"), green = Tool("GREEN"), erase = Tool("ButtonErase"), undo = Tool("ButtonUndo"), arrow = Tool("ButtonArrow");
 		Tap(toolbox);
 		Assert.True(UIHost.IsIn(book.ToolboxMenu));
 
@@ -120,7 +120,7 @@ public class DrawingTests : BookStage
 		Assert.False(UIHost.IsIn(book.ToolboxMenu));
 		Assert.False(book.drawing.enabled);
 
-		Tap(Tool("ButtonToolboxText"));
+		Tap(Tool("ButtonText"));
 		Assert.Equal(Toolbar, GameObject.Find("NGUI_Text(Clone)").transform.position);
 
 		Tap(toolbox);

@@ -46,7 +46,9 @@ public static class Program
 			Host.Key(Enum.Parse<KeyCode>(words[1], true));
 			break;
 		case "drop":
-			UIHost.Drop(Find(words[1]), Find(words[2]));
+			GameObject item = Find(words[1]), zone = Find(words[2]);
+			if (item != null && zone != null)
+				UIHost.Drop(item, zone);
 			break;
 		case "drag":
 			Drag(new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0), new Vector3(float.Parse(words[3]), float.Parse(words[4]), 0));

@@ -64,11 +64,15 @@ public static class Scenes
 	}
 
 	static readonly string[] Menu = { "OnButtonLogo", "OnButtonStudent", "OnButtonWorkbook", "OnButtonSongAndChants", "OnButtonFlashcard", "OnButtonBoardgame", "OnButtonUnitListLeft", "OnButtonToolbox" };
-	static readonly string[] Tools = { "OnButtonToolboxPencil", "OnButtonToolboxPencilLine", "OnButtonErase", "OnButtonReset", "OnButtonArrow", "OnButtonToolboxClose", "OnButtonToolboxText" };
+	static readonly string[,] Tools = {
+		{ "ButtonPencil", "OnButtonToolboxPencil" }, { "ButtonHighlighter", "OnButtonToolboxPencilLine" }, { "ButtonErase", "OnButtonErase" },
+		{ "ButtonUndo", "OnButtonReset" }, { "ButtonArrow", "OnButtonArrow" }, { "ButtonToolboxClose", "OnButtonToolboxClose" }, { "ButtonText", "OnButtonToolboxText" },
+	};
 	static readonly string[] Colours = { "RED", "ORANGE", "YELLOW", "GREEN", "SKY", "BLUE", "PURPLE", "WHITE", "GRAY", "BLACK" };
 
 	// The book's buttons as the scene wires them: the menu, each unit list's units, the scroll menu's opener and
-	// arrows, the toolbox's tools and its colour buttons (tagged with their colour, passing themselves).
+	// arrows, the toolbox's tools (named apart from the activities' buttons, which some find by name) and its
+	// colour buttons (tagged with their colour, passing themselves).
 	static void Buttons(EBookGameManager book)
 	{
 		foreach (string method in Menu)
@@ -79,8 +83,8 @@ public static class Scenes
 		book.scroll_open_button.onClick.Add(new EventDelegate(book, "OnButtonScrollView"));
 		book.ScrollUnitLeft.AddComponent<UIButton>().onClick.Add(new EventDelegate(book, "OnButtonScrollLeft"));
 		book.ScrollUnitRight.AddComponent<UIButton>().onClick.Add(new EventDelegate(book, "OnButtonScrollRight"));
-		foreach (string method in Tools)
-			Prefabs.Button(book.ToolboxMenu.gameObject, method.Substring(2), book, method);
+		for (int i = 0; i < Tools.GetLength(0); i++)
+			Prefabs.Button(book.ToolboxMenu.gameObject, Tools[i, 0], book, Tools[i, 1]);
 		foreach (string colour in Colours)
 			Prefabs.Tagged(book.ToolboxMenu.gameObject, colour, colour, book, "OnButtonToolboxColorClose");
 	}
