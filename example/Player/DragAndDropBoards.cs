@@ -185,10 +185,7 @@ public static class DragAndDropBoards
 			}
 			Prefabs.Set(activity, "item" + z, slots);
 		}
-		GameObject popup = Prefabs.Child(root, "SuccessImage");
-		popup.AddComponent<UISprite>();
-		Prefabs.Set(activity, "SuccessImage", popup);
-		Prefabs.Set(activity, "SuccessImageAni", popup.AddComponent<GEAnimNGUI>());
+		Prefabs.SuccessImage(activity);
 		Prefabs.Set(activity, "correctSound", Host.Clip("correct", 1f));
 		Prefabs.Set(activity, "wrongSound", Host.Clip("sorry", 1f));
 		Fill(activity);

@@ -39,10 +39,7 @@ public static class MatchingBoards
 	{
 		MonoBehaviour script = Prefabs.Activity("Activity/prefabs/" + board[0]);
 		GameObject root = script.gameObject;
-		GameObject popup = Prefabs.Child(root, "SuccessImage");
-		popup.AddComponent<UISprite>();
-		Prefabs.Set(script, "SuccessImage", popup);
-		Prefabs.Set(script, "SuccessImageAni", popup.AddComponent<GEAnimNGUI>());
+		Prefabs.SuccessImage(script);
 		for (int k = 1; k < board.Length; k++) {
 			Dot(script, "button" + k, -200, k);
 			Dot(script, "button" + k + "_1", 200, k);

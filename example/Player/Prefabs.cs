@@ -80,6 +80,15 @@ public static class Prefabs
 		return root;
 	}
 
+	// The popup image that says correct or sorry (SuccessImage) with its GEAnimNGUI (SuccessImageAni).
+	public static UISprite SuccessImage(MonoBehaviour activity)
+	{
+		GameObject image = Child(activity.gameObject, "SuccessImage");
+		Set(activity, "SuccessImage", image);
+		Set(activity, "SuccessImageAni", image.AddComponent<GEAnimNGUI>());
+		return image.AddComponent<UISprite>();
+	}
+
 	// A popup: its AudioSource, and ButtonClose on its root with its close button.
 	public static GameObject Popup(string path)
 	{
@@ -163,12 +172,17 @@ public static class Prefabs
 		Child(page, "UICamera").AddComponent<UICamera>();
 		MonoBehaviour handlers = page.GetComponent<MonoBehaviour>();
 		if (handlers != null)
-			foreach (MethodInfo m in handlers.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly)) {
-				FieldInfo dot = handlers.GetType().GetField("button" + m.Name.Replace("OnButton", ""));
-				if (m.Name.StartsWith("OnButton") && dot != null && dot.FieldType == typeof(UIButton))
-					((UIButton)dot.GetValue(handlers)).onClick.Add(new EventDelegate(handlers, m.Name));
-			}
+			foreach (MethodInfo m in handlers.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+				if (Dot(handlers, m.Name) != null)
+					Dot(handlers, m.Name).onClick.Add(new EventDelegate(handlers, m.Name));
 		return handlers;
+	}
+
+	// The dot (a UIButton field buttonK) that a page's handler OnButtonK serves, or null.
+	static UIButton Dot(MonoBehaviour page, string method)
+	{
+		FieldInfo dot = page.GetType().GetField("button" + method.Replace("OnButton", ""));
+		return method.StartsWith("OnButton") && dot != null ? dot.GetValue(page) as UIButton : null;
 	}
 
 	// A book page: the page buttons EBookGameManager looks up, one for each handler of the page's that takes no
@@ -184,7 +198,7 @@ public static class Prefabs
 			Type argument = m.GetParameters().Length == 0 ? null : m.GetParameters()[0].ParameterType;
 			if (argument == typeof(GameObject))
 				Boxes(buttons, script, m.Name);
-			else if ((argument == null || argument == typeof(int)) && !Array.Exists(script.GetComponentsInChildren<UIButton>(), b => b.onClick.Exists(d => d.methodName == m.Name)))
+			else if ((argument == null || argument == typeof(int)) && Dot(script, m.Name) == null)
 				Button(buttons, m.Name, script, m.Name);
 		}
 		// Pages 17 and 22 name their five CD tracks in fields: 052-056 and 069-073, as the book numbers them.

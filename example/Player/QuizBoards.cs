@@ -41,10 +41,7 @@ public static class QuizBoards
 	static MonoBehaviour Quiz(string name)
 	{
 		MonoBehaviour quiz = Prefabs.Activity("Activity/prefabs/" + name);
-		GameObject image = Prefabs.Child(quiz.gameObject, "SuccessImage");
-		image.AddComponent<UISprite>().spriteName = "activity_correct";
-		Prefabs.Set(quiz, "SuccessImage", image);
-		Prefabs.Set(quiz, "SuccessImageAni", image.AddComponent<GEAnimNGUI>());
+		Prefabs.SuccessImage(quiz).spriteName = "activity_correct";
 		return Board(quiz);
 	}
 
