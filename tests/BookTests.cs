@@ -138,6 +138,7 @@ public class BookTests : BookStage
 		var list = (GEAnimNGUI)typeof(EBookGameManager).GetField(field).GetValue(book);
 		bool song = field == "UnitListSong";
 		GEAnimNGUI other = song ? book.UnitListStudent : book.UnitListSong;
+		Assert.False(UIHost.IsIn(list) || UIHost.IsIn(other));
 		Tap(book, song ? "OnButtonStudent" : "OnButtonSongAndChants");
 		Tap(book, button);
 		Assert.True(UIHost.IsIn(list));

@@ -87,6 +87,7 @@ public class DrawingTests : BookStage
 		OpenBook();
 		UIButton toolbox = Tool("ButtonToolbox"), pen = Tool("ButtonPencil"), marker = Tool("ButtonHighlighter");
 		UIButton red = Tool("RED"), green = Tool("GREEN"), erase = Tool("ButtonErase"), undo = Tool("ButtonUndo"), arrow = Tool("ButtonArrow");
+		Assert.False(UIHost.IsIn(book.ToolboxMenu));
 		Tap(toolbox);
 		Assert.True(UIHost.IsIn(book.ToolboxMenu));
 

@@ -24,8 +24,8 @@ public class MatchingTests : BookStage
 			Program.Act("open " + name);
 		Wait(1f);
 		root = GameObject.Find(name + "(Clone)");
-		popupAni = Part<GEAnimNGUI>("SuccessImage");
-		popup = popupAni.gameObject;
+		popup = Part<UISprite>("SuccessImage").gameObject;
+		popupAni = popup.GetComponent<GEAnimNGUI>();
 		submit = Part<UIButton>("ButtonSubmit");
 		reveal = Part<UIButton>("ButtonReveal");
 		reset = Part<UIButton>("ButtonReset");
@@ -70,14 +70,15 @@ public class MatchingTests : BookStage
 		}
 	}
 
+	// The popup shows, and slides in where it has an animation (2903 only shows its image).
 	void AssertPopup(string sprite, string clip)
 	{
 		Wait(0.5f);
-		Assert.True(popup.activeSelf && UIHost.IsIn(popupAni));
+		Assert.True(popup.activeSelf && (popupAni == null || UIHost.IsIn(popupAni)));
 		Assert.Equal(sprite, popup.GetComponent<UISprite>().spriteName);
 		Assert.Equal(clip, LastPlayed);
 		Wait(3f);
-		Assert.False(popup.activeSelf && UIHost.IsIn(popupAni));
+		Assert.False(popup.activeSelf && (popupAni == null || UIHost.IsIn(popupAni)));
 	}
 
 	void AssertRevealed()

@@ -80,12 +80,14 @@ public static class Prefabs
 		return root;
 	}
 
-	// The popup image that says correct or sorry (SuccessImage) with its GEAnimNGUI (SuccessImageAni).
+	// The popup image that says correct or sorry (SuccessImage) with its GEAnimNGUI where the activity moves
+	// it (SuccessImageAni).
 	public static UISprite SuccessImage(MonoBehaviour activity)
 	{
 		GameObject image = Child(activity.gameObject, "SuccessImage");
 		Set(activity, "SuccessImage", image);
-		Set(activity, "SuccessImageAni", image.AddComponent<GEAnimNGUI>());
+		if (activity.GetType().GetField("SuccessImageAni") != null)
+			Set(activity, "SuccessImageAni", image.AddComponent<GEAnimNGUI>());
 		return image.AddComponent<UISprite>();
 	}
 

@@ -1,5 +1,6 @@
 // Small replacement for GUI Animator for NGUI (GEAnimNGUI, GUIAnimSystemNGUI): elements slide in and out;
-// here each keeps whether it is in or out, and the system keeps its settings.
+// here each keeps whether it is in or out, and the system keeps its settings. An element that no code has moved
+// yet starts in with auto animation on, and out with it off.
 using UnityEngine;
 
 public class GUIAnimSystemNGUI
@@ -13,7 +14,13 @@ public class GUIAnimSystemNGUI
 
 public class GEAnimNGUI : MonoBehaviour
 {
-	internal bool movedOut;
+	internal bool? movedOut;
+
+	void Start()
+	{
+		if (movedOut == null)
+			movedOut = !GUIAnimSystemNGUI.Instance.m_AutoAnimation;
+	}
 
 	public void MoveIn() { movedOut = false; }
 	public void MoveIn(GUIAnimSystemNGUI.eGUIMove move) { MoveIn(); }

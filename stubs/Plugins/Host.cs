@@ -28,7 +28,7 @@ public static class UIHost
 		EventDelegate.Execute(input.onChange);
 	}
 
-	public static bool IsIn(GEAnimNGUI element) { return !element.movedOut; }
+	public static bool IsIn(GEAnimNGUI element) { return element.movedOut != true; }
 	public static bool Playing(TextFx.TextFxNGUI text) { return text.AnimationManager.playing; }
 
 	static bool Takes(GameObject go)
