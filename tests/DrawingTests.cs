@@ -65,12 +65,12 @@ public class DrawingTests : BookStage
 
 		Host.Key(KeyCode.Alpha3);
 		Frame();
-		Host.Key(KeyCode.S);
+		Host.Key(KeyCode.Q);
 		Frame();
 		Stroke(300);
-		Color red = new Color(210, 67, 60) / 255f;
+		Color green = new Color(9 / 255f, 112 / 255f, 84 / 255f, 1);
 		Assert.Equal(Segments(Color.blue, 3), Quads().GetRange(0, 2));
-		Assert.Equal(Segments(red, 15), Quads().GetRange(2, 2));
+		Assert.Equal(Segments(green, 15), Quads().GetRange(2, 2));
 
 		Stroke(500);
 		Tap(Tool("ButtonUndo"));

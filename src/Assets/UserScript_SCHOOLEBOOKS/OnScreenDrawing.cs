@@ -75,22 +75,22 @@ public class OnScreenDrawing : MonoBehaviour {
 			lineSize=15;
 		}
 		else if(Input.GetKeyDown(KeyCode.Q)){
-			lineColor= new Color(9, 112, 84)/255.0f;
+			lineColor= new Color(9, 112, 84, 255)/255.0f;
 		}
 		else if(Input.GetKeyDown(KeyCode.W)){
-			lineColor= new Color(255, 222, 0)/255.0f;
+			lineColor= new Color(255, 222, 0, 255)/255.0f;
 		}
 		else if(Input.GetKeyDown(KeyCode.E)){
-			lineColor= new Color(101, 153, 255)/255.0f;
+			lineColor= new Color(101, 153, 255, 255)/255.0f;
 		}
 		else if(Input.GetKeyDown(KeyCode.A)){
-			lineColor= new Color(255, 153, 0)/255.0f;
+			lineColor= new Color(255, 153, 0, 255)/255.0f;
 		}
 		else if(Input.GetKeyDown(KeyCode.S)){
-			lineColor= new Color(210, 67, 60)/255.0f;
+			lineColor= new Color(210, 67, 60, 255)/255.0f;
 		}
 		else if(Input.GetKeyDown(KeyCode.D)){
-			lineColor= new Color(0, 0, 0)/255.0f;
+			lineColor= new Color(0, 0, 0, 255)/255.0f;
 		}
 	}
 	
