@@ -308,6 +308,16 @@ public class QuizTests : BookStage
 		Submit(Correct, "correctSound");
 	}
 
+	// The player's `<quiz> <handler>` taps the toggle whose change runs that handler, as a tap on it does.
+	[Fact]
+	public void Player_AnswerHandlerTapsItsToggle()
+	{
+		Open(typeof(Activity_0402), 4, 2);
+		Program.Act("Activity_0402 OnButtonAnswer1_2");
+		Program.Act("Activity_0402 OnButtonAnswer1_1");
+		Assert.True(Toggle(1, 1).value && !Toggle(1, 2).value);
+	}
+
 	[Fact]
 	public void CheckAnswer_ScrollingQuestions()
 	{
@@ -322,6 +332,15 @@ public class QuizTests : BookStage
 		Submit(Sorry, "wrongSound");
 		Assert.True(Of<GameObject>(first, "answerWrongSprite1").activeSelf);
 		Assert.Equal(Check, Of<UISprite>(first, "checkAnswer2").spriteName);
+		Click(reset);
+		for (int o = 1; o <= 3; o++)
+			Assert.False(Of<UIToggle>(first, "button" + o).value || Of<GameObject>(first, "answerWrongSprite" + o).activeSelf);
+		Assert.Equal("activity_answer_bg", Of<UISprite>(first, "checkAnswer2").spriteName);
+		Assert.False(submit.isEnabled);
+		Click(Of<UIToggle>(first, "button1"));
+		Assert.True(submit.isEnabled);
+		Click(Of<UIToggle>(first, "button2"));
+		Assert.False(Of<UIToggle>(first, "button1").value);
 
 		Click(Tap("OnButtonNext"));
 		Frame();

@@ -1,10 +1,11 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
 // The start: plays Unity's part for the e-book. It opens the title scene, runs the frame loop, and reads
 // commands from standard input:
-//   <object> <method> [argument]   tap the shown button wired to that handler, or send the message to the object
+//   <object> <method> [argument]   tap the shown button or toggle wired to that handler, or send the message
 //   drop <item> <zone>             drag an item onto a drop zone
 //   drag <x1> <y1> <x2> <y2>       press the mouse at one point, move it to the other, release it
 //   slide <bar> <value>            press on a progress bar or slider, drag it to a value from 0 to 1, release
@@ -122,18 +123,18 @@ public static class Program
 		return go;
 	}
 
-	// As a user would: a press of the mouse, and on its release the click on the shown, enabled button wired
-	// to the handler; the message goes to the object only where no button is wired to the handler at all.
+	// As a user would: a press of the mouse, and on its release the click on the shown, enabled button (or the
+	// shown toggle) wired to the handler; the message goes to the object only where nothing is wired to the handler.
 	static void Tap(GameObject go, string method, object argument)
 	{
-		UIButton button = method == "OnClick" ? null : WiredTo(go, method, true, argument as GameObject);
-		GameObject hit = method == "OnClick" ? go : button != null ? button.gameObject : null;
+		MonoBehaviour control = method == "OnClick" ? null : (MonoBehaviour)WiredTo(go, method, true, argument as GameObject) ?? Wired<UIToggle>(t => t.onChange, go, method, true, null);
+		GameObject hit = method == "OnClick" ? go : control != null ? control.gameObject : null;
 		Host.Mouse(hit != null ? hit.transform.position : Input.mousePosition, true);
 		Host.Step();
 		Host.Mouse(Input.mousePosition, false);
 		if (hit == null)
 			go.SendMessage(method, argument);
-		else if (button != null && !button.isEnabled || !UIHost.Click(hit))
+		else if (control is UIButton && !((UIButton)control).isEnabled || !UIHost.Click(hit))
 			Console.WriteLine(hit.name + " takes no click");
 	}
 
@@ -141,12 +142,18 @@ public static class Program
 	// one is named); a shown one before a hidden one.
 	public static UIButton WiredTo(GameObject go, string method, bool includeHidden = false, GameObject argument = null)
 	{
-		UIButton hidden = null;
-		foreach (UIButton button in Host.Components<UIButton>(includeHidden))
-			if (button.onClick.Exists(d => d.methodName == method && d.target != null && d.target.gameObject == go && (argument == null || d.parameters[0].obj == argument))) {
-				if (button.gameObject.activeInHierarchy)
-					return button;
-				hidden = hidden ?? button;
+		return Wired<UIButton>(b => b.onClick, go, method, includeHidden, argument);
+	}
+
+	// The scene's control whose handlers (onClick of a button, onChange of a toggle) run that one.
+	static T Wired<T>(Func<T, List<EventDelegate>> handlers, GameObject go, string method, bool includeHidden, GameObject argument) where T : MonoBehaviour
+	{
+		T hidden = null;
+		foreach (T control in Host.Components<T>(includeHidden))
+			if (handlers(control).Exists(d => d.methodName == method && d.target != null && d.target.gameObject == go && (argument == null || d.parameters[0].obj == argument))) {
+				if (control.gameObject.activeInHierarchy)
+					return control;
+				hidden = hidden ?? control;
 			}
 		return hidden;
 	}

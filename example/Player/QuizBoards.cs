@@ -120,7 +120,7 @@ public static class QuizBoards
 	}
 
 	// The check-answer quiz's six question pages, Question1..6, 1100 apart under the scrolled panel (the quiz
-	// itself sits outside it): each an Activity_Item with its sound button and three toggles that enable Submit.
+	// itself sits outside it): each an Activity_Item with its sound button and three toggles that enable Submit, which Reset may leave all unpicked.
 	static MonoBehaviour Questions(MonoBehaviour quiz)
 	{
 		GameObject panel = Prefabs.Child(quiz.gameObject, "QuestionPanel");
@@ -135,8 +135,10 @@ public static class QuizBoards
 			Activity_Item item = page.AddComponent<Activity_Item>();
 			item.ParentObject = quiz.gameObject;
 			Fill(Board(item));
-			foreach (UIToggle toggle in page.GetComponentsInChildren<UIToggle>(true))
+			foreach (UIToggle toggle in page.GetComponentsInChildren<UIToggle>(true)) {
+				toggle.optionCanBeNone = true;
 				toggle.onChange.Add(new EventDelegate(item, "OnButtonSubmitEnable"));
+			}
 			Prefabs.Set(quiz, "item" + i, item);
 		}
 		return quiz;
