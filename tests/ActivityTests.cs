@@ -185,6 +185,18 @@ public class ActivityTests : BookStage
 		Assert.False(audio.isPlaying);
 	}
 
+	// Over a workbook page too, mp3_cdplay's button opens the CD player on its clip.
+	[Fact]
+	public void CdPlayer_OpensOverAWorkbookPage()
+	{
+		OpenBook();
+		Program.Act("EBookGameManager OnButtonWorkbook");
+		Program.Act("EBookGameManager OnButtonUnits1");
+		Program.Act("open mp3_cdplay");
+		Program.Act("mp3_cdplay cd_audioplay1");
+		Assert.Equal("CDAudioIndex1", LastPlayed);
+	}
+
 	// mp3_cdplay's buttons hand its clips to the book's CD player; replaces
 	// BookTests.CdPlayer_ClipButtons_PauseVolumeSeekQuit_SecondButtonOpensNothing.
 	[Fact]

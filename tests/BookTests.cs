@@ -122,6 +122,13 @@ public class BookTests : BookStage
 		UIHost.Click(book.nextButtonSprite);
 		Turned("workbook_24");
 		Arrows(true, false);
+
+		Tap(book, "OnButtonWorkbook");
+		Tap(book, "OnButtonUnits5");
+		Turned("workbook_13");
+		Tap(book, "OnButtonStudent");
+		Tap(book, "OnButtonUnits3");
+		Turned("page_13");
 	}
 
 	// Another list is open; this one slides in over it, out, in again, and its unit 8 opens what it lists.

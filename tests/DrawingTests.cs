@@ -95,6 +95,7 @@ public class DrawingTests : BookStage
 		Tap(pen);
 		Stroke();
 		Assert.Equal(Segments(Color.blue, 3), Quads());
+		Assert.Same(book.drawing.lineMaterial, Host.Pass);
 		Tap(red);
 		Stroke();
 		Assert.Equal(Segments(new Color(1, 0, 0, 1), 3), Quads().GetRange(2, 2));
@@ -102,6 +103,7 @@ public class DrawingTests : BookStage
 		Tap(green);
 		Stroke();
 		Assert.Equal(Segments(new Color(0, 1, 0, 0.05f), 12), Quads().GetRange(4, 2));
+		Assert.Same(book.drawing.lineMaterialTrans, Host.Pass);
 
 		Tap(undo);
 		Assert.Equal(4, Quads().Count);

@@ -257,7 +257,7 @@ namespace UnityEngine
 	{
 		public Shader shader;
 		public Material(Shader shader) { this.shader = shader; }
-		public bool SetPass(int pass) { return true; }
+		public bool SetPass(int pass) { GL.pass = this; return true; }
 	}
 
 	public class Texture : Object {}
@@ -269,6 +269,7 @@ namespace UnityEngine
 		public const int QUADS = 7;
 		internal static List<KeyValuePair<UnityEngine.Color, Vector3>> drawn = new List<KeyValuePair<UnityEngine.Color, Vector3>>();
 		static UnityEngine.Color current = UnityEngine.Color.white;
+		internal static Material pass;
 
 		public static void PushMatrix() {}
 		public static void PopMatrix() {}
@@ -301,6 +302,8 @@ namespace UnityEngine.Networking
 			}
 			return new AsyncOperation();
 		}
+
+		public void Dispose() { clip = null; }
 	}
 
 	public static class UnityWebRequestMultimedia

@@ -15,6 +15,7 @@ namespace UnityEngine
 		public static IList<Exception> Errors { get { return errors; } }
 		public static bool QuitRequested { get { return Application.quitting; } }
 		public static IList<KeyValuePair<Color, Vector3>> Drawn { get { return GL.drawn; } }
+		public static Material Pass { get { return GL.pass; } }
 
 		public static void NewScene()
 		{

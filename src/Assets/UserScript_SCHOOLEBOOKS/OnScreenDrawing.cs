@@ -102,7 +102,7 @@ public class OnScreenDrawing : MonoBehaviour {
 		}
 	
 		//-------------------------
-		lineMaterial.SetPass(0);
+		(isPencilLine ? lineMaterialTrans : lineMaterial).SetPass(0);
 		//------------------- 카메라가 렌더링할 화면을 준비
 		GL.PushMatrix ();
 		GL.LoadPixelMatrix ();

@@ -464,11 +464,11 @@ public class EBookGameManager : MonoBehaviour
 
 	//Student unitlist page2page
 	void GotoUnitPageMoveStudent(int pageNum){
+		int nCheckPage = isWorkbook ? -1 : nCurPage;
 		isWorkbook = false;
 		scroll_open_button.enabled = true;
 		isUnitListStudent = false;
 		UnitListStudent.MoveOut();
-		int nCheckPage = nCurPage;
 		switch(pageNum)
 		{
 		case 1:
@@ -944,7 +944,9 @@ public class EBookGameManager : MonoBehaviour
 			
 			AudioPlayer playerScript = audioPlayer.GetComponent<AudioPlayer>();
 			isCDPlaying = true;
-			pageUICamera[nCurPage].enabled = false;
+			if(!isWorkbook){
+				pageUICamera[nCurPage].enabled = false;
+			}
 			StartCoroutine(LoadAudioFile(audiosource, playerScript));
 		}
 	}
@@ -960,7 +962,9 @@ public class EBookGameManager : MonoBehaviour
 			audioSource.Play();
 		}else{
 			Debug.Log(request.error);
+			playerScript.OnQuitAudioPlayer();
 		}
+		request.Dispose();
 	}
 	
 	//Show Audioplayer with AudioClip
@@ -975,7 +979,9 @@ public class EBookGameManager : MonoBehaviour
 			audioSource.clip = audioclip;
 			audioSource.Play();
 			isCDPlaying = true;
-			pageUICamera[nCurPage].enabled = false;
+			if(!isWorkbook){
+				pageUICamera[nCurPage].enabled = false;
+			}
 		}
 	}
 	
@@ -1616,6 +1622,7 @@ public void HideBlind(){
 	private void ChangeModel_Phase1()
 	{
 		//fade out prev model
+		DestroyObject(prevModel);
 		prevModel = model;
 		prePageButtons = PageButtons;
 		
