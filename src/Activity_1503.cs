@@ -87,17 +87,17 @@ public class Activity_1503_script : MonoBehaviour {
 			int item4 = PlayerPrefs.GetInt("isItem4");
 
 			if(item1 == 1) {
-				NGUITools.AddChild(activityGrid,itemprefab1);
+				NGUITools.AddChild(activityGrid,itemprefab1_s);
 				NGUITools.Destroy(zone1.transform.GetChild(0).gameObject);
 			}
 			if(item2 == 1) {
-				NGUITools.AddChild(activityGrid,itemprefab2);
+				NGUITools.AddChild(activityGrid,itemprefab2_s);
 				NGUITools.Destroy(zone2.transform.GetChild(0).gameObject);
 			}if(item3 == 1) {
-				NGUITools.AddChild(activityGrid,itemprefab3);
+				NGUITools.AddChild(activityGrid,itemprefab3_s);
 				NGUITools.Destroy(zone3.transform.GetChild(0).gameObject);
 			}if(item4 == 1) {
-				NGUITools.AddChild(activityGrid,itemprefab4);
+				NGUITools.AddChild(activityGrid,itemprefab4_s);
 				NGUITools.Destroy(zone4.transform.GetChild(0).gameObject);
 			}
 			activityGrid.GetComponent<UIGrid>().Reposition();
