@@ -84,6 +84,7 @@ public class Activity_2503 : MonoBehaviour {
 		yield return new WaitForSeconds(0.5f);
 		
 		SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+		OnButtonAudioStop();
 		audio.clip = correctSound;
 		audio.Play();
 		
@@ -105,6 +106,7 @@ public class Activity_2503 : MonoBehaviour {
 		yield return new WaitForSeconds(0.5f);
 		
 		SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+		OnButtonAudioStop();
 		audio.clip = wrongSound;
 		audio.Play();
 		

@@ -67,6 +67,7 @@ public class Activity_3403 : MonoBehaviour {
 		SuccessImage.SetActive(true);
 		yield return new WaitForSeconds(0.5f);
 		SuccessImageAni.MoveIn (GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+		OnButtonAudioStop ();
 		audio.clip = correctSound;
 		audio.Play ();
 		
@@ -84,6 +85,7 @@ public class Activity_3403 : MonoBehaviour {
 		SuccessImage.SetActive(true);
 		yield return new WaitForSeconds(0.5f);
 		SuccessImageAni.MoveIn (GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+		OnButtonAudioStop ();
 		audio.clip = wrongSound;
 		audio.Play ();
 		
