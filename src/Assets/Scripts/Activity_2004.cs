@@ -42,6 +42,9 @@ public class Activity_2004 : MonoBehaviour {
         {
             submitButton.isEnabled = true;
         }
+        else {
+            submitButton.isEnabled = false;
+        }
     }
 
     public void OnButtonSubmit()
