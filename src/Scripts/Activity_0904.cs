@@ -55,6 +55,7 @@ public class Activity_0904 : MonoBehaviour {
 				StartCoroutine(Incorrect());                 //不符合，延遲一下後跳畫面
 				Debug.Log ("try again !!!!!!");
 			}
+			submitButton.isEnabled = false;
 		}
 		
 		IEnumerator CorrectSuccess(){  //答對，延遲一下後跳畫面
