@@ -113,6 +113,12 @@ public class Activity_TrueFalse_0603_3Q : MonoBehaviour {
         int picked3_1 = PlayerPrefs.GetInt("isAnswer3_1");
         int picked3_2 = PlayerPrefs.GetInt("isAnswer3_2");
 
+        wrongSprite1.SetActive(false);
+        wrongSprite2.SetActive(false);
+        wrongSprite3.SetActive(false);
+        wrongSprite4.SetActive(false);
+        wrongSprite5.SetActive(false);
+        wrongSprite6.SetActive(false);
 
         if (isAnswer_num1 == 1)
         { 

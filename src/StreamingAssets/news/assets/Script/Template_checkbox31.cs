@@ -127,6 +127,14 @@ public class Activity_TrueFalse_0503 : MonoBehaviour {
         int picked4_1 = PlayerPrefs.GetInt("isAnswer4_1");
         int picked4_2 = PlayerPrefs.GetInt("isAnswer4_2");
 
+        wrongSprite1.SetActive(false);
+        wrongSprite2.SetActive(false);
+        wrongSprite3.SetActive(false);
+        wrongSprite4.SetActive(false);
+        wrongSprite5.SetActive(false);
+        wrongSprite6.SetActive(false);
+        wrongSprite7.SetActive(false);
+        wrongSprite8.SetActive(false);
 
         if (isAnswer_num1 == 1)
         { 
