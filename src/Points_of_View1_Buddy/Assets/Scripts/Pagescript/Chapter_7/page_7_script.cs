@@ -140,6 +140,9 @@ public class page_7_script : MonoBehaviour {
 		int n4 = PlayerPrefs.GetInt ("review01_04");
 		int n5 = PlayerPrefs.GetInt ("review01_05");
 		
+		if (number.GetComponentInChildren<UILabel>().text != string.Empty) {
+			return;
+		}
 		
 		if (n1 == 0) {
 			UILabel text = number.GetComponentInChildren<UILabel>();
