@@ -113,6 +113,7 @@ public class Activity_0603 : MonoBehaviour {
 		button2_1.pressedSprite = "dot_red";
 		button1.enabled=false;
 		button2.enabled=false;
+		isCanTouch=false;
 		button_submit.isEnabled = false;
 	}
 	public void OnButtonReset(){

@@ -210,6 +210,7 @@ public class Activity_1903 : MonoBehaviour
 		button1.enabled = false;
 		button2.enabled = false;
 		button3.enabled = false;
+		isCanTouch = false;
 
 		button_submit.isEnabled = false;
 

@@ -212,6 +212,7 @@ public class Activity_3804_matching6 : MonoBehaviour
 		button4.enabled = false;
 		button5.enabled = false;
 		button6.enabled = false;
+		isCanTouch = false;
 		button_submit.isEnabled = false;
 	}
 

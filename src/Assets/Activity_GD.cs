@@ -160,6 +160,7 @@ public class Activity_2703 : MonoBehaviour {
 		button1.enabled = false;
 		button2.enabled = false;
 		button3.enabled = false;
+		isCanTouch = false;
 
 		button_submit.isEnabled = false;
 	}

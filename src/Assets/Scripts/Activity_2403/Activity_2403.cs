@@ -127,6 +127,7 @@ public class Activity_2403 : MonoBehaviour
         button1.enabled = false;
         button2.enabled = false;
         button3.enabled = false;
+        isCanTouch = false;
         if (isAnswer_num1 == 1)
         {
             button11.Set(true);

@@ -280,6 +280,7 @@ public class Activity_0903_matching_8 : MonoBehaviour
         this.button6.enabled = false;
         this.button7.enabled = false;
         this.button8.enabled = false;
+        isCanTouch = false;
 
         button_submit.isEnabled = false;
     }

@@ -166,6 +166,7 @@ public class Activity_1403 : MonoBehaviour {
 		button2.enabled = false;
 		button3.enabled = false;
 		button4.enabled = false;
+		isCanTouch = false;
 
 		button_submit.isEnabled = false;
 

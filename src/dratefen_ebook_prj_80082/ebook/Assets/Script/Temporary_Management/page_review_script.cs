@@ -486,6 +486,7 @@ public class page_review_script : MonoBehaviour
             button2.enabled = false;
             button3.enabled = false;
             button4.enabled = false;
+            isCanTouch = false;
         }
     }
 
