@@ -1163,7 +1163,7 @@ public class Activity_0903_matching_8 : MonoBehaviour
             case 3:
                 
                 line3.SetPosition(1, new Vector3(button4_1.transform.position.x, button4_1.transform.position.y, -10));
-                isCorrect4 = true;
+                isCorrect4 = false;
                 isButton3 = true;
                 this.button3.enabled = false;
                 break;

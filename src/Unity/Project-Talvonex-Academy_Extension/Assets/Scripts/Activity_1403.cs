@@ -581,7 +581,7 @@ public class Activity_1403 : MonoBehaviour {
 		case 3:
 			{
 				line3.SetPosition (1, new Vector3 (button4_1.transform.position.x, button4_1.transform.position.y, -10f));
-				isCorrect4 = true;
+				isCorrect4 = false;
 				isButton3 = true;
 				button3.enabled = false;
 			}

@@ -795,7 +795,7 @@ public class page_review_script : MonoBehaviour
                 break;
             case 3:
                 line3.SetPosition(1, new Vector3(button4_1.transform.position.x, button4_1.transform.position.y, -10f));
-                isCorrect4 = true;
+                isCorrect4 = false;
                 isButton3 = true;
                 button3.enabled = false;
                 break;
@@ -973,7 +973,7 @@ public class page_review_script : MonoBehaviour
                 break;
             case 3:
                 line3.SetPosition(1, new Vector3(button4_2.transform.position.x, button4_2.transform.position.y, -10f));
-                isCorrect4 = true;
+                isCorrect4 = false;
                 isButton3 = true;
                 button3.enabled = false;
                 break;
