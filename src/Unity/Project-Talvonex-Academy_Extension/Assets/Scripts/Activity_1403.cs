@@ -179,6 +179,7 @@ public class Activity_1403 : MonoBehaviour {
 		isCorrect1 = false;
 		isCorrect2 = false;
 		isCorrect3 = false;
+		isCorrect4 = false;
 
 		isButton1 = false;
 		button1.normalSprite = "dot";
