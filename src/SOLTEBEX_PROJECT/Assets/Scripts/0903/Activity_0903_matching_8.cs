@@ -302,19 +302,35 @@ public class Activity_0903_matching_8 : MonoBehaviour
         isCorrect8 = false;
         isButton1 = false;
         button1.normalSprite = "dot";
+        button1.hoverSprite = "dot";
+        button1.pressedSprite = "dot";
         button1_1.normalSprite = "dot";
+        button1_1.hoverSprite = "dot";
+        button1_1.pressedSprite = "dot";
 
         isButton2 = false;
         button2.normalSprite = "dot";
+        button2.hoverSprite = "dot";
+        button2.pressedSprite = "dot";
         button2_1.normalSprite = "dot";
+        button2_1.hoverSprite = "dot";
+        button2_1.pressedSprite = "dot";
 
         isButton3 = false;
         button3.normalSprite = "dot";
+        button3.hoverSprite = "dot";
+        button3.pressedSprite = "dot";
         button3_1.normalSprite = "dot";
+        button3_1.hoverSprite = "dot";
+        button3_1.pressedSprite = "dot";
 
         isButton4 = false;
         button4.normalSprite = "dot";
+        button4.hoverSprite = "dot";
+        button4.pressedSprite = "dot";
         button4_1.normalSprite = "dot";
+        button4_1.hoverSprite = "dot";
+        button4_1.pressedSprite = "dot";
 
         isButton5 = false;
         button5.normalSprite = "dot";

@@ -391,9 +391,17 @@ public class page_review_script : MonoBehaviour
             button4_1.pressedSprite = "dot";
 
             button1_2.normalSprite = "dot";
+            button1_2.hoverSprite = "dot";
+            button1_2.pressedSprite = "dot";
             button2_2.normalSprite = "dot";
+            button2_2.hoverSprite = "dot";
+            button2_2.pressedSprite = "dot";
             button3_2.normalSprite = "dot";
+            button3_2.hoverSprite = "dot";
+            button3_2.pressedSprite = "dot";
             button4_2.normalSprite = "dot";
+            button4_2.hoverSprite = "dot";
+            button4_2.pressedSprite = "dot";
 
             button1.enabled = true;
             button2.enabled = true;
