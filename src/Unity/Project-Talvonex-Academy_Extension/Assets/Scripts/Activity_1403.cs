@@ -166,6 +166,7 @@ public class Activity_1403 : MonoBehaviour {
 		button2.enabled = false;
 		button3.enabled = false;
 		button4.enabled = false;
+		isCanTouch = false;
 
 		button_submit.isEnabled = false;
 
@@ -178,6 +179,7 @@ public class Activity_1403 : MonoBehaviour {
 		isCorrect1 = false;
 		isCorrect2 = false;
 		isCorrect3 = false;
+		isCorrect4 = false;
 
 		isButton1 = false;
 		button1.normalSprite = "dot";
@@ -580,7 +582,7 @@ public class Activity_1403 : MonoBehaviour {
 		case 3:
 			{
 				line3.SetPosition (1, new Vector3 (button4_1.transform.position.x, button4_1.transform.position.y, -10f));
-				isCorrect4 = true;
+				isCorrect4 = false;
 				isButton3 = true;
 				button3.enabled = false;
 			}

@@ -391,9 +391,17 @@ public class page_review_script : MonoBehaviour
             button4_1.pressedSprite = "dot";
 
             button1_2.normalSprite = "dot";
+            button1_2.hoverSprite = "dot";
+            button1_2.pressedSprite = "dot";
             button2_2.normalSprite = "dot";
+            button2_2.hoverSprite = "dot";
+            button2_2.pressedSprite = "dot";
             button3_2.normalSprite = "dot";
+            button3_2.hoverSprite = "dot";
+            button3_2.pressedSprite = "dot";
             button4_2.normalSprite = "dot";
+            button4_2.hoverSprite = "dot";
+            button4_2.pressedSprite = "dot";
 
             button1.enabled = true;
             button2.enabled = true;
@@ -486,6 +494,7 @@ public class page_review_script : MonoBehaviour
             button2.enabled = false;
             button3.enabled = false;
             button4.enabled = false;
+            isCanTouch = false;
         }
     }
 
@@ -794,7 +803,7 @@ public class page_review_script : MonoBehaviour
                 break;
             case 3:
                 line3.SetPosition(1, new Vector3(button4_1.transform.position.x, button4_1.transform.position.y, -10f));
-                isCorrect4 = true;
+                isCorrect4 = false;
                 isButton3 = true;
                 button3.enabled = false;
                 break;
@@ -972,7 +981,7 @@ public class page_review_script : MonoBehaviour
                 break;
             case 3:
                 line3.SetPosition(1, new Vector3(button4_2.transform.position.x, button4_2.transform.position.y, -10f));
-                isCorrect4 = true;
+                isCorrect4 = false;
                 isButton3 = true;
                 button3.enabled = false;
                 break;
