@@ -53,6 +53,21 @@ public class BookTests : BookStage
 		Assert.Same(last, book.model);
 	}
 
+	// A slide or typing that names no object is reported, and the player goes on.
+	[Fact]
+	public void Player_SlideOrTypeOnNoObject_IsReported()
+	{
+		OpenBook();
+		TextWriter console = Console.Out;
+		var log = new StringWriter();
+		Console.SetOut(log);
+		Program.Act("slide volumeProgres 0.3");
+		Program.Act("type nolabel hello");
+		Console.SetOut(console);
+		Assert.Contains("no object volumeProgres", log.ToString());
+		Assert.Contains("no object nolabel", log.ToString());
+	}
+
 	// Taps the scene's button wired to that handler of the target.
 	void Tap(MonoBehaviour target, string method) { Assert.True(UIHost.Click(Program.WiredTo(target.gameObject, method).gameObject)); }
 

@@ -163,7 +163,9 @@ public static class DragAndDropBoards
 			Prefabs.Set(activity, "itemprefab" + k + "1", Resources.Load(Path(root) + "item" + k));
 		GameObject camera = Prefabs.Child(root, "Camera");
 		camera.AddComponent<Camera>();
-		Prefabs.Set(activity, "drawing", camera.AddComponent<OnScreenDrawing>());
+		OnScreenDrawing drawing = camera.AddComponent<OnScreenDrawing>();
+		Prefabs.Fill(drawing, camera);
+		Prefabs.Set(activity, "drawing", drawing);
 		Prefabs.Button(root, "ButtonDraw", activity, "OnStartDrawing");
 		Prefabs.Button(root, "ButtonClear", activity, "OnClearDrawing");
 		Fill(activity);

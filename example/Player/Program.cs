@@ -55,13 +55,18 @@ public static class Program
 			Drag(new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0), new Vector3(float.Parse(words[3]), float.Parse(words[4]), 0));
 			break;
 		case "slide":
+			GameObject bar = Find(words[1]);
+			if (bar == null)
+				break;
 			Host.Mouse(Input.mousePosition, true);
-			Find(words[1]).GetComponent<UIProgressBar>().value = float.Parse(words[2]);
+			bar.GetComponent<UIProgressBar>().value = float.Parse(words[2]);
 			Host.Step();
 			Host.Mouse(Input.mousePosition, false);
 			break;
 		case "type":
-			UIHost.Type(Find(words[1]).GetComponentInParent<UIInput>(), words.Length > 2 ? string.Join(" ", words, 2, words.Length - 2) : "");
+			GameObject label = Find(words[1]);
+			if (label != null)
+				UIHost.Type(label.GetComponentInParent<UIInput>(), words.Length > 2 ? string.Join(" ", words, 2, words.Length - 2) : "");
 			break;
 		case "open":
 			Open(words[1]);
