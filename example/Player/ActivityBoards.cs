@@ -77,7 +77,7 @@ public static class ActivityBoards
 
 	// A drawing activity: its own camera with an OnScreenDrawing, as the book's is, in the script's drawing
 	// field, and the buttons that turn the pen on (clearing the drawing) and off.
-	static void Drawing(MonoBehaviour script)
+	public static void Drawing(MonoBehaviour script)
 	{
 		GameObject camera = Prefabs.Child(script.gameObject, "DrawingCamera");
 		camera.AddComponent<Camera>();

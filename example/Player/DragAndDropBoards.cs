@@ -161,13 +161,7 @@ public static class DragAndDropBoards
 		GameObject root = activity.gameObject;
 		for (int k = 1; k <= 6; k++)
 			Prefabs.Set(activity, "itemprefab" + k + "1", Resources.Load(Path(root) + "item" + k));
-		GameObject camera = Prefabs.Child(root, "Camera");
-		camera.AddComponent<Camera>();
-		OnScreenDrawing drawing = camera.AddComponent<OnScreenDrawing>();
-		Prefabs.Fill(drawing, camera);
-		Prefabs.Set(activity, "drawing", drawing);
-		Prefabs.Button(root, "ButtonDraw", activity, "OnStartDrawing");
-		Prefabs.Button(root, "ButtonClear", activity, "OnClearDrawing");
+		ActivityBoards.Drawing(activity);
 		Fill(activity);
 	}
 
