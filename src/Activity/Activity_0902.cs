@@ -37,7 +37,7 @@ public class Activity_0902 : MonoBehaviour {
 			GUIAnimSystemNGUI.Instance.m_GUISpeed = 5;
 		}
 		SuccessImage.SetActive(false);
-		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self_and_Children);
+		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 	}
 	// Use this for initialization
 	void Start () {
@@ -68,7 +68,7 @@ public class Activity_0902 : MonoBehaviour {
 		SuccessImage.SetActive(true);
 		
 		yield return new WaitForSeconds(0.5f);	
-		SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.Self_and_Children);
+		SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 		audio.clip = correctSound;
 		audio.Play();
 		
@@ -77,7 +77,7 @@ public class Activity_0902 : MonoBehaviour {
 	IEnumerator ExitSuccessImage()
 	{
 		yield return new WaitForSeconds(3);
-		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self_and_Children);
+		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 	}
 	IEnumerator Incorrect()
 	{	
@@ -85,7 +85,7 @@ public class Activity_0902 : MonoBehaviour {
 		SuccessImage.SetActive(true);
 		
 		yield return new WaitForSeconds(0.5f);	
-		SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.Self_and_Children);
+		SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 		audio.clip = wrongSound;
 		audio.Play();
 		
@@ -94,7 +94,7 @@ public class Activity_0902 : MonoBehaviour {
 	IEnumerator ExitFailImage()
 	{
 		yield return new WaitForSeconds(3);
-		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self_and_Children);
+		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 	}
 	
 	public void OnButtonReveal()
