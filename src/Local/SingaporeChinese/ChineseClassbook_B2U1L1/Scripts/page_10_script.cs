@@ -25,25 +25,25 @@ public class page_10_script : MonoBehaviour {
 	#region Show Activity Player
 	public void OnShowActivityPlayer1(int UnitNum)
 	{
-		GameObject AC_Obj = (GameObject)Resources.Load("Activity/prefabs/Activity_1001") as GameObject;
+		GameObject AC_Obj = Resources.Load("Activity/prefabs/Activity_1001") as GameObject;
 		ActivityPlayer = Instantiate(AC_Obj, new Vector3(0, -15, 0), Quaternion.identity) as GameObject;
 	}
 	
 	public void OnShowActivityPlayer2(int UnitNum)
 	{
-		GameObject AC_Obj = (GameObject)Resources.Load("Activity/prefabs/Activity_1002") as GameObject;
+		GameObject AC_Obj = Resources.Load("Activity/prefabs/Activity_1002") as GameObject;
 		ActivityPlayer = Instantiate(AC_Obj, new Vector3(0, -15, 100), Quaternion.identity) as GameObject;
 	}
 	
 	public void OnShowActivityPlayer3(int UnitNum)
 	{
-		GameObject AC_Obj = (GameObject)Resources.Load("Activity/prefabs/Activity_1003") as GameObject;
+		GameObject AC_Obj = Resources.Load("Activity/prefabs/Activity_1003") as GameObject;
 		ActivityPlayer = Instantiate(AC_Obj, new Vector3(0, -15, 0), Quaternion.identity) as GameObject;
 	}
 
   public void OnShowActivityPlayer4(int UnitNum)
 	{
-		GameObject AC_Obj = (GameObject)Resources.Load("Activity/prefabs/1004_Activity") as GameObject;
+		GameObject AC_Obj = Resources.Load("Activity/prefabs/1004_Activity") as GameObject;
 		ActivityPlayer = Instantiate(AC_Obj, new Vector3(0, -15, 0), Quaternion.identity) as GameObject;
 	}
 	#endregion

@@ -19,7 +19,7 @@ public class page_game_chant_script : MonoBehaviour {
 		}
 		
 		if (gameButton != null) {
-			EventDelegate eventDelegateOnShowDialog = new EventDelegate (base.gameObject.GetComponent<page_game_chant_script> (), "OnShowBoardgame");
+			EventDelegate eventDelegateOnShowDialog = new EventDelegate (this.gameObject.GetComponent<page_game_chant_script> (), "OnShowBoardgame");
 			EventDelegate.Add (gameButton.onClick, eventDelegateOnShowDialog);
 		}
 	}
