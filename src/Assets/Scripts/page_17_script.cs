@@ -136,32 +136,32 @@ public class page_17_script : MonoBehaviour {
 		}
 	}
 	public void OnButtonNumber(GameObject number){
-		int i = PlayerPrefs.GetInt("review01_01");
-		int ii = PlayerPrefs.GetInt("review01_02");
-		int iii = PlayerPrefs.GetInt("review01_03");
-		int iiii = PlayerPrefs.GetInt("review01_04");
-		int iiiii = PlayerPrefs.GetInt("review01_05");
-		if (i==0) {
+		int num1 = PlayerPrefs.GetInt("review01_01");
+		int num2 = PlayerPrefs.GetInt("review01_02");
+		int num3 = PlayerPrefs.GetInt("review01_03");
+		int num4 = PlayerPrefs.GetInt("review01_04");
+		int num5 = PlayerPrefs.GetInt("review01_05");
+		if (num1==0) {
 			UILabel numLabel = number.GetComponentInChildren<UILabel>();
 			numLabel.text = "a";
 			PlayerPrefs.SetInt("review01_01",1);
 		}
-		else if (ii==0) {
+		else if (num2==0) {
 			UILabel numLabel = number.GetComponentInChildren<UILabel>();
 			numLabel.text = "b";
 			PlayerPrefs.SetInt("review01_02",1);		
 		}
-		else if (iii==0) {
+		else if (num3==0) {
 			UILabel numLabel = number.GetComponentInChildren<UILabel>();
 			numLabel.text = "c";
 			PlayerPrefs.SetInt("review01_03",1);			
 		}
-		else if (iiii==0) {
+		else if (num4==0) {
 			UILabel numLabel = number.GetComponentInChildren<UILabel>();
 			numLabel.text = "d";
 			PlayerPrefs.SetInt("review01_04",1);			
 		}
-		else if (iiiii==0) {
+		else if (num5==0) {
 			UILabel numLabel = number.GetComponentInChildren<UILabel>();
 			numLabel.text = "e";
 			PlayerPrefs.SetInt("review01_05",1);			

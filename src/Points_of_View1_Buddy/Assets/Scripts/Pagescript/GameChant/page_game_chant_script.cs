@@ -19,8 +19,8 @@ public class page_game_chant_script : MonoBehaviour {
 		}
 		
 		if (gameButton != null) {
-			EventDelegate eventDelegateOnShowDialog = new EventDelegate (this.gameObject.GetComponent<page_game_chant_script> (), "OnShowBoardgame");
-			EventDelegate.Add (gameButton.onClick, eventDelegateOnShowDialog);
+			EventDelegate eventDelegateOnShowBoardgame = new EventDelegate (this.gameObject.GetComponent<page_game_chant_script> (), "OnShowBoardgame");
+			EventDelegate.Add (gameButton.onClick, eventDelegateOnShowBoardgame);
 		}
 	}
 	
