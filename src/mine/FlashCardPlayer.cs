@@ -29,8 +29,7 @@ public class FlashCardPlayer : MonoBehaviour {
         rootUICamera = GameObject.Find("UIRootCamera").GetComponent<UICamera>();
         rootUICamera.enabled = false;
         
-        float temp = PlayerPrefs.GetFloat("unitListStart");
-        unitScrollview.SetDragAmount(temp, 0, false);
+        unitScrollview.SetDragAmount(PlayerPrefs.GetFloat("unitListStart"), 0, false);
     }
     
     private void UnitSpriteCheck()

@@ -860,7 +860,7 @@ public class EBookGameManager : MonoBehaviour
 		if(nCurPage == 0){
 			nextButtonSprite.SetActive(true);
 			preButtonSprite.SetActive(false);
-		}else if(nCurPage == 42){
+		}else if(nCurPage == thumbnail_count){
 			nextButtonSprite.SetActive(false);
 			preButtonSprite.SetActive(true);
 		}else{
