@@ -548,8 +548,8 @@ public class Activity_3404 : MonoBehaviour
 		{
 			button_submit.isEnabled=true;
 		}
-		int a = PlayerPrefs.GetInt("num");
-		switch(a)
+		int num = PlayerPrefs.GetInt("num");
+		switch(num)
 		{
 		case 1:
 			line1.SetPosition(1, new Vector3(button1_1.transform.position.x, button1_1.transform.position.y,-10));
@@ -588,7 +588,7 @@ public class Activity_3404 : MonoBehaviour
 			     button6.enabled=false;
 			     break;
 		}
-		Debug.Log("OnButton1_1  +  " + a + " num   =>  " + isCorrect1+" "+isCorrect2 +"  "+ isCorrect3);
+		Debug.Log("OnButton1_1  +  " + num + " num   =>  " + isCorrect1+" "+isCorrect2 +"  "+ isCorrect3);
 	}
 
 	public void OnButton2_1()
@@ -607,8 +607,8 @@ public class Activity_3404 : MonoBehaviour
 		{
 			button_submit.isEnabled=true;
 		}
-		int a = PlayerPrefs.GetInt("num");
-		switch(a)
+		int num = PlayerPrefs.GetInt("num");
+		switch(num)
 		{
 		case 1:
 			line1.SetPosition(1, new Vector3(button2_1.transform.position.x, button2_1.transform.position.y,-10));
@@ -666,8 +666,8 @@ public class Activity_3404 : MonoBehaviour
 		{
 			button_submit.isEnabled=true;
 		}
-		int a = PlayerPrefs.GetInt("num");
-		switch(a)
+		int num = PlayerPrefs.GetInt("num");
+		switch(num)
 		{
 		case 1:
 			line1.SetPosition(1, new Vector3(button3_1.transform.position.x, button3_1.transform.position.y,-10));
@@ -724,8 +724,8 @@ public class Activity_3404 : MonoBehaviour
 		{
 			button_submit.isEnabled=true;
 		}
-		int a = PlayerPrefs.GetInt("num");
-		switch(a)
+		int num = PlayerPrefs.GetInt("num");
+		switch(num)
 		{
 		case 1:
 			line1.SetPosition(1, new Vector3(button4_1.transform.position.x, button4_1.transform.position.y,-10));
@@ -782,8 +782,8 @@ public class Activity_3404 : MonoBehaviour
 		{
 			button_submit.isEnabled=true;
 		}
-		int a = PlayerPrefs.GetInt("num");
-		switch(a)
+		int num = PlayerPrefs.GetInt("num");
+		switch(num)
 		{
 		case 1:
 			line1.SetPosition(1, new Vector3(button5_1.transform.position.x, button5_1.transform.position.y,-10));
@@ -840,8 +840,8 @@ public class Activity_3404 : MonoBehaviour
 		{
 			button_submit.isEnabled=true;
 		}
-		int a = PlayerPrefs.GetInt("num");
-		switch(a)
+		int num = PlayerPrefs.GetInt("num");
+		switch(num)
 		{
 		case 1:
 			line1.SetPosition(1, new Vector3(button6_1.transform.position.x, button6_1.transform.position.y,-10));
