@@ -872,9 +872,9 @@ public class Activity_0903_matching_8 : MonoBehaviour
             button_submit.isEnabled = true;
         }
 
-        int a = PlayerPrefs.GetInt("num");
+        int num = PlayerPrefs.GetInt("num");
 
-        switch (a)
+        switch (num)
         {
             case 1:
                 line1.SetPosition(1, new Vector3(button1_1.transform.position.x, button1_1.transform.position.y, -10));
@@ -973,9 +973,9 @@ public class Activity_0903_matching_8 : MonoBehaviour
             button_submit.isEnabled = true;
         }
 
-        int a = PlayerPrefs.GetInt("num");
+        int num = PlayerPrefs.GetInt("num");
 
-        switch (a)
+        switch (num)
         {
             case 1:
                 
@@ -1065,9 +1065,9 @@ public class Activity_0903_matching_8 : MonoBehaviour
             button_submit.isEnabled = true;
         }
 
-        int a = PlayerPrefs.GetInt("num");
+        int num = PlayerPrefs.GetInt("num");
 
-        switch (a)
+        switch (num)
         {
             case 1:
                
@@ -1156,9 +1156,9 @@ public class Activity_0903_matching_8 : MonoBehaviour
             button_submit.isEnabled = true;
         }
 
-        int a = PlayerPrefs.GetInt("num");
+        int num = PlayerPrefs.GetInt("num");
 
-        switch (a)
+        switch (num)
         {
             case 1:
                 
@@ -1245,9 +1245,9 @@ public class Activity_0903_matching_8 : MonoBehaviour
             button_submit.isEnabled = true;
         }
 
-        int a = PlayerPrefs.GetInt("num");
+        int num = PlayerPrefs.GetInt("num");
 
-        switch (a)
+        switch (num)
         {
             case 1:
                
@@ -1334,9 +1334,9 @@ public class Activity_0903_matching_8 : MonoBehaviour
             button_submit.isEnabled = true;
         }
 
-        int a = PlayerPrefs.GetInt("num");
+        int num = PlayerPrefs.GetInt("num");
 
-        switch (a)
+        switch (num)
         {
             case 1:
                
@@ -1423,9 +1423,9 @@ public class Activity_0903_matching_8 : MonoBehaviour
             button_submit.isEnabled = true;
         }
 
-        int a = PlayerPrefs.GetInt("num");
+        int num = PlayerPrefs.GetInt("num");
 
-        switch (a)
+        switch (num)
         {
             case 1:
 
@@ -1520,9 +1520,9 @@ public class Activity_0903_matching_8 : MonoBehaviour
             button_submit.isEnabled = true;
         }
 
-        int a = PlayerPrefs.GetInt("num");
+        int num = PlayerPrefs.GetInt("num");
 
-        switch (a)
+        switch (num)
         {
             case 1:
                

@@ -439,8 +439,8 @@ public class page_17_script : MonoBehaviour {
 		button1_1.hoverSprite = "dot_blue";
 		button1_1.pressedSprite = "dot_blue";
 		isCanTouch = false;
-		int i = PlayerPrefs.GetInt("num");
-		switch(i){
+		int num = PlayerPrefs.GetInt("num");
+		switch(num){
 		case 1:
 			line1.SetPosition(1,new Vector3(button1_1.transform.position.x,button1_1.transform.position.y,-0));
 			isButton1 = true;
@@ -467,8 +467,8 @@ public class page_17_script : MonoBehaviour {
 		button2_1.hoverSprite = "dot_blue";
 		button2_1.pressedSprite = "dot_blue";
 		isCanTouch = false;
-		int i = PlayerPrefs.GetInt("num");
-		switch(i){
+		int num = PlayerPrefs.GetInt("num");
+		switch(num){
 		case 1:
 			line1.SetPosition(1,new Vector3(button2_1.transform.position.x,button2_1.transform.position.y,-0));
 			isButton1 = true;
@@ -532,8 +532,8 @@ public class page_17_script : MonoBehaviour {
 		button1_11.hoverSprite = "dot_blue";
 		button1_11.pressedSprite = "dot_blue";
 		isCanTouch2 = false;
-		int i = PlayerPrefs.GetInt("num");
-		if(i == 4){
+		int num = PlayerPrefs.GetInt("num");
+		if(num == 4){
 			switch(line01Count){
 			case 0:
 				line4.SetPosition(1,new Vector3(button1_11.transform.position.x,button1_11.transform.position.y,-0));
@@ -548,7 +548,7 @@ public class page_17_script : MonoBehaviour {
 				break;	
 			}
 		}
-		else if(i == 5){
+		else if(num == 5){
 			switch(line02Count){
 			case 0:
 				line7.SetPosition(1,new Vector3(button1_11.transform.position.x,button1_11.transform.position.y,-0));
@@ -572,8 +572,8 @@ public class page_17_script : MonoBehaviour {
 		button2_11.hoverSprite = "dot_blue";
 		button2_11.pressedSprite = "dot_blue";
 		isCanTouch2 = false;
-		int i = PlayerPrefs.GetInt("num");
-		if(i == 4){
+		int num = PlayerPrefs.GetInt("num");
+		if(num == 4){
 			switch(line01Count){
 			case 0:
 				line4.SetPosition(1,new Vector3(button2_11.transform.position.x,button2_11.transform.position.y,-0));
@@ -588,7 +588,7 @@ public class page_17_script : MonoBehaviour {
 				break;	
 			}
 		}
-		else if(i == 5){
+		else if(num == 5){
 			switch(line02Count){
 			case 0:
 				line7.SetPosition(1,new Vector3(button2_11.transform.position.x,button2_11.transform.position.y,-0));
@@ -612,8 +612,8 @@ public class page_17_script : MonoBehaviour {
 		button3_11.hoverSprite = "dot_blue";
 		button3_11.pressedSprite = "dot_blue";
 		isCanTouch2 = false;
-		int i = PlayerPrefs.GetInt("num");
-		if(i == 4){
+		int num = PlayerPrefs.GetInt("num");
+		if(num == 4){
 			switch(line01Count){
 			case 0:
 				line4.SetPosition(1,new Vector3(button3_11.transform.position.x,button3_11.transform.position.y,-0));
@@ -628,7 +628,7 @@ public class page_17_script : MonoBehaviour {
 				break;	
 			}
 		}
-		else if(i == 5){
+		else if(num == 5){
 			switch(line02Count){
 			case 0:
 				line7.SetPosition(1,new Vector3(button3_11.transform.position.x,button3_11.transform.position.y,-0));
