@@ -78,7 +78,7 @@ public class Activity_3804_matching6 : MonoBehaviour
 	IEnumerator ExitSuccessImageIntro()
 	{
 		yield return new WaitForSeconds(1f);
-		SuccessImageAni.MoveOut(global::GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 		SuccessImage.SetActive(true);
 	}
 
@@ -111,7 +111,7 @@ public class Activity_3804_matching6 : MonoBehaviour
 		SuccessImage.GetComponent<UISprite>().spriteName = "activity_correct";
 		SuccessImage.SetActive(true);
 		yield return new WaitForSeconds(0.5F);
-		SuccessImageAni.MoveIn(global::GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+		SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 
 		audio.clip = correctSound;
 		audio.Play();
@@ -122,7 +122,7 @@ public class Activity_3804_matching6 : MonoBehaviour
 	{
 		yield return new WaitForSeconds(3f);
 
-		SuccessImageAni.MoveOut(global::GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 	}
 
 	IEnumerator Incorrect()
@@ -130,7 +130,7 @@ public class Activity_3804_matching6 : MonoBehaviour
 		SuccessImage.GetComponent<UISprite>().spriteName = "activity_popup_sorry";
 		SuccessImage.SetActive(true);
 		yield return new WaitForSeconds(0.5F);
-		SuccessImageAni.MoveIn(global::GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+		SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 
 		audio.clip = wrongSound;
 		audio.Play();
@@ -141,7 +141,7 @@ public class Activity_3804_matching6 : MonoBehaviour
 	{
 		yield return new WaitForSeconds(3f);
 
-		SuccessImageAni.MoveOut(global::GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
+		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 	}
 
 	public void OnButtonReveal()
