@@ -57,7 +57,7 @@ public class Activity_2003 : MonoBehaviour {
 
     IEnumerator ExitSuccessImageIntro() {
         yield return new WaitForSeconds (1f);
-        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
         SuccessImage.SetActive(true);
     }
     // Use this for initialization
@@ -95,7 +95,7 @@ public class Activity_2003 : MonoBehaviour {
         SuccessImage.GetComponent<UISprite>().spriteName = "activity_correct";
         SuccessImage.SetActive(true);
         yield return new WaitForSeconds(0.5f);
-        SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
         audio.clip = correctSound;
         audio.Play();
 
@@ -105,7 +105,7 @@ public class Activity_2003 : MonoBehaviour {
     IEnumerator ExitSuccessImage()
     {
         yield return new WaitForSeconds(3);
-        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
     }
 
     IEnumerator Incorrect()
@@ -113,7 +113,7 @@ public class Activity_2003 : MonoBehaviour {
         SuccessImage.GetComponent<UISprite>().spriteName = "activity_popup_sorry";
         SuccessImage.SetActive(true);
         yield return new WaitForSeconds(0.5f);
-        SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
         audio.clip = wrongSound;
         audio.Play();
 
@@ -122,7 +122,7 @@ public class Activity_2003 : MonoBehaviour {
     IEnumerator ExitFailImage()
     {
         yield return new WaitForSeconds(3);
-        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
     }
     public void OnButtonReveal()
     {

@@ -66,7 +66,7 @@ public class Activity_2003_script : MonoBehaviour {
             GUIAnimSystemNGUI.Instance.m_GUISpeed = 5f;
         }
         SuccessImage.SetActive(false);
-        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
     }
     // Use this for initialization
     void Start () {
@@ -239,7 +239,7 @@ public class Activity_2003_script : MonoBehaviour {
         SuccessImage.GetComponent<UISprite>().spriteName = "activity_correct";
         SuccessImage.SetActive(true);
         yield return new WaitForSeconds(0.5f);
-        SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
         audio.clip = correctSound;
         audio.Play();
 
@@ -249,7 +249,7 @@ public class Activity_2003_script : MonoBehaviour {
     IEnumerator ExitSuccessImage()
     {
         yield return new WaitForSeconds(3);
-        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
     }
 
     IEnumerator Incorrect()
@@ -257,7 +257,7 @@ public class Activity_2003_script : MonoBehaviour {
         SuccessImage.GetComponent<UISprite>().spriteName = "activity_popup_sorry";
         SuccessImage.SetActive(true);
         yield return new WaitForSeconds(0.5f);
-        SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
         audio.clip = wrongSound;
         audio.Play();
 
@@ -266,6 +266,6 @@ public class Activity_2003_script : MonoBehaviour {
     IEnumerator ExitFailImage()
     {
         yield return new WaitForSeconds(3);
-        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
     }
 }

@@ -28,7 +28,7 @@ public class Activity_2004 : MonoBehaviour {
             GUIAnimSystemNGUI.Instance.m_GUISpeed = 5f;
         }
         SuccessImage.SetActive(false);
-        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
     }
     // Use this for initialization
     void Start () {
@@ -69,7 +69,7 @@ public class Activity_2004 : MonoBehaviour {
         SuccessImage.GetComponent<UISprite>().spriteName = "activity_correct";
         SuccessImage.SetActive(true);
         yield return new WaitForSeconds(0.5f);
-        SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
         audio.clip = correctSound;
         audio.Play();
 
@@ -79,7 +79,7 @@ public class Activity_2004 : MonoBehaviour {
     IEnumerator ExitSuccessImage()
     {
         yield return new WaitForSeconds(3);
-        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
     }
 
     IEnumerator Incorrect()
@@ -87,7 +87,7 @@ public class Activity_2004 : MonoBehaviour {
         SuccessImage.GetComponent<UISprite>().spriteName = "activity_popup_sorry";
         SuccessImage.SetActive(true);
         yield return new WaitForSeconds(0.5f);
-        SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
         audio.clip = wrongSound;
         audio.Play();
 
@@ -96,7 +96,7 @@ public class Activity_2004 : MonoBehaviour {
     IEnumerator ExitFailImage()
     {
         yield return new WaitForSeconds(3);
-        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
     }
 
     public void OnButtonReveal()

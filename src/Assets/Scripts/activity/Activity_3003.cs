@@ -66,7 +66,7 @@ public class Activity_3003 : MonoBehaviour {
 	private IEnumerator ExitSuccessImageIntro()
 	{
 		yield return new WaitForSeconds(1.0f);
-		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 		SuccessImage.SetActive(true);
 		
 	}
@@ -102,7 +102,7 @@ public class Activity_3003 : MonoBehaviour {
 		SuccessImage.SetActive(true);
 		
 		yield return new WaitForSeconds(0.5f);
-		SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+		SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 		audio.clip = correctSound;
 		audio.Play();
 		StartCoroutine(ExitSuccessImage());
@@ -113,7 +113,7 @@ public class Activity_3003 : MonoBehaviour {
 	{
 		
 		yield return new WaitForSeconds(3.0f);
-		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 	}
 
 	private IEnumerator Incorrect()
@@ -122,7 +122,7 @@ public class Activity_3003 : MonoBehaviour {
 		SuccessImage.SetActive(true);
 		
 		yield return new WaitForSeconds(0.5f);
-		SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+		SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 		audio.clip = wrongSound;
 		audio.Play();
 		StartCoroutine(ExitFailImage());
@@ -133,7 +133,7 @@ public class Activity_3003 : MonoBehaviour {
 	{
 		
 		yield return new WaitForSeconds(3.0f);
-		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 	}
 
 

@@ -53,7 +53,7 @@ public class Activity_3203 : MonoBehaviour {
     {
         yield return new WaitForSeconds(1.0f);
 
-        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
         SuccessImage.SetActive(true);
 
     }
@@ -109,7 +109,7 @@ public class Activity_3203 : MonoBehaviour {
         SuccessImage.SetActive(true);
 
         yield return new WaitForSeconds(0.5f);
-        SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
         audio.clip = correctSound;
         audio.Play();
         StartCoroutine(ExitSuccessImage());
@@ -120,7 +120,7 @@ public class Activity_3203 : MonoBehaviour {
     {
 
         yield return new WaitForSeconds(3.0f);
-        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
     }
 
     private IEnumerator Incorrect()
@@ -129,7 +129,7 @@ public class Activity_3203 : MonoBehaviour {
         SuccessImage.SetActive(true);
 
         yield return new WaitForSeconds(0.5f);
-        SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
         audio.clip = wrongSound;
         audio.Play();
         StartCoroutine(ExitFailImage());
@@ -138,7 +138,7 @@ public class Activity_3203 : MonoBehaviour {
     {
 
         yield return new WaitForSeconds(3.0f);
-        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self_And_Children);
+        SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
     }
 
 
