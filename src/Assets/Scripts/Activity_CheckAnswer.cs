@@ -10,7 +10,7 @@ public class Activity_CheckAnswer : MonoBehaviour
     public GEAnimNGUI SuccessImageAni;                          //정답
     public GameObject SuccessImage;
 
-    private string[] isCorrectt = new string[3];                //드래그할 문제에 대한 답 저장
+    private string[] isCorrect = new string[3];                 //드래그할 문제에 대한 답 저장
     private UISprite[] isCheck = new UISprite[3];               //드래그할 문제에 대한 채크마크(스프라이스) 저장
 
     public int answer1;
@@ -211,14 +211,14 @@ public class Activity_CheckAnswer : MonoBehaviour
             currentQuestion = 6;
         }
 
-        isCorrectt[0] = PlayerPrefs.GetString("check_01");
-        isCorrectt[1] = PlayerPrefs.GetString("check_02");
-        isCorrectt[2] = PlayerPrefs.GetString("check_03");
+        isCorrect[0] = PlayerPrefs.GetString("check_01");
+        isCorrect[1] = PlayerPrefs.GetString("check_02");
+        isCorrect[2] = PlayerPrefs.GetString("check_03");
 
         switch (currentQuestion)
         {
             case 1:
-                if (isCorrectt[answer1 - 1] == "true")
+                if (isCorrect[answer1 - 1] == "true")
                 {
                     StartCoroutine("CorrectSuccess");
                     item1.CheckMark(answer1);
@@ -231,7 +231,7 @@ public class Activity_CheckAnswer : MonoBehaviour
                 }
                 break;
             case 2:
-                if (isCorrectt[answer2 - 1] == "true")
+                if (isCorrect[answer2 - 1] == "true")
                 {
                     StartCoroutine("CorrectSuccess");
                     item2.CheckMark(answer2);
@@ -244,7 +244,7 @@ public class Activity_CheckAnswer : MonoBehaviour
                 }
                 break;
             case 3:
-                if (isCorrectt[answer3 - 1] == "true")
+                if (isCorrect[answer3 - 1] == "true")
                 {
                     StartCoroutine("CorrectSuccess");
                     item3.CheckMark(answer3);
@@ -257,7 +257,7 @@ public class Activity_CheckAnswer : MonoBehaviour
                 }
                 break;
             case 4:
-                if (isCorrectt[answer4 - 1] == "true")
+                if (isCorrect[answer4 - 1] == "true")
                 {
                     StartCoroutine("CorrectSuccess");
                     item4.CheckMark(answer4);
@@ -270,7 +270,7 @@ public class Activity_CheckAnswer : MonoBehaviour
                 }
                 break;
             case 5:
-                if (isCorrectt[answer5 - 1] == "true")
+                if (isCorrect[answer5 - 1] == "true")
                 {
                     StartCoroutine("CorrectSuccess");
                     item5.CheckMark(answer5);
@@ -283,7 +283,7 @@ public class Activity_CheckAnswer : MonoBehaviour
                 }
                 break;
             case 6:
-                if (isCorrectt[answer6 - 1] == "true")
+                if (isCorrect[answer6 - 1] == "true")
                 {
                     StartCoroutine("CorrectSuccess");
                     item6.CheckMark(answer6);
