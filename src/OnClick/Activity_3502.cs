@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-using Debug = UnityEngine.Debug;
-
 public class Activity_3502 : MonoBehaviour {
 	public AudioClip audioclip_01;//box1-เมนูจานเดียว
 	public AudioClip audioclip_02;//box2-น้ำ

@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using Debug = UnityEngine.Debug;
-
 public class Activity_3701 : MonoBehaviour {
 	public AudioClip audioclip_01;//box1-ประโยชน์ของอาหาร
 	public AudioClip audioclip_02;//box2-อาหารมื้อดี

@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using Debug = UnityEngine.Debug;
-
 public class Activity_3801 : MonoBehaviour {
 
 	public AudioClip audioclip_01, audioclip_02,audioclip_03;
