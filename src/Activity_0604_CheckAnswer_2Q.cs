@@ -30,7 +30,7 @@ public class Activity_0604_CheckAnswer_2Q : MonoBehaviour {
 	}
 	IEnumerator ExitSuccessImageIntro(){
 		yield return new WaitForSeconds(1);
-		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfRight);
+		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self);
 		SuccessImage.SetActive(true);
 	}
 	
@@ -62,28 +62,28 @@ public class Activity_0604_CheckAnswer_2Q : MonoBehaviour {
 		SuccessImage.GetComponent<UISprite> ().spriteName = "activity_correct";
 		SuccessImage.SetActive(true);
 		yield return new WaitForSeconds(0.5f);
-		SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfRight);
+		SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.Self);
 		audio.clip=correctSound;
 		audio.Play();
 		StartCoroutine(ExitSuccessImage());
 	}	
 	IEnumerator ExitSuccessImage(){
 		yield return new WaitForSeconds(3);
-		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfRight);
+		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self);
 	}	
 	
 	IEnumerator Incorrect(){
 		SuccessImage.GetComponent<UISprite> ().spriteName = "activity_popup_sorry";
 		SuccessImage.SetActive(true);
 		yield return new WaitForSeconds(0.5f);
-		SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfRight);
+		SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.Self);
 		audio.clip=wrongSound;
 		audio.Play();
 		StartCoroutine(ExitFailImage());
 	}	
 	IEnumerator ExitFailImage(){
 		yield return new WaitForSeconds(3);
-		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfRight);
+		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Self);
 	}
 	
 	public void OnButtonReveal(){

@@ -28,7 +28,7 @@ public class Activity_0904 : MonoBehaviour {
 		}
 		
 		SuccessImage.SetActive(false);
-		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Left_30Percent);
+		SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);
 	}
 
 	void Start () {
@@ -63,7 +63,7 @@ public class Activity_0904 : MonoBehaviour {
 			SuccessImage.GetComponent<UISprite>().spriteName = "activity_correct";  //暫時這樣寫，先叫出符合現在畫面的圖片
 			SuccessImage.SetActive(true);  //除了趴趴熊位置偏移後入場適合，別的版型要另外做
 			yield return new WaitForSeconds(0.5f);
-			SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.Left_30Percent);  //動畫
+			SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);  //動畫
 			
 			audio.clip = correctSound;  //播放答對聲音
 			audio.Play();  //播放答對聲音
@@ -75,14 +75,14 @@ public class Activity_0904 : MonoBehaviour {
 		IEnumerator ExitSuccessImage(){  //答對和答錯都適用
 			yield return new WaitForSeconds(3f);  //WaitForSeconds可調整
 			
-			SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Left_30Percent);  //動畫
+			SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);  //動畫
 		}
 		
 		IEnumerator Incorrect(){  //答錯，跳畫面
 			SuccessImage.GetComponent<UISprite>().spriteName = "activity_popup_sorry";  //暫時這樣寫，先叫出"答錯"畫面的圖片
 			SuccessImage.SetActive(true);  //除了趴趴熊位置偏移後入場適合，別的版型要另外做
 			yield return new WaitForSeconds(0.5f);
-			SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.Left_30Percent);  //動畫
+			SuccessImageAni.MoveIn(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);  //動畫
 			
 			audio.clip = wrongSound;  //播放答錯聲音
 			audio.Play();  //播放答錯聲音
@@ -93,7 +93,7 @@ public class Activity_0904 : MonoBehaviour {
 		IEnumerator ExitFailImage(){  //答對和答錯都適用
 			yield return new WaitForSeconds(3f);  //WaitForSeconds可調整
 			
-			SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.Left_30Percent);  //動畫
+			SuccessImageAni.MoveOut(GUIAnimSystemNGUI.eGUIMove.SelfAndChildren);  //動畫
 		}
 		
 	//按鈕

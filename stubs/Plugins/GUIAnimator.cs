@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class GUIAnimSystemNGUI
 {
-	public enum eGUIMove { Self, Children, SelfAndChildren, Self_And_Children, Self_and_Children, Left_30Percent, SelfRight }
+	public enum eGUIMove { Self, Children, SelfAndChildren }
 
 	public static readonly GUIAnimSystemNGUI Instance = new GUIAnimSystemNGUI();
 	public bool m_AutoAnimation = true;
