@@ -67,8 +67,8 @@ public class Activity_common_board : MonoBehaviour {
 	}	
 	
 	public void OnButtonStart(GameObject go){
-		int stringToInt = int.Parse(go.tag);
-		PlayerPrefs.SetInt("PlayerNumber", stringToInt);
+		int playerNumber = int.Parse(go.tag);
+		PlayerPrefs.SetInt("PlayerNumber", playerNumber);
 		SelectionPlayerObject.SetActive (false);
 		gameController.StartGame ();
 		

@@ -163,10 +163,10 @@ public class QuestionPanelScript_02 : MonoBehaviour {
 	
 
 	public void OnButtonQuit(GameObject go){
-		int stringToInt = int.Parse(go.tag);
+		int isCorrect = int.Parse(go.tag);
 		
 		//정답값을 보내기 위해 핑계대도 OnButtonQuit를 게임컨트롤러에 넣으려 했지만, PlayerPrefs(로컬 데이터 저장소)에 넣었다.
-		PlayerPrefs.SetInt("QuestionIsCorrect", stringToInt);
+		PlayerPrefs.SetInt("QuestionIsCorrect", isCorrect);
 		
 		gameController.OnQuitQuestion();
 	}

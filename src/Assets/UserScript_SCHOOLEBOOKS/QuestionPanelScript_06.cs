@@ -140,8 +140,8 @@ public class QuestionPanelScript_06 : MonoBehaviour {
 	//单击题目框退出
 	public void OnButtonQuit(GameObject go)
 	{
-		int m_isCorret = int.Parse (go.tag);
-		PlayerPrefs.SetInt ("QuestionIsCorrect", m_isCorret);
+		int isCorrect = int.Parse (go.tag);
+		PlayerPrefs.SetInt ("QuestionIsCorrect", isCorrect);
 		gameController.OnQuitQuestion ();
 	}
 }
