@@ -344,8 +344,8 @@ public class Activity_2703 : MonoBehaviour {
 
 
 
-		int reval = PlayerPrefs.GetInt ("num");
-		switch (reval) {
+		int num = PlayerPrefs.GetInt ("num");
+		switch (num) {
 		case 1:
 			line1.SetPosition (1, new Vector3 (button1_1.transform.position.x, button1_1.transform.position.y, -10));
 			isCorrect1 = true;
@@ -387,8 +387,8 @@ public class Activity_2703 : MonoBehaviour {
 		}
 
 
-		int reval = PlayerPrefs.GetInt ("num");
-		switch (reval) {
+		int num = PlayerPrefs.GetInt ("num");
+		switch (num) {
 		case 1:
 			line1.SetPosition (1, new Vector3 (button2_1.transform.position.x, button2_1.transform.position.y, -10));
 			isCorrect2 = false;
@@ -430,8 +430,8 @@ public class Activity_2703 : MonoBehaviour {
 			button_submit.isEnabled = true;
 		}
 
-		int reval = PlayerPrefs.GetInt ("num");
-		switch (reval) {
+		int num = PlayerPrefs.GetInt ("num");
+		switch (num) {
 		case 1:
 			line1.SetPosition (1, new Vector3 (button3_1.transform.position.x, button3_1.transform.position.y, -10));
 			isCorrect3 = false;

@@ -144,25 +144,25 @@ public class Activity_2003_script : MonoBehaviour {
         cookiesNumber4 = 0;
     }
 
-    public void OnCookeis1Correct()
+    public void OnCookies1Correct()
     {
         submitButton.isEnabled = true;
         cookiesNumber1++;
         item1 [cookiesNumber1-1].spriteName = "2003_item_01";
     }
-    public void OnCookeis2Correct()
+    public void OnCookies2Correct()
     {
         submitButton.isEnabled = true;
         cookiesNumber2++;
         item2 [cookiesNumber2-1].spriteName = "2003_item_02";
     }
-    public void OnCookeis3Correct()
+    public void OnCookies3Correct()
     {
         submitButton.isEnabled = true;
         cookiesNumber3++;
         item3 [cookiesNumber3-1].spriteName = "2003_item_03";
     }
-    public void OnCookeis4Correct()
+    public void OnCookies4Correct()
     {
         submitButton.isEnabled = true;
         cookiesNumber4++;

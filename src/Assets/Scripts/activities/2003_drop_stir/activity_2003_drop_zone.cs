@@ -26,16 +26,16 @@ public class activity_2003_drop_zone : MonoBehaviour
 			switch (itemNumber)
 			{
 			case 1	:
-				GetComponentInParent<Activity_2003_script>().OnCookeis1Correct();
+				GetComponentInParent<Activity_2003_script>().OnCookies1Correct();
 				break;
 			case 2	:
-  				GetComponentInParent<Activity_2003_script>().OnCookeis2Correct();
+  				GetComponentInParent<Activity_2003_script>().OnCookies2Correct();
 				break;
 			case 3	:
-  				GetComponentInParent<Activity_2003_script>().OnCookeis3Correct();
+  				GetComponentInParent<Activity_2003_script>().OnCookies3Correct();
 				break;
 			case 4	:
-  				GetComponentInParent<Activity_2003_script>().OnCookeis4Correct();
+  				GetComponentInParent<Activity_2003_script>().OnCookies4Correct();
 				break;
 			}	
 			
